@@ -26,9 +26,8 @@ using SWKeyLockLib;
 using System.Management;
 
 using Newtonsoft.Json;
-using RestSharp;
 
-namespace DaldeRo
+namespace EzOrder
 {
     public partial class FormMainTab : System.Windows.Forms.Form
     {

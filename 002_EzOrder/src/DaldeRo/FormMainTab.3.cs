@@ -1,4 +1,4 @@
-namespace DaldeRo
+namespace EzOrder
 {
     using System;
     using System.Drawing;

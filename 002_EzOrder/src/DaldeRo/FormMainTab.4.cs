@@ -6,7 +6,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Printing;
 
-namespace DaldeRo
+namespace EzOrder
 {
     public partial class FormMainTab : Form
     {

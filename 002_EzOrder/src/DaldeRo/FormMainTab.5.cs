@@ -11,9 +11,8 @@ using System.Net;
 using Newtonsoft.Json;
 using System.Reflection;
 using System.Linq;
-using StarIO;
 
-namespace DaldeRo
+namespace EzOrder
 {
     public partial class FormMainTab : System.Windows.Forms.Form
     {

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 using System.IO;
 using System.Data;
 
-namespace DaldeRo
+namespace EzOrder
 {
     /// <summary>
     /// Summary description for FormMainTab.

@@ -1,10 +1,9 @@
-namespace DaldeRo
+namespace EzOrder
 {
 	using System;
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using CommonLib;
 
 
 	/// <summary>

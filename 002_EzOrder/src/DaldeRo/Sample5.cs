@@ -7,7 +7,7 @@ using OfficeOpenXml;
 using System.IO;
 using OfficeOpenXml.Style;
 
-namespace DaldeRo
+namespace EzOrder
 {
     /// <summary>
     /// Static helpers that move menu groups, categories and items between spreadsheets,

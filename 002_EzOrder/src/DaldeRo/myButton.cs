@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Drawing;
 
-namespace DaldeRo
+namespace EzOrder
 {
     public class myButton : Panel
     {

@@ -1,5 +1,3 @@
-using RestSharp;
-using RestSharp.Authenticators;
 using System;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;

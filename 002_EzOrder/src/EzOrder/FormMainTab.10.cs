@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Security.Cryptography;
 using System.Data.OleDb;
-using RestSharp;
 using Newtonsoft.Json;
 using SWKeyLockLib;
 

@@ -92,7 +92,7 @@ namespace EzOrder
                         // mobile orders show it only on printers whose format is 2.
                         float sSubTotal1 = 0.0f;
 
-                        float sTotal1 = sGetOrderTotal(out sSubTotal1, isCurrentOrder);
+                        float sTotal1 = sGetOrderTotal(ref sSubTotal1, isCurrentOrder);
                         string total1 = String.Format("Grand Total:{0:c}\r\n\r\n", sTotal1);
 
                         string strComment1 = "";
@@ -118,7 +118,7 @@ namespace EzOrder
                         {
                             float sSubTotal1 = 0.0f;
 
-                            float sTotal1 = sGetMobileOrderTotal(out sSubTotal1, isCurrentOrder);
+                            float sTotal1 = sGetMobileOrderTotal(ref sSubTotal1, isCurrentOrder);
                             string total1 = String.Format("Grand Total:{0:c}\r\n\r\n", sTotal1);
 
                             string strComment1 = "";
@@ -345,7 +345,7 @@ namespace EzOrder
             int iOrderCount = 0;
             float sSubTotal = 0.0f;
 
-            float sTotal = sGetOrderTotal(out sSubTotal, isCurrentOrder);
+            float sTotal = sGetOrderTotal(ref sSubTotal, isCurrentOrder);
             string total;
 
             // The grand total is shown only when m_iStatisticSecurity is 0, and never for

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Collections;
 using System.Data.OleDb;
 
-using StarIO;
 
 namespace EzOrder
 {

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using RestSharp;
 
 
 

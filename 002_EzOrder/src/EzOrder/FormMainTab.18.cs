@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Collections;
 using System.Management;
-using RestSharp;
 
 namespace EzOrder
 {

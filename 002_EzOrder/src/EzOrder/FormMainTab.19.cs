@@ -1,6 +1,5 @@
 namespace EzOrder
 {
-    using EzOrder.Properties;
     using HidLibrary;
     using System;
     using System.Data.OleDb;

@@ -7,7 +7,6 @@ namespace EzOrder
         /// <summary>
         /// Variable nécessaire au concepteur.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Code généré par le Concepteur Windows Form
 
@@ -1189,145 +1188,23 @@ namespace EzOrder
 
         // Buttons Touch Order
         #region OrderTouch
-        private System.Windows.Forms.TabPage tabPageOrderTouch;
-        private System.Windows.Forms.Button buttonFind;
-        private System.Windows.Forms.ComboBox comboBoxItemCode;
-        private System.Windows.Forms.FlowLayoutPanel panelOperationButton;
-        private System.Windows.Forms.Button buttonLanguageSwitch;
-        private System.Windows.Forms.FlowLayoutPanel panelGroup;
-        private System.Windows.Forms.Label labelTouchListTax;
-        private System.Windows.Forms.Label labelTouchListTotal;
-        private System.Windows.Forms.Panel OrderTouchPanel3;
-        private System.Windows.Forms.ListView listView2;
-        private System.Windows.Forms.Button buttonResetFromOrderTouch;
-        private System.Windows.Forms.Button buttonSendOrderFromOrderTouch;
-        private System.Windows.Forms.Button buttonReceiptFromOrderTouch;
-        private System.Windows.Forms.Button buttonRemoveFromOrderTouch;
-        private System.Windows.Forms.Panel OrderTouchPanel2;
-        private System.Windows.Forms.Panel OrderTouchPanel1;
-        private System.Windows.Forms.Panel OrderTouchPanel5;
-        private System.Windows.Forms.Panel OrderTouchPanel4;
-        private System.Windows.Forms.Button buttonAddMore;
-        private System.Windows.Forms.Button buttonAddDollar;
-        private System.Windows.Forms.Button buttonAddNone;
-        private System.Windows.Forms.Button buttonAddLess;
 
         #endregion
 
-        private System.Windows.Forms.TabPage tabPageSetting;
         private System.Windows.Forms.Panel panelLeft;
-        private System.Windows.Forms.TabPage tabPageOrder;
-        private System.Windows.Forms.Panel panelItemSelection;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private System.Windows.Forms.CheckBox checkBoxPrintSendingOrder;
-        private System.Windows.Forms.Button buttonUpdateOrder;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.ComboBox comboBoxOrderFor;
-        private System.Windows.Forms.Button buttonPrintReceipt;
-        private System.Windows.Forms.Button buttonReset;
-        private System.Windows.Forms.Button buttonPrintOrder;
-        private System.Windows.Forms.Button buttonRemove;
-        private System.Windows.Forms.Label LabelItemID;
-        private System.Windows.Forms.Label LabelCategoryID;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label labelTotalValue;
 
-        private System.Windows.Forms.RadioButton radioOrderDinning;
-        private System.Windows.Forms.RadioButton radioOrderTakeout;
-        private System.Windows.Forms.RadioButton radioOrderPickup;
-        private System.Windows.Forms.RadioButton radioOrderDelivery;
-        private System.Windows.Forms.Label LabelOrderType;
-        private System.Windows.Forms.Label label16;
         private System.Windows.Forms.Label labelCheckPrinter;
         private System.Windows.Forms.Label labelLoad;
-        private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Button buttonRefresh;
         private System.Windows.Forms.Button buttonTestPrint;
         private System.Windows.Forms.Button buttonPrinter;
         private System.Windows.Forms.Button buttonSetting;
         private System.Windows.Forms.Button buttonOrder;
         private System.Windows.Forms.Button buttonCustomer;
-        private System.Windows.Forms.Button buttonLogin;
-        private System.Windows.Forms.PictureBox pictureBoxPhone;
-        private System.Windows.Forms.ListView listViewLoginUser;
 
-        private System.Windows.Forms.Panel panelCustomerViewer;
-        private System.Windows.Forms.TabPage tabPageCustomer;
-        private System.Windows.Forms.Button LoginButton3;
-        private System.Windows.Forms.Button LoginButton2;
-        private System.Windows.Forms.Button LoginButton1;
 
-        private System.Windows.Forms.Button ButtonSearch;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label labelID;
-        private System.Windows.Forms.Label labelIDvalue;
-        private System.Windows.Forms.Label lblPhoneNumber;
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Label labelRow;
-        private System.Windows.Forms.Label labelMemberID;
-        private System.Windows.Forms.Label labelCurrentMemberID;
-        private System.Windows.Forms.TextBox textBoxSearch;
-        private System.Windows.Forms.TextBox textBoxPhoneNo;
-        private System.Windows.Forms.TextBox textBoxName;
-        private System.Windows.Forms.TextBox textBoxAddress1;
-        private System.Windows.Forms.TextBox textBoxAddress2;
-        private System.Windows.Forms.TextBox textBoxCity;
-        private System.Windows.Forms.TextBox textBoxEmail;
-        private System.Windows.Forms.TextBox textBoxComment;
-        private System.Windows.Forms.TextBox textBoxCreditCard;
-        private System.Windows.Forms.TextBox textBoxMemberID;
-        private System.Windows.Forms.ComboBox comboBoxMatch;
-        private System.Windows.Forms.DataGrid dataGridCustList;
-        private System.Windows.Forms.Button buttonAdd;
-        private System.Windows.Forms.Button buttonUpdate;
-        private System.Windows.Forms.Button buttonDelete;
-        private System.Windows.Forms.Button buttonCreateMemberID;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.CheckBox checkBoxNewID;
-        private System.Windows.Forms.GroupBox groupBox9;
-        private System.Windows.Forms.Button buttonFrequentOrder;
-        private System.Windows.Forms.Label label36;
-        private System.Windows.Forms.TextBox textBoxCycleOrder;
-        private System.Windows.Forms.Button buttonAddCycleOrder;
-        private System.Windows.Forms.Button buttonResetCycleOrder;
-        private System.Windows.Forms.Label labelCycleOrderTotal;
-        private System.Windows.Forms.Label labelHistoryOrderTotal;
-        private System.Windows.Forms.Label label39;
-        private System.Windows.Forms.Label labelFrequentOrderID;
-        private System.Windows.Forms.Label labelLastOrder;
-        private System.Windows.Forms.Label labelLastOrderID;
-        private System.Windows.Forms.Label label63;
-        private System.Windows.Forms.CheckBox checkBoxAddCustinfo;
-        private System.Windows.Forms.ComboBox comboBoxZipCodeAddress;
-        private System.Windows.Forms.TextBox textBoxPostalCode;
         private System.Windows.Forms.TextBox textBoxPreLoadNumber;
-        private System.Windows.Forms.ComboBox comboBoxSearch;
-        private System.Windows.Forms.Button buttonPhoneNumber;
-        private System.Windows.Forms.Button buttonMSmap;
-        private System.Windows.Forms.Button buttonGoogleMap;
-        private System.Windows.Forms.Button buttonPayNow;
-        private System.Windows.Forms.Button buttonCardReader;
-        private System.Windows.Forms.Button buttonUpdatePoint;
-        private System.Windows.Forms.Button buttonPrintCoupon;
-        private System.Windows.Forms.Button buttonMakeNewOrder;
-        private System.Windows.Forms.RadioButton radioButtonLanguageEnglish;
-        private System.Windows.Forms.RadioButton radioButtonLanguageForeign;
-        private System.Windows.Forms.RadioButton radioButtonLanguageBoth;
-        private System.Windows.Forms.ComboBox comboBoxPreLoadZipCode;
-        private System.Windows.Forms.ComboBox comboBoxPreLoadCity;
-        private System.Windows.Forms.Button buttonPreloadZipCode;
-        private System.Windows.Forms.Button buttonPreLoadCity;
-        private System.Windows.Forms.Button buttonPreLoadAddress;
         private System.Windows.Forms.Button buttonReceiptFromOrder;
-        private System.Windows.Forms.Button buttonPrintReward;
-        private System.Windows.Forms.Button buttonCustomerReset;
-        private System.Windows.Forms.GroupBox groupBox8;
-        private System.Windows.Forms.TextBox textBoxAddressAutoComplete;
-        private System.Windows.Forms.CheckBox checkBoxAutoComboxAdress;
     }
 }
 

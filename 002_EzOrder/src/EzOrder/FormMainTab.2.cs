@@ -6,8 +6,6 @@ using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using EzOrder.Common;
-using EzOrder.Payment;
 
 namespace EzOrder
 {

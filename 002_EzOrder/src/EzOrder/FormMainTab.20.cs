@@ -1,5 +1,3 @@
-using StarIO;
-using IDAutomation.LinearBarCode;
 using System;
 using System.Collections;
 using System.Collections.Generic;

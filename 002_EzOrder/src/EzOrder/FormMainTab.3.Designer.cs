@@ -8,8 +8,6 @@ using System.Management;
 using HidLibrary;
 using SWKeyLockLib;
 using System.Security.Cryptography;
-using IDAutomation.Windows.Forms.LinearBarcode;
-using RestSharp;
 using Newtonsoft.Json;
 
 namespace EzOrder

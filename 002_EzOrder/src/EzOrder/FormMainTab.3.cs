@@ -15,7 +15,6 @@ using System.Drawing.Drawing2D;
 using Microsoft.Win32;
 using System.ComponentModel;
 using System.Net.Sockets;
-using RestSharp;
 using System.Collections.Concurrent;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;

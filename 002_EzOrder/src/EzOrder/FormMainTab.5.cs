@@ -19,8 +19,6 @@ using System.Security.Principal;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using System.Media;
-using RestSharp;
-using StarIO;
 
 namespace EzOrder
 {
@@ -144,7 +142,7 @@ namespace EzOrder
 
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Pay By List");
                 strVal = "Credit Card,Check,Cash,Other,Unknown,Splitted";
-                m_alPayByList = this.alParseArrayList(strVal);
+                m_alPayByList = alParseArrayList(strVal);
 
                 //Parse others for payment type
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Other Pay Type");
@@ -152,26 +150,26 @@ namespace EzOrder
                 // method ran.
                 if(!string.IsNullOrEmpty(strVal))
                 {
-                    m_alOtherPayType = this.alParseArrayList(strVal);
+                    m_alOtherPayType = alParseArrayList(strVal);
                 }
 
                 //Parse preloaded city and zipcode
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "Preload City List");
                 if(!string.IsNullOrEmpty(strVal))
                 {
-                    alPreLoadCity = this.alParseArrayList(strVal);
+                    alPreLoadCity = alParseArrayList(strVal);
                 }
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "Preload ZipCode List");
                 if(!string.IsNullOrEmpty(strVal))
                 {
-                    alPreLoadZipCode = this.alParseArrayList(strVal);                    
+                    alPreLoadZipCode = alParseArrayList(strVal);                    
                 }
 
                 //Combo item ID list
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Combo Item ID List");
                 if (!string.IsNullOrEmpty(strVal))
                 {
-                    alCombItemIDList = this.alParseArrayList(strVal);
+                    alCombItemIDList = alParseArrayList(strVal);
                 }
 
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Modify Combo Item");
@@ -345,7 +343,7 @@ namespace EzOrder
                 String strOrderForList = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "OrderForList");
                 if (strOrderForList != null && strOrderForList.ToString() != "")
                 {
-                    m_alOrderForList = this.alParseArrayList(strOrderForList);
+                    m_alOrderForList = alParseArrayList(strOrderForList);
                     comboBoxOrderFor.DataSource = m_alOrderForList;
                     // Setting SelectedIndex to 0 requires the parsed list to contain at least one
                     // entry; an empty list throws here. Both order-for combo boxes share the same
@@ -358,7 +356,7 @@ namespace EzOrder
                 String strSection = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "SectionList");
                 if (strSection != null && strSection.ToString() != "")
                 {
-                    m_alSectionList = this.alParseArrayList(strSection);
+                    m_alSectionList = alParseArrayList(strSection);
                 }
 
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "UseSectionList");
@@ -396,7 +394,7 @@ namespace EzOrder
                 {
                     // The font size combo boxes are only filled and preset when a size list is
                     // configured.
-                    m_al2ndPrintFontSize = this.alParseArrayList(strPrinterFonSize);                   
+                    m_al2ndPrintFontSize = alParseArrayList(strPrinterFonSize);                   
                     comboBox2ndPrintFontSize.DataSource =  m_al2ndPrintFontSize;
                     comboBox2ndPrintFontSize.Text = m_fPrintFontSize.ToString();   
                     comboBoxReceiptPrintFontSize.Text = m_fPrintFontSizeForReceipt.ToString();

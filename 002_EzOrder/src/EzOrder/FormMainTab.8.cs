@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml;
 using Newtonsoft.Json;
-using StarIO;
 
 namespace EzOrder
 {

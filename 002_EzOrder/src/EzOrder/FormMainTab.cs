@@ -17,31 +17,17 @@ using System.Runtime.InteropServices;
 using System.Data.SqlClient;
 using System.Collections;
 
-using SplitterCtrl;
 using HidLibrary;
 using AxMSCommLib;
 
-using OleDBLayer;
-using DataHelper;
-using Data;
-using Printer;
-using NetWorkPrintSpooler;
 
 using IDAutomation.Windows.Forms.LinearBarCode;
-using EzOrder.com.foodservice;
 using System.Security.Principal;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Management;
 using System.Text.RegularExpressions;
 using System.Timers;
-using OrderAction;
-using Util;
-using DSP_TableMap;
-using detzone.RiskTracking.Gesture;
-using StarIO;
 using System.Drawing.Printing;
 
-using CCProcessingSrv;
 
 
 namespace EzOrder

@@ -4,11 +4,10 @@ using System.IO;
 using System.Management;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using RestSharp;
 
 namespace EzOrder
 {
-    class LicenseKeyServicec
+    public class LicenseKeyServicec
     {
         public string _keyFile = "";
         public string _returnMessage = "";
@@ -415,5 +414,11 @@ namespace EzOrder
     {
         public bool Success { get; set; }
         public string Message { get; set; }
+    }
+
+    public class UserLogin
+    {
+        public string UserName { get; set; }
+        public string Password { get; set; }
     }
 }

@@ -126,10 +126,10 @@ namespace EzOrder
                         m_LogNamePostFix;
                     if (m_strLogFileFolder != "")
                     {
-                        if (m_strLogFileFolder.EndsWith("\\") == true)
+                        if (m_strLogFileFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) == true)
                             m_strLogFilepath = m_strLogFileFolder + time;
                         else
-                            m_strLogFilepath = m_strLogFileFolder + "\\" + time;
+                            m_strLogFilepath = m_strLogFileFolder + Path.DirectorySeparatorChar + time;
                     }
 
                     if (!File.Exists(m_strLogFilepath))
