@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using EzOrder;
+
+namespace Tests
+{
+    /// <summary>
+    /// Lays out the test folder the way the build lays out bin/: EzOrderApp.ini beside the
+    /// programs, naming fresh databases made from the shipped schemas and seed rows.
+    /// </summary>
+    public static class TestData
+    {
+        public static readonly string AppDir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+        public static readonly string DataDir = Path.GetFullPath(Path.Combine(AppDir, "..", "..", "002_EzOrder", "data"));
+        public static readonly string IniFile = Path.Combine(AppDir, "EzOrderApp.ini");
+
+        public static string OrderDB { get { return Path.Combine(AppDir, "OrderDB.mdb"); } }
+        public static string CustomerDB { get { return Path.Combine(AppDir, "CustomerDB.mdb"); } }
+        public static string AddressDB { get { return Path.Combine(AppDir, "AddressDB.mdb"); } }
+
+        public static void Reset()
+        {
+            Environment.CurrentDirectory = AppDir;
+            File.Copy(Path.Combine(DataDir, "EzOrderApp.ini"), IniFile, true);
+            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "OrderDatabase", OrderDB);
+            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "CustomerDatabase", CustomerDB);
+            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "AddressDatabase", AddressDB);
+            MakeDB(OrderDB, "OrderDB");
+            MakeDB(CustomerDB, "CustomerDB");
+            MakeDB(AddressDB, "AddressDB");
+        }
+
+        public static void MakeDB(string strFile, string strName)
+        {
+            File.Delete(strFile);
+            Sql(strFile, File.ReadAllText(Path.Combine(DataDir, strName + ".sql")) + File.ReadAllText(Path.Combine(DataDir, strName + ".seed.sql")));
+        }
+
+        /// <summary>Runs SQL on a database file with Debian's sqlite3 and returns what it prints.</summary>
+        public static string Sql(string strFile, string strSql)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "-bail \"" + strFile + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardInput.Write(strSql);
+                p.StandardInput.Close();
+                string strOut = p.StandardOutput.ReadToEnd();
+                string strErr = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                if (p.ExitCode != 0)
+                    throw new InvalidOperationException(strErr);
+                return strOut.Trim();
+            }
+        }
+    }
+}
