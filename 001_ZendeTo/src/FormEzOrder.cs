@@ -10,6 +10,7 @@ using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using EzOrder;
 
 namespace ZendeTo
 {
@@ -24,7 +25,7 @@ namespace ZendeTo
       
         private String  _keyFile = "";
         private String _keyFileEzOrder = "";
-        private String _EzOrderKeyPath="\\Key.txt";
+        private String _EzOrderKeyPath="/Key.txt";
         private LicenseKeyServicec _keySvc = new LicenseKeyServicec();
       
         private string _ProdVersion = "";
@@ -46,11 +47,11 @@ namespace ZendeTo
      
             _ProdVersion = GetLocalExeVersionInfo("EzOrder.exe");
             labelKey.Text = _keySvc.getCPUID().ToString();
-            _keyFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\" + _EzOrderKeyPath;
+            _keyFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/" + _EzOrderKeyPath;
             //autodownload 
-            if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\"))
+            if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/"))
             {
-                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\");
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/");
             }
 
             if (!File.Exists(_keyFile))
@@ -123,6 +124,7 @@ namespace ZendeTo
 
         private void WorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            textBoxRegisteredEmail.Enabled = true;
             bCheckLicenseKey();
             vDisplayMessage();
         }
@@ -205,7 +207,7 @@ namespace ZendeTo
                                 iRet = 0;
                                 _LicenseType = 0;
                             }
-                            if (records.Length >= 5)
+                            if (records.Length >= 8)
                             {
                                 TodayURL = records[4];
                                 _ForceUpdate = records[6];
@@ -270,11 +272,11 @@ namespace ZendeTo
                 return;
             }
 
-            _keyFileEzOrder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\" + _EzOrderKeyPath;
+            _keyFileEzOrder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/" + _EzOrderKeyPath;
 
-            if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\"))
+            if (!Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/"))
             {
-                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\EzOrder\\");
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/");
             }
             _keySvc.vSetKeyFilePath(_keyFileEzOrder);
 
@@ -333,8 +335,8 @@ namespace ZendeTo
             labelMessage.Text = "Downloading...";
             System.Net.WebClient webClient = new System.Net.WebClient();
             string strPath = Assembly.GetExecutingAssembly().Location;
-            int i = strPath.LastIndexOf("\\");
-            string ConfigFilePath = strPath.Substring(0, i) + "\\Key.dat";
+            int i = strPath.LastIndexOf(Path.DirectorySeparatorChar);
+            string ConfigFilePath = strPath.Substring(0, i) + "/Key.dat";
             string iniFile = textBoxPhone.Text + ".dat";
             string sDownloadURl = "http://www.licensehost.example/Download/LicenseKey/EzOrder/" + iniFile;
             try
@@ -366,8 +368,8 @@ namespace ZendeTo
                 else
                 {
                     strPath = Assembly.GetExecutingAssembly().Location;
-                    int i = strPath.LastIndexOf("\\");
-                    strPath = strPath.Substring(0, i) + "\\" + localExeName;
+                    int i = strPath.LastIndexOf(Path.DirectorySeparatorChar);
+                    strPath = strPath.Substring(0, i) + "/" + localExeName;
                     s = Assembly.LoadFile(strPath).ToString();
                 }
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Management;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using EzOrder;
 
 namespace ZendeTo
 {
@@ -19,10 +20,10 @@ namespace ZendeTo
 
         private void FormHelp_Load(object sender, EventArgs e)
         {
-            this._keyFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DTRecorder" + this._KeyPath;
-            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DTRecorder"))
+            this._keyFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/DTRecorder" + this._KeyPath;
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/DTRecorder"))
             {
-                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DTRecorder");
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/DTRecorder");
             }
             this._keySvc.vSetKeyFilePath(this._keyFile);
             this.worker.DoWork += this.DoWork;
@@ -226,6 +227,22 @@ namespace ZendeTo
             }
         }
 
+        private void buttonEzOrderDemoKey_Click(object sender, EventArgs e)
+        {
+            this._keyFileEzOrder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/EzOrder/Key.txt";
+            Directory.CreateDirectory(Path.GetDirectoryName(this._keyFileEzOrder));
+            LicenseKeyServicec keySvc = new LicenseKeyServicec();
+            keySvc.vSetKeyFilePath(this._keyFileEzOrder);
+            if (keySvc.bDownloadEzOrderDemoKey(keySvc.getCPUID(), typeof(LicenseKeyServicec).Assembly.GetName().Version.ToString(), this.textBoxEmail1.Text, FormEzOrder.GetDefaultGateway()))
+            {
+                this.labelMessage.Text = "Downloading EzOrder Key Done.";
+            }
+            else
+            {
+                this.labelMessage.Text = "Not able to download EzOrder demo key.";
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && this.components != null)
@@ -302,6 +319,7 @@ namespace ZendeTo
             this.buttonEzOrderDemoKey.TabIndex = 6;
             this.buttonEzOrderDemoKey.Text = "Download EzOrder Key";
             this.buttonEzOrderDemoKey.UseVisualStyleBackColor = true;
+            this.buttonEzOrderDemoKey.Click += this.buttonEzOrderDemoKey_Click;
             this.checkBoxHasLicenseKey.AutoSize = true;
             this.checkBoxHasLicenseKey.Location = new System.Drawing.Point(22, 28);
             this.checkBoxHasLicenseKey.Name = "checkBoxHasLicenseKey";
@@ -473,7 +491,7 @@ namespace ZendeTo
 
         private string _keyFileEzOrder = "";
 
-        private string _KeyPath = "\\Key.dat";
+        private string _KeyPath = "/Key.dat";
 
         private LicenseKeyServicec _keySvc = new LicenseKeyServicec();
 

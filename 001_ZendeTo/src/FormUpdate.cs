@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json;
+using EzOrder;
 
 namespace ZendeTo
 {
@@ -27,7 +28,7 @@ namespace ZendeTo
                 for (int i = 0; i < files.Length; i++)
                 {
                     string text = files[i];
-                    int num = text.LastIndexOf("\\");
+                    int num = text.LastIndexOf(Path.DirectorySeparatorChar);
                     string value = text.Substring(num + 1);
                     UpdateFile item = new UpdateFile
                     {
@@ -44,10 +45,10 @@ namespace ZendeTo
                     for (int j = 0; j < files2.Length; j++)
                     {
                         string text3 = files2[j];
-                        int num2 = text3.LastIndexOf("\\");
+                        int num2 = text3.LastIndexOf(Path.DirectorySeparatorChar);
                         string value2 = text3.Substring(num2 + 1);
                         UpdateFile updateFile = new UpdateFile();
-                        int num3 = text2.LastIndexOf("\\");
+                        int num3 = text2.LastIndexOf(Path.DirectorySeparatorChar);
                         string value3 = text2.Substring(num3 + 1);
                         updateFile.SoruceFile = this.textBox1.Text + value3 + "/" + value2;
                         string text4 = text2.ToString();
@@ -107,7 +108,7 @@ namespace ZendeTo
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            string text = this.textBoxPath.Text + "\\Update.txt";
+            string text = this.textBoxPath.Text + "/Update.txt";
             File.AppendAllText(text, this.textBoxJson.Text);
             bool flag = File.Exists(text);
             if (flag)

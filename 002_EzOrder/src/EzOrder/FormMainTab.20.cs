@@ -610,7 +610,7 @@ namespace EzOrder
 			OnlineOrderHandler.vCloseOnlineConnection();
 			bIsCalbeNixRunning(true);
 
-			pic_onLineOrderConfig.Image = Image.FromFile("Resources\\greydot.png");
+			pic_onLineOrderConfig.Image = Image.FromFile("Resources/greydot.png");
 			vKillRingBellThread();
 		}
 

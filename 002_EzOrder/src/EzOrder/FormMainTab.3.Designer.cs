@@ -361,14 +361,14 @@ namespace EzOrder
         {
             ImageList imageList = new ImageList();
             imageList.ImageSize = new System.Drawing.Size(32, 32);
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Order-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\car-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Salad-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Check-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\text-plus-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\minus-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Close-icon.png"));
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Exclamation-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Order-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/car-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Salad-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Check-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/text-plus-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/minus-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Close-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Exclamation-icon.png"));
 
             tv.ImageList = imageList;
 
@@ -673,7 +673,7 @@ namespace EzOrder
         {
             ImageList imageList = new ImageList();
             imageList.ImageSize = new System.Drawing.Size(32, 32);
-            imageList.Images.Add(Image.FromFile(m_AppPath + "\\Resources\\Order-icon.png"));
+            imageList.Images.Add(Image.FromFile(m_AppPath + "/Resources/Order-icon.png"));
             tv.ImageList = imageList;
 
             TreeNode tnR = tv.Nodes.Add("+");

@@ -55,15 +55,15 @@ namespace EzOrder
                     // m_AppPath, so the icons only load when the process starts in the application
                     // folder. A failure here is shown to the user and logged, but loading carries
                     // on.
-                    buttonOnlineOrderSwitch.Image = Image.FromFile(@"Resources\Shutdown-round.png");
-                    buttonRunCreditCardProcessor.Image = Image.FromFile(@"Resources\CreditCard.png");
-                    buttonRunRemoteViewer.Image = Image.FromFile(@"Resources\twoPC.png");
-                    buttonSetup.Image = Image.FromFile(@"Resources\tick_mark_2.png");
-                    buttonShutDown.Image = Image.FromFile(@"Resources\ShutDown.png");
-                    pic_onLineOrderConfig.Image = Image.FromFile(@"Resources\greydot.png");
-                    buttonCloseEzOrder.Image = Image.FromFile(@"Resources\ShutDown.png");
-                    buttonTranslate.Image = Image.FromFile(@"Resources\translate_icon.png");
-                    buttonRunTimeCard.Image = Image.FromFile(@"Resources\clock-icon.png");
+                    buttonOnlineOrderSwitch.Image = Image.FromFile(@"Resources/Shutdown-round.png");
+                    buttonRunCreditCardProcessor.Image = Image.FromFile(@"Resources/CreditCard.png");
+                    buttonRunRemoteViewer.Image = Image.FromFile(@"Resources/twoPC.png");
+                    buttonSetup.Image = Image.FromFile(@"Resources/tick_mark_2.png");
+                    buttonShutDown.Image = Image.FromFile(@"Resources/ShutDown.png");
+                    pic_onLineOrderConfig.Image = Image.FromFile(@"Resources/greydot.png");
+                    buttonCloseEzOrder.Image = Image.FromFile(@"Resources/ShutDown.png");
+                    buttonTranslate.Image = Image.FromFile(@"Resources/translate_icon.png");
+                    buttonRunTimeCard.Image = Image.FromFile(@"Resources/clock-icon.png");
                 }
                 catch (Exception ex)
                 {
@@ -858,8 +858,8 @@ namespace EzOrder
                     ImageList imageListOnlineOrder = new ImageList();
                     // The image order sets the tab icon indexes: 0 is the green light and 1 is the
                     // red light.
-                    imageListOnlineOrder.Images.Add(Image.FromFile(m_AppPath + @"\Resources\Greenlight.gif"));
-                    imageListOnlineOrder.Images.Add(Image.FromFile(m_AppPath + @"\Resources\Redlight.gif"));
+                    imageListOnlineOrder.Images.Add(Image.FromFile(m_AppPath + @"/Resources/Greenlight.gif"));
+                    imageListOnlineOrder.Images.Add(Image.FromFile(m_AppPath + @"/Resources/Redlight.gif"));
                     tabControl1.ImageList = imageListOnlineOrder;
                 }
 
@@ -1910,11 +1910,11 @@ namespace EzOrder
                         }
                     }
                     vShowTodayTip("RunAsAdmin.png");
-                    pictureBoxMobileStatus.Image = Image.FromFile(@"Resources\greydot.png");
+                    pictureBoxMobileStatus.Image = Image.FromFile(@"Resources/greydot.png");
                 }       
                 else
                 {
-                    pictureBoxMobileStatus.Image = Image.FromFile(@"Resources\Greenlight.gif");
+                    pictureBoxMobileStatus.Image = Image.FromFile(@"Resources/Greenlight.gif");
                 }
             }
 

@@ -33,7 +33,7 @@ namespace EzOrder
         {
             try
             {
-                string imagefile = m_AppPath + @"\Resources\" + fileName;
+                string imagefile = m_AppPath + @"/Resources/" + fileName;
                 Image tip = Image.FromFile(imagefile);
                 if (tip != null)
                 {

@@ -221,13 +221,13 @@ namespace EzOrder
            public const int TAB_LOGIN = 0;
            public const int TAB_CUSTOMER = 1;
            public const int TAB_ITEM = 2;
-           public int TAB_ORDER_TOUCH = 3;
-           public int TAB_ORDER = 4;
-           public int TAB_ORDER_MGR = 5;
-           public int TAB_SPLIT_ORDER = 6;
-           public int TAB_CALL_ID = 7;
-           public int TAB_SETTING = 8;
-           public int TAB_ONLINE_ORDER = 9;
+           public int TAB_ORDER_TOUCH = 2;
+           public int TAB_ORDER = 3;
+           public int TAB_ORDER_MGR = 4;
+           public int TAB_SPLIT_ORDER = 5;
+           public int TAB_CALL_ID = 6;
+           public int TAB_SETTING = 7;
+           public int TAB_ONLINE_ORDER = 8;
 
            /// <summary>
            /// Order item states run from 0 to 4 and continue with VOID (3) and RELOAD (4) declared

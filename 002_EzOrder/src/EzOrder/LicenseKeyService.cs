@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.IO;
 using System.Management;
@@ -370,6 +371,46 @@ namespace EzOrder
             return validEmail;
         }
 
+        public string ReportErrorToServerByPost(string msg, string email, string type)
+        {
+            string reply = "";
+            ReportErrorCommand cmd = new ReportErrorCommand
+            {
+                Message = msg,
+                UserEmail = email,
+                MessageType = type
+            };
+
+            string json = JsonConvert.SerializeObject(cmd, Formatting.Indented);
+
+            try
+            {
+                HttpWebRequest request = WebRequest.Create("https://www.licensing.example/API/Test/ReportError") as HttpWebRequest;
+                request.ContentType = "application/json; charset=utf-8";
+                request.Method = "POST";
+                request.Accept = "application/json; charset=utf-8";
+
+                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                {
+                    streamWriter.Write(json);
+                    streamWriter.Flush();
+                    streamWriter.Close();
+
+                    var httpResponse = (HttpWebResponse)request.GetResponse();
+                    using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
+                    {
+                        reply = streamReader.ReadToEnd();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                _returnMessage = "Not able to post message.";
+            }
+
+            return reply;
+        }
+
         public string getCPUID()
         {
             string cpuID = "";
@@ -414,6 +455,25 @@ namespace EzOrder
     {
         public bool Success { get; set; }
         public string Message { get; set; }
+    }
+
+    public class ReportErrorCommand
+    {
+        public string Message { get; set; }
+        public string UserEmail { get; set; }
+        public string MessageType { get; set; }
+    }
+
+    public class UpdatePackageResult
+    {
+        public string FolderName { get; set; }
+        public List<UpdateFile> ProgramFiles { get; set; }
+    }
+
+    public class UpdateFile
+    {
+        public string SoruceFile { get; set; }
+        public string DestinationPath { get; set; }
     }
 
     public class UserLogin

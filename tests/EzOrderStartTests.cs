@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using EzOrder;
+using Xunit;
+
+namespace Tests
+{
+    public class EzOrderStartTests
+    {
+        internal static string[] TabNames(FormMainTab main)
+        {
+            return Ui.Get<TabControl>(main, "tabControl1").TabPages.Cast<TabPage>().Select(p => p.Text.Trim()).ToArray();
+        }
+
+        [Fact]
+        public void StartWithoutKeyShowsOfflineResultThenRestrictedWindow()
+        {
+            TestData.Reset();
+            string[] tabs = null;
+            var said = Ui.CloseDialogs(() => Ui.Call(typeof(Form1), "Main", new object[] { new string[0] }), form =>
+            {
+                if (form is FormEzOrder)
+                    return Ui.Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait...";
+                if (form is FormMainTab)
+                {
+                    tabs = TabNames((FormMainTab)form);
+                    return true;
+                }
+                return false;
+            });
+            Assert.Contains("Not able to download demo key.", said[0]);
+            Assert.Equal(0, Form1.m_iLicenseType);
+            Assert.Equal(new[] { "Login", "Order Manager", "Setting", "Online Order" }, tabs);
+        }
+    
+        /// <summary>A test's own licence: the main window behind the check, shown and loaded.</summary>
+        internal static FormMainTab OpenLicensed()
+        {
+            TestData.Reset();
+            Form1.m_iLicenseType = 2;
+            FormMainTab main = new FormMainTab();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>Picks the employee of the login list and types the pass code on the keypad.</summary>
+        internal static void EnterLogin(FormMainTab main, string strUser, string strCode)
+        {
+            ListView users = Ui.Get<ListView>(main, "listViewLoginUser");
+            users.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(strUser)).Selected = true;
+            Ui.Click(main, "listViewLoginUser_Click");
+            foreach (char digit in strCode)
+                Ui.Click(main, "LoginButton" + digit + "_Click");
+        }
+
+        internal static void Login(FormMainTab main, string strUser, string strCode)
+        {
+            EnterLogin(main, strUser, strCode);
+            Ui.Click(main, "buttonLogin_Click");
+        }
+
+        [Fact]
+        public void LicensedWindowLogsInWithPassCodeRefusesWrongOneAndLogsOut()
+        {
+            using (FormMainTab main = OpenLicensed())
+            {
+                Assert.Equal(new[] { "Login", "Customer", "Order Touch", "Order", "Order Manager", "Split Order", "Caller ID", "Setting", "Table" }, TabNames(main));
+
+                EnterLogin(main, "Server", "1112");
+                var said = Ui.CloseDialogs(() => Ui.Click(main, "buttonLogin_Click"));
+                Assert.Equal(new[] { "Invalid passcode." }, said);
+                Assert.False(Ui.Get<bool>(main, "m_bLogin"));
+
+                Ui.Set(main, "m_strPasscode", "");
+                Login(main, "Server", "1111");
+                Assert.True(Ui.Get<bool>(main, "m_bLogin"));
+                Assert.Equal("Logout", Ui.Get<Button>(main, "buttonLogin").Text);
+                Assert.Equal("Order Touch", Ui.Get<TabControl>(main, "tabControl1").SelectedTab.Text.Trim());
+
+                Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = 0;
+                Login(main, "Server", "1111");
+                Assert.False(Ui.Get<bool>(main, "m_bLogin"));
+                Assert.Equal("Login", Ui.Get<Button>(main, "buttonLogin").Text);
+            }
+        }
+
+        [Fact]
+        public void OrderManagerListsTheOrdersOfTheChosenDayWithTotals()
+        {
+            using (FormMainTab main = OpenLicensed())
+            {
+                TestData.Sql(TestData.OrderDB,
+                    "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderTotal, OrderTip, Paid) VALUES ('Server', 'T1', '2026-03-14 11:30:00', 20.5, 2, 1);" +
+                    "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderTotal, OrderTip, Paid) VALUES ('Manager', 'T2', '2026-03-14 23:10:00', 10, 1, 0);" +
+                    "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderTotal, OrderTip, Paid) VALUES ('Server', 'T3', '2026-03-15 00:00:00', 99, 9, 1);");
+                Login(main, "Manager", "1234");
+                Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_ORDER_MGR");
+                Application.DoEvents();
+                Ui.Get<DateTimePicker>(main, "dateTimePickerOrderDate").Value = new DateTime(2026, 3, 14);
+                Application.DoEvents();
+
+                System.Data.DataTable orders = Ui.Get<System.Data.DataTable>(main, "tblOrderListGrid");
+                Assert.Equal(2, orders.Rows.Count);
+                Assert.Equal("$30.50", Ui.Get<Label>(main, "labelGrandTotalValue").Text);
+                Assert.Equal("$3.00", Ui.Get<Label>(main, "labelGrandTipValue").Text);
+            }
+        }
+    }
+}
