@@ -16,7 +16,7 @@ using System.Data.OleDb;
 using System.Configuration;
 using System.Web.Security;
 using System.Security.Cryptography;
-using INIFileWrap;
+using EzOrder;
 using System.Diagnostics.Eventing.Reader;
 
 
@@ -39,7 +39,7 @@ namespace CalbeNix
             // If the path had no backslash, LastIndexOf would return -1 and Substring would throw.
             // Assembly.Location is normally a full Windows path, so this does not happen in
             // practice.
-            int i = sExeFileName.LastIndexOf('\\');
+            int i = sExeFileName.LastIndexOf(Path.DirectorySeparatorChar);
             // Keeps everything before the last backslash and drops the file name. For example,
             // C:\App\CalbeNix.exe becomes C:\App. INI_FILE_NAME is appended directly after
             // it, so that constant has to start with its own separator.
@@ -48,7 +48,7 @@ namespace CalbeNix
 
             // MyIni is used only further down, for the order dialog button lists, which are read
             // with ReadW. All other settings go through WIN32Wrapper.GetINIValue on the same file.
-            MyIni = new IniFile(m_AppPath + INI_FILE_NAME);
+            MyIni = m_AppPath + INI_FILE_NAME;
 
             // The licence check uses the company phone number with its dashes removed. Because
             // this value is passed straight into bCheckValidLicense, it may still be null or empty
@@ -1090,11 +1090,11 @@ namespace CalbeNix
             textBoxOrderForOnlineDeliveryLabel.Text = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Order For Online-Delivery Label");
 
             // order dialog button list
-            textBoxIngridentList.Text = MyIni.ReadW("More Less None List", "SystemSetting");
+            textBoxIngridentList.Text = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "More Less None List");
             // These lists are read through MyIni.ReadW rather than WIN32Wrapper, with the key
             // given first and the section second.
-            textBoxSideOrderList.Text = MyIni.ReadW("Side Order List", "SystemSetting");
-            textBoxOrderNoteList.Text = MyIni.ReadW("Order Note List", "SystemSetting");
+            textBoxSideOrderList.Text = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Side Order List");
+            textBoxOrderNoteList.Text = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Order Note List");
 
             // print out credit card number
             strDisplayContent = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Print Out Credit Card Number");

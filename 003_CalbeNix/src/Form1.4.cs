@@ -10,17 +10,13 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using OfficeOpenXml;
-using INIFileWrap;
+using EzOrder;
 using System.Threading;
 
 namespace CalbeNix
 {
     public partial class Form1 : Form
     {
-        private string m_AppPath;
-        private string m_DBconnStr;
-        private string m_SQLstmt;
-
         //---- Database      
         void buttonLoad_Click(object sender, EventArgs e)
         {

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 
 using System.Data.OleDb;
 using OfficeOpenXml;
+using EzOrder;
 
 
 namespace CalbeNix
@@ -27,10 +28,6 @@ namespace CalbeNix
         /// dialog returns OK.
         /// </summary>
         public static ClientLoginResultInfo m_clientLoginInfo = new ClientLoginResultInfo();
-
-        private string m_AppPath;
-        private string m_DBconnStr;
-        private string m_SQLstmt;
 
         /// <summary>
         /// Builds the menu and company JSON, writes it to AppData.txt and posts it to URLForUpload
@@ -86,7 +83,7 @@ namespace CalbeNix
 
 
             //Ingrident 
-            string strIngList = MyIni.ReadW("More Less None List", "SystemSetting");
+            string strIngList = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "More Less None List");
             // The list starts with a "Ingrident," header, so the == "" branch below is never
             // taken. Each pair is appended after another comma: "Salt-Sel,Egg-Oeuf" gives English
             // "Ingrident,,Salt,Egg" and foreign "Ingrident,,Sel,Oeuf".
@@ -122,7 +119,7 @@ namespace CalbeNix
                 }
 
             //Side Order 
-            string strSideOrderLst = MyIni.ReadW("Side Order List", "SystemSetting");
+            string strSideOrderLst = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Side Order List");
             // Unlike the ingredient and note lists, the side order INI pairs are read as
             // "foreign-english": wrd[1] goes to English and wrd[0] to foreign.
             string strSideOrderLst_En = "Side,";
@@ -200,7 +197,7 @@ namespace CalbeNix
                 }
 
             //for Note:
-            string strOrderNoteLst = MyIni.ReadW("Order Note List", "SystemSetting");
+            string strOrderNoteLst = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Order Note List");
             // Same "english-foreign" rule and "Note," header as the ingredient list above.
             string strOrderNoteLst_En = "Note,";
             string strOrderNoteLst_Foreign = "Note,";

@@ -4,11 +4,8 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using INIFILEWRAP;
 using Newtonsoft.Json;
 using CalbeNix;
-using EzOrderTool.Helper;
-using EzOrderTool;
 using OfficeOpenXml;
 using System.Drawing.Imaging;
 
@@ -35,7 +32,7 @@ namespace CalbeNix
         /// Reference fields start as null. Anything that reads settings through this field or the
         /// service fields below must run only after they have been assigned.
         /// </summary>
-        private IniFile MyIni;
+        private string MyIni;
         private IProductService prod_service;
         /// <summary>
         /// These two default to false and 0 until set, so reading them earlier shows the feature as

@@ -9,8 +9,7 @@ using System.Threading;
 using Newtonsoft.Json;
 using System.Web;
 using System.Net;
-using CalbeNix.Model;
-using CalbeNix.Service;
+using EzOrder;
 using System.Data.OleDb;
 
 namespace CalbeNix
@@ -22,7 +21,7 @@ namespace CalbeNix
         public string m_AppPath = "";
         IProductService prod_service;
         ICompanyInfoService company_service;
-        IniFile MyIni;
+        string MyIni;
        
         #endregion
 
@@ -36,10 +35,10 @@ namespace CalbeNix
             // The application folder is taken from the assembly path. INI_FILE_NAME starts with a
             // backslash, so plain concatenation forms the full path.
             string filepath = Assembly.GetExecutingAssembly().Location;
-            int index = filepath.LastIndexOf('\\');
+            int index = filepath.LastIndexOf(Path.DirectorySeparatorChar);
             filepath = filepath.Substring(0, index);
             m_AppPath = filepath;
-            MyIni = new IniFile(m_AppPath + INI_FILE_NAME);
+            MyIni = m_AppPath + INI_FILE_NAME;
             prod_service = new ProductService(m_AppPath + INI_FILE_NAME);
         }
 
@@ -99,7 +98,7 @@ namespace CalbeNix
             result.CompanyInfo.SendOrderURL = tmpURL1;
             result.CompanyInfo.SecondSendOrderURL = tmpURL2;
 
-            string strIngridentList = MyIni.ReadW("More Less None List", "SystemSetting");
+            string strIngridentList = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "More Less None List");
             string  MorelessEnglish="Ingrident,";
             string MorelessForeign = "Ingrident,";
             // The list is used only when it holds a comma. Otherwise the ingredient fields keep
@@ -130,7 +129,7 @@ namespace CalbeNix
             }
 
 
-            string strSideOrderList = MyIni.ReadW("Side Order List", "SystemSetting");
+            string strSideOrderList = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Side Order List");
             string SideOrderEnglish = "Side,";
             string SideOrderForeign = "Side,";
             // With no comma in the INI side order list, side orders are built from the order
@@ -230,7 +229,7 @@ namespace CalbeNix
                 result.CompanyInfo.SideOrderForeign = SideOrderForeign;
             }
 
-            string strOrderNoteList = MyIni.ReadW("Order Note List", "SystemSetting");
+            string strOrderNoteList = WIN32Wrapper.GetINIValueW(MyIni, "SystemSetting", "Order Note List");
             string NoteEnglish = "Note,";
             string NoteForeign = "Note,";
             // Same rule as the ingredient list: there must be a comma, and each part is

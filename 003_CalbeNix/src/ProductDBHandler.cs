@@ -1,4 +1,4 @@
-using INIFileWrap;
+using EzOrder;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;

@@ -11,8 +11,7 @@ using System.Data.OleDb;
 
 using System.Data.Sql;
 using System.Data.SqlClient;
-using CommonService.Driver;
-using CommonService.Database;
+using EzOrder;
 using CalbeNix;
 
 
@@ -44,14 +43,14 @@ namespace CalbeNix
                 result.Success = true;
                 ConfigurationResult config = new ConfigurationResult();
                 
-                string strList = INIFileWrap.INIWrapper.GetINIValue(ini_file, "CompanyInfo", "Preload ZipCode List");
+                string strList = WIN32Wrapper.GetINIValue(ini_file, "CompanyInfo", "Preload ZipCode List");
                 // Each list is split on commas. A missing key leaves that list as the default in
                 // ConfigurationResult.
                 if (strList != null)
                 {
                     config.ZipcodeList = strList.Split(',');
                 }
-                strList = INIFileWrap.INIWrapper.GetINIValue(ini_file, "CompanyInfo", "Preload City List");
+                strList = WIN32Wrapper.GetINIValue(ini_file, "CompanyInfo", "Preload City List");
                 if (strList != null)
                 {
                     config.CityList = strList.Split(',');

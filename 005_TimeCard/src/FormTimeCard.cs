@@ -581,14 +581,14 @@ namespace TimeCard
         }
 
         /// <summary>
-        /// For any March date, 3/1 and 3/31 are passed as start and end. The month view turns off
-        /// the punch and edit buttons.
+        /// For any March date, 3/1 and 4/1 are passed as start and end; the end is excluded, so 3/31
+        /// is the last day shown. The month view turns off the punch and edit buttons.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
             DateTime dtCurrentDate = DateTime.Parse(dateTimePicker1.Text);
             DateTime startOfMonth = new DateTime(dtCurrentDate.Year, dtCurrentDate.Month, 1);
-            DateTime endOfMonth = new DateTime(dtCurrentDate.Year, dtCurrentDate.Month, 1).AddMonths(1).AddDays(-1);
+            DateTime endOfMonth = new DateTime(dtCurrentDate.Year, dtCurrentDate.Month, 1).AddMonths(1);
             String sStartDate = startOfMonth.ToShortDateString();
             String sEndDate = endOfMonth.ToShortDateString();
             vBuildTimeCard(sStartDate, sEndDate, false);

@@ -118,7 +118,7 @@ namespace EzOrder
 
         private void buttonRunTimeCard_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException("TimeCard program");
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(m_AppPath, "TimeCard.exe"));
         }
     }
 }

@@ -1,0 +1,338 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using TimeCard;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// TimeCard.exe as a user runs it: the login window (Form1) opens the time card (FormTimeCard)
+    /// as a modal dialog; each job runs on the open time card. Seed employees: Manager 1234
+    /// (EmployeeId 1, admin) and Server 1111 (EmployeeId 2, plain user).
+    /// </summary>
+    public class TimeCardTests
+    {
+        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Ctl<T>(object form, string strName)
+        {
+            return (T)form.GetType().GetField(strName, ANY).GetValue(form);
+        }
+
+        private static void Click(object form, string strHandler)
+        {
+            form.GetType().GetMethod(strHandler, ANY).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Types the name and pass code into a shown Form1 and clicks Login. While the time card is
+        /// open, job runs on it and the card is closed. Gives back Form1's status line.
+        /// </summary>
+        private static string Login(string strUser, string strCode, Action<FormTimeCard> job)
+        {
+            Form1 form = new Form1();
+            form.Show();
+            Ctl<TextBox>(form, "textBoxUserName").Text = strUser;
+            Ctl<TextBox>(form, "textBoxPassCode").Text = strCode;
+            Exception exJob = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                FormTimeCard card = Application.OpenForms.OfType<FormTimeCard>().FirstOrDefault();
+                if (card == null || !card.Visible)
+                    return;
+                timer.Stop();
+                try
+                {
+                    job(card);
+                }
+                catch (Exception ex)
+                {
+                    exJob = ex;
+                }
+                card.Close();
+            };
+            timer.Start();
+            Click(form, "buttonLogin_Click");
+            timer.Dispose();
+            string strStatus = Ctl<Label>(form, "labelStatus").Text;
+            form.Close();
+            form.Dispose();
+            if (exJob != null)
+                ExceptionDispatchInfo.Capture(exJob).Throw();
+            return strStatus;
+        }
+
+        /// <summary>The list's rows, sub-items joined by "|".</summary>
+        private static string[] Rows(FormTimeCard card)
+        {
+            return Ctl<ListView>(card, "listView1").Items.Cast<ListViewItem>()
+                .Select(item => string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text)))
+                .ToArray();
+        }
+
+        private static void Pick(FormTimeCard card, DateTime day)
+        {
+            Ctl<DateTimePicker>(card, "dateTimePicker1").Value = day;
+        }
+
+        private static void DoubleClickRow(FormTimeCard card, int iRow)
+        {
+            Ctl<ListView>(card, "listView1").Items[iRow].Selected = true;
+            Click(card, "listView1_DoubleClick");
+        }
+
+        private static string Sql(string strSql)
+        {
+            return TestData.Sql(TestData.CustomerDB, strSql);
+        }
+
+        private static void AddSlot(int iEmployeeId, string strIn, string strOut, int iDeprecated)
+        {
+            Sql("INSERT INTO TimeCard (EmployeeId, ClockIn, ClockOut, IsDeprecated) VALUES (" + iEmployeeId + ", '" + strIn + "', '" + strOut + "', " + iDeprecated + ");");
+        }
+
+        [Fact]
+        public void LoginOpensTheTimeCardOfTheEmployee()
+        {
+            TestData.Reset();
+            bool bOpened = false;
+            string strStatus = Login("Manager", "1234", card =>
+            {
+                bOpened = true;
+                Assert.Equal(1, card.m_F1.m_EmployeeId);
+                Assert.True(card.m_F1.m_bAdminLogin);
+                Assert.Equal("User Name:Manager", Ctl<Label>(card, "labelTitle").Text);
+                Assert.True(Ctl<Button>(card, "button2").Visible);
+                Assert.Empty(Rows(card));
+            });
+            Assert.True(bOpened);
+            Assert.Equal("", strStatus);
+        }
+
+        [Fact]
+        public void WrongPassCodeIsRefusedOnTheWindow()
+        {
+            TestData.Reset();
+            bool bOpened = false;
+            string strStatus = Login("Manager", "9999", card => bOpened = true);
+            Assert.False(bOpened);
+            Assert.Equal("Wrong user name or pass code.", strStatus);
+        }
+
+        [Fact]
+        public void EmptyUserNameIsRefusedOnTheWindow()
+        {
+            TestData.Reset();
+            bool bOpened = false;
+            string strStatus = Login("", "1234", card => bOpened = true);
+            Assert.False(bOpened);
+            Assert.Equal("Please enter your user name.", strStatus);
+        }
+
+        [Fact]
+        public void PlainUserGetsNoEditButtons()
+        {
+            TestData.Reset();
+            Login("Server", "1111", card =>
+            {
+                Assert.False(card.m_F1.m_bAdminLogin);
+                Assert.True(Ctl<Button>(card, "button1").Visible);
+                Assert.False(Ctl<Button>(card, "button2").Visible);
+                Assert.False(Ctl<Button>(card, "button4").Visible);
+                Assert.False(Ctl<Button>(card, "button5").Visible);
+            });
+        }
+
+        [Fact]
+        public void PunchInThenPunchOutClosesTheOpenSlot()
+        {
+            TestData.Reset();
+            Login("Server", "1111", card =>
+            {
+                Click(card, "button1_Click");
+                Assert.Single(Rows(card));
+                Assert.Equal("1", Sql("SELECT count(*) FROM TimeCard WHERE EmployeeId=2 AND ClockOut IS NULL AND ClockIn >= '" + DateTime.Today.ToString("yyyy-MM-dd") + "';"));
+
+                Click(card, "button1_Click");
+                string[] rows = Rows(card);
+                Assert.Single(rows);
+                Assert.NotEqual("", rows[0].Split('|')[2]);
+                Assert.Equal("1", Sql("SELECT count(*) FROM TimeCard WHERE EmployeeId=2 AND ClockOut >= ClockIn;"));
+                Assert.Equal("0.00", Ctl<Label>(card, "labelTotalHourValue").Text);
+            });
+        }
+
+        [Fact]
+        public void PickingAnotherDayShowsItsSlotsAndStopsAPlainUsersPunch()
+        {
+            TestData.Reset();
+            DateTime yesterday = DateTime.Today.AddDays(-1);
+            AddSlot(2, yesterday.ToString("yyyy-MM-dd") + " 09:00:00", yesterday.ToString("yyyy-MM-dd") + " 10:30:00", 0);
+            Login("Server", "1111", card =>
+            {
+                Assert.Empty(Rows(card));
+                Pick(card, yesterday);
+                Assert.Equal(new[] { "1|9:00 AM|10:30 AM|1-30|" }, Rows(card));
+                Assert.Equal("1.50", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.False(Ctl<Button>(card, "button1").Enabled);
+            });
+        }
+
+        [Fact]
+        public void MonthlyDetailsShowsTheFirstAndTheLastDayOfTheMonth()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-01-31 09:00:00", "2026-01-31 10:00:00", 0);
+            AddSlot(1, "2026-02-01 08:00:00", "2026-02-01 12:00:00", 0);
+            AddSlot(1, "2026-02-28 20:00:00", "2026-02-28 22:00:00", 0);
+            AddSlot(1, "2026-03-01 09:00:00", "2026-03-01 10:00:00", 0);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 14));
+                Click(card, "button3_Click");
+                Assert.Equal(new[] { "2|2/1/2026 8:00:00 AM|2/1/2026 12:00:00 PM|4-0|", "3|2/28/2026 8:00:00 PM|2/28/2026 10:00:00 PM|2-0|" }, Rows(card));
+                Assert.Equal("6.00", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.False(Ctl<Button>(card, "button1").Enabled);
+                Assert.False(Ctl<Button>(card, "button2").Enabled);
+            });
+        }
+
+        [Fact]
+        public void UpdateWritesThePickedRowsTimes()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 10));
+                DoubleClickRow(card, 0);
+                Assert.Equal("2/10/2026 9:00:00 AM", Ctl<TextBox>(card, "textBoxClockIn").Text);
+                Ctl<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 5:30:00 PM";
+                Click(card, "button2_Click");
+                Assert.Equal(new[] { "1|9:00 AM|5:30 PM|8-30|" }, Rows(card));
+                Assert.Equal("8.50", Ctl<Label>(card, "labelTotalHourValue").Text);
+            });
+            Assert.Equal("2026-02-10 09:00:00|2026-02-10 17:30:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard;"));
+        }
+
+        [Fact]
+        public void UpdateRefusesAnInvalidTime()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 10));
+                DoubleClickRow(card, 0);
+                Ctl<TextBox>(card, "textBoxClockIn").Text = "25:99";
+                Click(card, "button2_Click");
+                Assert.Equal("Invalid Clock In Value", Ctl<Label>(card, "labelStatus").Text);
+            });
+            Assert.Equal("2026-02-10 09:00:00|2026-02-10 12:00:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard;"));
+        }
+
+        [Fact]
+        public void AddNewInsertsASlotFromTheBoxes()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 10));
+                DoubleClickRow(card, 0);
+                Ctl<TextBox>(card, "textBoxClockIn").Text = "2/10/2026 13:00";
+                Ctl<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 15:15";
+                Click(card, "button4_Click");
+                Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|", "2|1:00 PM|3:15 PM|2-15|" }, Rows(card));
+                Assert.Equal("5.25", Ctl<Label>(card, "labelTotalHourValue").Text);
+            });
+            Assert.Equal("2026-02-10 13:00:00|2026-02-10 15:15:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard WHERE Id=2;"));
+        }
+
+        [Fact]
+        public void ApproveUnApproveTogglesTheRowAndKeepsTheNote()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 10));
+                DoubleClickRow(card, 0);
+                Ctl<TextBox>(card, "textBoxNote").Text = "Left early";
+                Click(card, "button5_Click");
+                Assert.Equal(new[] { "1|9:00 AM|12:00 PM|Un-Approved.|Left early" }, Rows(card));
+                Assert.Equal("1|Left early", Sql("SELECT IsDeprecated, Notes FROM TimeCard;"));
+
+                Click(card, "button5_Click");
+                Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|Left early" }, Rows(card));
+            });
+            Assert.Equal("0", Sql("SELECT IsDeprecated FROM TimeCard;"));
+        }
+
+        [Fact]
+        public void TotalHoursCountsApprovedSlotsOnly()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 10:30:00", 0);
+            AddSlot(1, "2026-02-10 11:00:00", "2026-02-10 11:45:00", 0);
+            AddSlot(1, "2026-02-10 12:00:00", "2026-02-10 18:00:00", 1);
+            Login("Manager", "1234", card =>
+            {
+                Pick(card, new DateTime(2026, 2, 10));
+                Assert.Equal("3|12:00 PM|6:00 PM|Un-Approved.|", Rows(card)[2]);
+                Assert.Equal("2.25", Ctl<Label>(card, "labelTotalHourValue").Text);
+            });
+        }
+
+        [Fact]
+        public void EzOrderTimeCardButtonStartsTimeCardFromItsFolder()
+        {
+            TestData.Reset();
+            string strExe = Path.Combine(TestData.AppDir, "TimeCard.exe");
+            EzOrder.FormMainTab formMain = new EzOrder.FormMainTab();
+            Click(formMain, "buttonRunTimeCard_Click");
+            formMain.Dispose();
+
+            Process child = null;
+            for (int i = 0; i < 50 && child == null; i++)
+            {
+                Thread.Sleep(100);
+                child = ChildRunning(strExe);
+            }
+            Assert.NotNull(child);
+            child.Kill();
+            child.WaitForExit();
+        }
+
+        /// <summary>This process's child whose command line runs strExe, or null.</summary>
+        private static Process ChildRunning(string strExe)
+        {
+            int iSelf = Process.GetCurrentProcess().Id;
+            foreach (string strDir in Directory.GetDirectories("/proc"))
+            {
+                int iPid;
+                if (!int.TryParse(Path.GetFileName(strDir), out iPid))
+                    continue;
+                try
+                {
+                    string strStat = File.ReadAllText(strDir + "/stat");
+                    int iParent = int.Parse(strStat.Substring(strStat.LastIndexOf(')') + 2).Split(' ')[1]);
+                    if (iParent == iSelf && File.ReadAllText(strDir + "/cmdline").Split('\0').Contains(strExe))
+                        return Process.GetProcessById(iPid);
+                }
+                catch (IOException)
+                {
+                }
+            }
+            return null;
+        }
+    }
+}
