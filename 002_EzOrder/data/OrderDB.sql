@@ -6,7 +6,7 @@
 
 CREATE TABLE Groups (
     GroupID INTEGER PRIMARY KEY AUTOINCREMENT,
-    GroupName TEXT,
+    GroupName TEXT NOT NULL,
     Description TEXT,
     PictureURL TEXT
 );
@@ -15,7 +15,7 @@ CREATE TABLE Groups (
 -- (DaldeRo/FormMainTab.cs, FormReportStatistic.cs); the rest is read by name (003).
 CREATE TABLE Categories (
     CategoryID INTEGER PRIMARY KEY AUTOINCREMENT,
-    CategoryName TEXT,
+    CategoryName TEXT NOT NULL,
     Description TEXT,
     PictureURL TEXT,
     GroupName TEXT,
@@ -30,7 +30,7 @@ CREATE TABLE Categories (
 -- Positions 0-19 as listed (DaldeRo/FormMainTab.cs, FormMainTab.7.cs, FormReportStatistic.cs).
 CREATE TABLE Items (
     ItemID INTEGER PRIMARY KEY AUTOINCREMENT,
-    ItemName TEXT,
+    ItemName TEXT NOT NULL,
     ForeignName TEXT,
     CategoryID INTEGER,
     Spicy BOOLEAN DEFAULT 0,
@@ -55,7 +55,7 @@ CREATE TABLE Items (
 -- (DaldeRo/FormMainTab.cs vBuildIngridentHashTblFromDB).
 CREATE TABLE Ingrident (
     IngridentID INTEGER PRIMARY KEY AUTOINCREMENT,
-    IngridentName TEXT,
+    IngridentName TEXT NOT NULL,
     ForeignName TEXT,
     Section TEXT,
     Status BOOLEAN DEFAULT 1,
@@ -69,7 +69,7 @@ CREATE TABLE Ingrident (
 -- 9 back colour (DaldeRo/FormMainTab.cs vBuildSideItemHashTblFromDB; 003 reads 0-5).
 CREATE TABLE SideItems (
     SideItemID INTEGER PRIMARY KEY AUTOINCREMENT,
-    SideItemName TEXT,
+    SideItemName TEXT NOT NULL,
     Price REAL DEFAULT 0,
     Status BOOLEAN DEFAULT 1,
     CategoryID INTEGER,

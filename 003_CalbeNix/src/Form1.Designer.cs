@@ -2602,7 +2602,7 @@ namespace CalbeNix
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(150, 26);
             this.button3.TabIndex = 17;
-            this.button3.Text = "More";
+            this.button3.Text = "Side Items";
             this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // label65
