@@ -11,8 +11,8 @@ CREATE TABLE Groups (
     PictureURL TEXT
 );
 
--- Positions: 0 CategoryID, 1 CategoryName, 3 PictureURL, 6 LoadingLevel, 7 UseCategoryItemPrice
--- (DaldeRo/FormMainTab.cs, FormReportStatistic.cs); the rest is read by name (003).
+-- Positions: 0 CategoryID, 1 CategoryName, 3 PictureURL, 6 LoadingLevel, 10 UseCategoryItemPrice
+-- (DaldeRo/FormMainTab.cs, FormReportStatistic.cs); 0-9 as listed (003's CSV and Excel round trips).
 CREATE TABLE Categories (
     CategoryID INTEGER PRIMARY KEY AUTOINCREMENT,
     CategoryName TEXT NOT NULL,
@@ -21,10 +21,10 @@ CREATE TABLE Categories (
     GroupName TEXT,
     PositionID INTEGER DEFAULT 0,
     LoadingLevel INTEGER DEFAULT 1,
-    UseCategoryItemPrice BOOLEAN,
     LoadingTimeStart INTEGER DEFAULT 0,
     LoadingTimeEnd INTEGER DEFAULT 23,
-    LoadingDay INTEGER DEFAULT 1234567
+    LoadingDay INTEGER DEFAULT 1234567,
+    UseCategoryItemPrice BOOLEAN
 );
 
 -- Positions 0-19 as listed (DaldeRo/FormMainTab.cs, FormMainTab.7.cs, FormReportStatistic.cs).

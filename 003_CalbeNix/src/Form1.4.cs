@@ -427,7 +427,7 @@ namespace CalbeNix
             if (textBoxOrderImportDBFile.Text == "" || 
                 File.Exists(textBoxOrderImportDBFile.Text) == false)
             {
-                textBoxOrderImportDBFile.Text = "Please select latest version database(copy of orderDB_default.mdb) for importing first.";
+                textBoxMsgLoadingOrderDB.Text = "Please select latest version database(copy of orderDB_default.mdb) for importing first.";
                 return;
             }
             textBoxMsgLoadingOrderDB.Text = "Run Exporting ...";
@@ -747,7 +747,7 @@ namespace CalbeNix
                 // When no valid import database is chosen, this copies a fresh
                 // OrderDB_default-new.mdb over any earlier one and offers it. It throws if
                 // OrderDB_default.mdb is missing from the Database folder.
-                openFileDialog1.InitialDirectory = m_AppPath + "\\Database";
+                openFileDialog1.InitialDirectory = m_AppPath + "/Database";
                 // copy orderDB_default.mdb to orderDB_default-new.mdb
                 File.Copy(openFileDialog1.InitialDirectory + "\\OrderDB_default.mdb",
                     openFileDialog1.InitialDirectory + "\\OrderDB_default-new.mdb", true);

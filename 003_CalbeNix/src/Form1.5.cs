@@ -651,7 +651,7 @@ namespace CalbeNix
         /// </summary>
         private void buttonExportCustomerData_Click(object sender, EventArgs e)
         {
-            string sampleFileName = @"C:\Program Files\NorteFen\EzOrder\Database\SampleMenu.txt";
+            string sampleFileName = m_AppPath + "\\Database\\SampleMenu.txt";
             string strContent = File.ReadAllText(sampleFileName);
             SampleMenu data = JsonConvert.DeserializeObject<SampleMenu>(strContent);
 
@@ -807,9 +807,9 @@ namespace CalbeNix
 
         private void importCtrl()
         {
-            // Sheet i+1 holds the captions for tab page i. Column B is matched to the control name
+            // The sheet named after tab page i holds its captions. Column B is matched to the control name
             // and column D gives the new caption.
-            for (int i = 0; i <= 11; i++)
+            for (int i = 0; i < tabControl1.TabPages.Count; i++)
             {
                 List<Control> controlList = getControls("Button", tabControl1.TabPages[i]);
                 List<string> buttonList = new List<string>();
@@ -817,7 +817,7 @@ namespace CalbeNix
                 foreach (Control ctrl in controlList)
                 {
                     
-                    string buttonTargetText = FindCtrlText(i+1, ctrl.Name);
+                    string buttonTargetText = FindCtrlText(tabControl1.TabPages[i].Name, ctrl.Name);
                     if (!string.IsNullOrEmpty(buttonTargetText))
                     {
                         //then set it..
@@ -828,7 +828,7 @@ namespace CalbeNix
                 }
                 // The row named "Title" sets the tab text. If it is missing, the tab text becomes
                 // empty.
-                string TabTitle = FindCtrlText(i + 1, "Title");
+                string TabTitle = FindCtrlText(tabControl1.TabPages[i].Name, "Title");
                 tabControl1.TabPages[i].Text = TabTitle;
                 
             }
@@ -837,10 +837,10 @@ namespace CalbeNix
         /// <summary>
         /// Opens the workbook again on every call and returns "" when no row matches.
         /// </summary>
-        private string FindCtrlText(int sheetId, string buttonName )
+        private string FindCtrlText(string sheetId, string buttonName )
         {
             string resultStr = "";
-            FileInfo xlfile = new FileInfo(@"C:\Sam\EzOrderApp\CalbeNix\TranslateExcelTemplate.xlsx");
+            FileInfo xlfile = new FileInfo(m_AppPath + "\\Database\\TranslateExcelTemplate.xlsx");
             using (var package = new ExcelPackage(xlfile))
             {
                 ExcelWorksheets pkgWorkbook = package.Workbook.Worksheets;
@@ -879,7 +879,7 @@ namespace CalbeNix
              Cursor = Cursors.WaitCursor;
 
              //get templateExcelDoc file.
-             string templateExcelDoc = m_AppPath + "\\DataBase\\OrderDB_Default.xlsx";
+             string templateExcelDoc = m_AppPath + "\\Database\\OrderDB_Default.xlsx";
              DateTime dt = System.DateTime.Now;
              // The month and day are not zero-padded. Exporting twice on the same day overwrites
              // that day's file.
@@ -903,7 +903,7 @@ namespace CalbeNix
             //prepare target Database File Name:
             
             string templateExcelDoc = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "OrderDatabase");
-            int pos = templateExcelDoc.LastIndexOf('\\');
+            int pos = templateExcelDoc.LastIndexOf(Path.DirectorySeparatorChar);
             openFileDialog1.InitialDirectory = templateExcelDoc.Substring(0, pos + 1);
             //get from Open File Dialog;
             openFileDialog1.Filter = "Excel File(*.xlsx)|*.xlsx|All file(*.*)|*.*";
@@ -911,7 +911,7 @@ namespace CalbeNix
             {
                 Cursor = Cursors.WaitCursor;
                 string excelFileAbsFileName = openFileDialog1.FileName;
-                int pos1 = excelFileAbsFileName.LastIndexOf('\\');
+                int pos1 = excelFileAbsFileName.LastIndexOf(Path.DirectorySeparatorChar);
                 int pos2 = excelFileAbsFileName.LastIndexOf('.');
                 // The substring keeps the dot, so "menu.xlsx" becomes "menu.mdb" in the order
                 // database's folder.
@@ -919,7 +919,7 @@ namespace CalbeNix
                 string strNewFilePathName = templateExcelDoc.Substring(0, pos + 1) + fileName;
 
                 //copy a default file to strNewFile as database
-                string sampleOrderDB = m_AppPath + "\\DataBase\\OrderDB_default.mdb";
+                string sampleOrderDB = m_AppPath + "\\Database\\OrderDB_default.mdb";
                 // The new database starts as a copy of the default one and overwrites any file
                 // with the same name.
                 File.Copy(sampleOrderDB, strNewFilePathName, true);

@@ -531,7 +531,7 @@ namespace EzOrder
                                 csLoadLevel = cValue;
                                 break;
 
-                            case 7:
+                            case 10:
                                 csUnionCategoryValue = cValue;
                                 break;
                             default:
@@ -568,7 +568,7 @@ namespace EzOrder
                         iCategory++;
                     }
 
-                    // Only categories with a value in column 7 are recorded in hsCategory.
+                    // Only categories with a value in column 10 are recorded in hsCategory.
                     // bool.Parse accepts only True or False text. hsCategory is never cleared
                     // here, so a category ID that is already present makes Add throw.
                     if (!string.IsNullOrEmpty(csUnionCategoryValue))
