@@ -248,7 +248,7 @@ namespace CalbeNix
             string iResult = UploadFileEx(m_AppPath + "\\AppData.txt", URLForUpload + "/FileUpload/FileUpload", "uploadfile", "text/plain", cookies);
             
             UploadFileResult uResult = JsonConvert.DeserializeObject<UploadFileResult>(iResult);
-            textBoxMessage.Text = uResult.Message ;
+            textBoxMessage.Text = uResult != null ? uResult.Message : "Upload failed: no answer from the upload server.";
             // Pauses a second so the server message stays visible before the local file is
             // handled.
             Thread.Sleep(1000);

@@ -17,7 +17,7 @@ namespace CalbeNix
     public partial class FormAppData : Form
     {
         #region INI file usage
-        private const string INI_FILE_NAME = "\\DaldeRoApp.ini";
+        private const string INI_FILE_NAME = "\\EzOrderApp.ini";
         public string m_AppPath = "";
         IProductService prod_service;
         ICompanyInfoService company_service;
@@ -61,14 +61,19 @@ namespace CalbeNix
              }
 
             // This overwrites any earlier copy in the target folder.
-            File.Copy(m_AppPath + "\\AppData.txt", @"C:\Windows\Web\AppData.txt", true);
+            string strWebFolder = WIN32Wrapper.GetINIValue(MyIni, "SystemSetting", "Mobile App Data Folder");
+            string strWebFile = Path.Combine(string.IsNullOrEmpty(strWebFolder) ? m_AppPath : strWebFolder, "AppData.txt");
+            bool bCopy = Path.GetFullPath(strWebFile) != Path.Combine(m_AppPath, "AppData.txt");
+            if (bCopy)
+                File.Copy(m_AppPath + "\\AppData.txt", strWebFile, true);
 
             System.Threading.Thread.Sleep(1000); //sometimes, it takes a while to cp the files. 
             // The local file is deleted, and the ready message is shown, only when both the copy
             // and the source exist after the wait.
-            if (File.Exists(@"C:\Windows\Web\AppData.txt") && File.Exists(m_AppPath + "\\AppData.txt"))
+            if (File.Exists(strWebFile) && File.Exists(m_AppPath + "\\AppData.txt"))
             {
-                File.Delete(m_AppPath + "\\AppData.txt");
+                if (bCopy)
+                    File.Delete(m_AppPath + "\\AppData.txt");
                 this.labelMessage.Text = "Ready for SelfOrderApp to download";
             }
         }
@@ -392,13 +397,13 @@ namespace CalbeNix
               CookieContainer m_CookieContainer = new CookieContainer();
 
               //upload file
-              string commonpage = "http://203.0.113.10/MyRestaurant";
+              string commonpage = WIN32Wrapper.GetINIValue(MyIni, "SystemSetting", "App Data Upload Server");
               UploadService uload_service2 = new UploadService();
               string strResult = uload_service2.UploadFileEx(m_AppPath + "\\AppData.txt", commonpage + "/FileUpload/FileUpload", "uploadfile", "text/plain", m_CookieContainer);
               UploadFileResult result2 = Newtonsoft.Json.JsonConvert.DeserializeObject<UploadFileResult>(strResult);
               // The server reply is expected to be JSON with a Message field, and that message is
               // shown as is.
-              labelMessage.Text = result2.Message;
+              labelMessage.Text = result2 != null ? result2.Message : "Upload failed: no answer from the upload server.";
           }
     }
 

@@ -803,7 +803,7 @@ namespace EzOrder
 
 			var price = GetItemPriceInHashTbl(itemIndex);
 			var quantity = 1.0f;
-			var name = GetItemShortNameInHashTbl(itemIndex);
+			var name = GetItemNameInHashTbl(itemIndex);
 			var category = GetItemCategoryIDInHashTbl(itemIndex);
 			var largeName = GetItemShortNameInHashTbl(itemIndex);
 			var iCategoryIndex = GetItemOrderingNumInHashTbl(itemIndex);

@@ -393,6 +393,9 @@ namespace EzOrder
             }
             strComment = strAddToItemComment(strComment, strSection, strEntry);
             vUpdateOrderCommentEx(rowtoselect, strComment, ord.sGetItemPrice() + fExtraPrice);
+            // As in HandleCommentFromTouchList: vUpdateOrderCommentEx binds with option 2, which
+            // the touch list takes for a modified order.
+            BindOrderData(OrderBindingFlag.BIND_ORDER_LIST);
 
             lvOT = OrderTouchPanel3.Controls["Touch_Order_List"] as ListView;
             if (lvOT != null && rowtoselect < lvOT.Items.Count)

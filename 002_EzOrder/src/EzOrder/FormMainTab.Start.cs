@@ -39,7 +39,7 @@ namespace EzOrder
 
         private HidDevice _device;
         private bool bWatchCursor = false;
-        private const int FOR_MODIFY_ORDER = FOR_RELOAD_ORDER;
+        private const int FOR_MODIFY_ORDER = 3;
         public int TAB_SCALE = 9;
         public int TAB_TABLE = 10;
 

@@ -189,7 +189,15 @@ namespace EzOrder
 
             for (int i = 0; i < pro.Length; i++)//遍历所有查找到的进程   
             {
-                string strName = pro[i].ProcessName;
+                string strName = "";
+                try
+                {
+                    strName = pro[i].ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    // Mono still lists a child that has just exited; it has no name.
+                }
                 if (strName.ToLower() == ClientConstants.EzOrderClientProcName.ToLower())
                 {
                     if (bKillIt == true)
@@ -207,7 +215,15 @@ namespace EzOrder
 
             for (int i = 0; i < pro.Length; i++)//遍历所有查找到的进程   
             {
-                string strName = pro[i].ProcessName;
+                string strName = "";
+                try
+                {
+                    strName = pro[i].ProcessName;
+                }
+                catch (InvalidOperationException)
+                {
+                    // Mono still lists a child that has just exited; it has no name.
+                }
                 if (strName.ToLower() == ClientConstants.SelfOrderServiceName.ToLower())
                 {
                     if (bKillIt == true)
