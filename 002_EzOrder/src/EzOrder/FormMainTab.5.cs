@@ -245,6 +245,7 @@ namespace EzOrder
                 // the file must match the machine's regional settings.
                 m_fPromptionAmt = Convert.ToSingle(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "PromptionAmount"));
                 m_fPromptionRebateAmt = Convert.ToSingle(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "PromptionRebate"));
+                sTaxRate = Convert.ToSingle(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "TaxRate"));
                 // Without a valid licence and without a temporary demo licence, the company
                 // details from the login info replace the ones just read from the settings file.
                 // The tax rate there is a percentage, so 8.25 becomes 0.0825.
