@@ -40,7 +40,7 @@ namespace Tests
         /// <summary>Runs SQL on a database file with Debian's sqlite3 and returns what it prints.</summary>
         public static string Sql(string strFile, string strSql)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "-bail \"" + strFile + "\"");
+            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "-bail -cmd \".timeout 5000\" \"" + strFile + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardInput = true;
             psi.RedirectStandardOutput = true;

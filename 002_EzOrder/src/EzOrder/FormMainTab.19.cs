@@ -246,7 +246,7 @@ namespace EzOrder
         private void comboBoxSearch_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             FormKeyPad pad = new FormKeyPad();
-            pad.m_strEntry = textBoxName.Text;
+            pad.m_strEntry = comboBoxSearch.Text;
             if (pad.ShowDialog() == DialogResult.OK)
             {
                 comboBoxSearch.Text = pad.m_strEntry;

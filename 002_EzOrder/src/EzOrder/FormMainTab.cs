@@ -272,7 +272,7 @@ namespace EzOrder
 		/// <summary>
 		/// The customer search options, in the order they are shown in the search combo box.
 		/// </summary>
-		public string[] arrCustSearchOption = { "Name", "Phone No", "Address", "Order Totals" };
+		public string[] arrCustSearchOption = { "Phone No", "Name", "Address", "Order Totals", "Member ID" };
         private System.Data.DataTable tCustListGrid;         // table to store customer list  
 
         public System.Collections.ArrayList alCustList;
