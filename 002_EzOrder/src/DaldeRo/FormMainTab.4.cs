@@ -463,6 +463,16 @@ namespace EzOrder
                 textBoxBarcodeData8.Text = "Not Available";
                 bUsed = true;
             }
+            if (bCheckCouponNumExisting(textBoxBarcodeData9.Text))
+            {
+                textBoxBarcodeData9.Text = "Not Available";
+                bUsed = true;
+            }
+            if (bCheckCouponNumExisting(textBoxBarcodeData10.Text))
+            {
+                textBoxBarcodeData10.Text = "Not Available";
+                bUsed = true;
+            }
             return bUsed;
         }
 
@@ -486,13 +496,13 @@ namespace EzOrder
                     PrintDocument pdoc = new PrintDocument();
                     pdoc.DocumentName = "Printing a Barcode";
                     pdoc.PrintPage += new PrintPageEventHandler(PrintAllBarcodeOnPrintPage);
-                    pdoc.PrinterSettings.PrinterName = m_PrinterName;
+                    pdoc.PrinterSettings.PrinterName = m_BarcodePrinter;
                     pdoc.Print();
-                    // In auto sequence mode, the last printed code's digits are saved with the
-                    // prefix so the next session can resume from the INI file.
+                    // In auto sequence mode, the number after the last printed code is saved with
+                    // the prefix so the next session can resume from the INI file.
                     if (checkBoxAutoSequ.Checked)
                     {
-                        int iSequence = Convert.ToInt32(textBoxBarcodeData10.Text.Substring(5));
+                        int iSequence = Convert.ToInt32(textBoxAutoSequence.Text) + 10;
                         WIN32Wrapper.WriteINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "LastBarcodeSequence", iSequence.ToString());
                         WIN32Wrapper.WriteINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "LastBarcodePrefix", textBoxBarcodePrefix.Text);
                     }

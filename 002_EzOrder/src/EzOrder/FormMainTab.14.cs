@@ -1072,7 +1072,7 @@ namespace EzOrder
 			// if the other is missing. The final message appears if at least one copy was made.
 			if (File.Exists(strOrderDBPath))
             {
-                int i = strOrderDBPath.LastIndexOf('\\');
+                int i = strOrderDBPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strOrderBackupPath = strOrderDBPath.Substring(0, i + 1) + "Order-" + dt + ".mdb";
                 File.Copy(strOrderDBPath, strOrderBackupPath, true);
                 bFileMatch = true;
@@ -1084,7 +1084,7 @@ namespace EzOrder
 
 			if (File.Exists(strCustomerDBPath))
             {
-                int i = strCustomerDBPath.LastIndexOf('\\');
+                int i = strCustomerDBPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strCustomerBackupPath = strCustomerDBPath.Substring(0, i + 1) + "Customer-" + dt + ".mdb";
                 File.Copy(strCustomerDBPath, strCustomerBackupPath, true);
                 bFileMatch = true;
@@ -1119,7 +1119,7 @@ namespace EzOrder
 
             if (File.Exists(strOrderDBPath))
             {
-                int i = strOrderDBPath.LastIndexOf('\\');
+                int i = strOrderDBPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strOrderBackupPath = strOrderDBPath.Substring(0, i + 1) + "Order-" + dt + ".mdb";
                 // Reset copies OrderDB_default.mdb from the same folder over the live database.
                 // The backup path built above is not written, so no backup is made before the
@@ -1142,7 +1142,7 @@ namespace EzOrder
 
 			if (File.Exists(strCustomerDBPath))
             {
-                int i = strCustomerDBPath.LastIndexOf('\\');
+                int i = strCustomerDBPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strCustomerBackupPath = strCustomerDBPath.Substring(0, i + 1) + "Customer-" + dt + ".mdb";
                 strDefaultCustomerDBPath = strCustomerDBPath.Substring(0, i + 1) + "CustomerDB_default.mdb";
 

@@ -911,7 +911,7 @@ namespace EzOrder
                     }
                 }
                 string dstPath;
-                int iPos = strFileName.LastIndexOf("\\");
+                int iPos = strFileName.LastIndexOfAny(new char[] { '\\', '/' });
                 dstPath = "";
                 if (m_strProcessedFolder.EndsWith("\\"))
                 {
@@ -919,7 +919,7 @@ namespace EzOrder
                 }
                 else
                 {
-                    dstPath = m_strProcessedFolder + "\\" + strFileName.Substring(iPos + 1);
+                    dstPath = m_strProcessedFolder + "/" + strFileName.Substring(iPos + 1);
                 }
                 File.Copy(strFileName, dstPath, true);
                 File.Delete(strFileName);
@@ -1128,7 +1128,7 @@ namespace EzOrder
                     //move it to other folder
                     int iPos;
                     string dstPath;
-                    iPos = strFileName.LastIndexOf("\\");
+                    iPos = strFileName.LastIndexOfAny(new char[] { '\\', '/' });
                     dstPath = "";
                     if (m_strProcessedFolder.EndsWith("\\"))
                     {
@@ -1136,7 +1136,7 @@ namespace EzOrder
                     }
                     else
                     {
-                        dstPath = m_strProcessedFolder + "\\" + strFileName.Substring(iPos + 1);
+                        dstPath = m_strProcessedFolder + "/" + strFileName.Substring(iPos + 1);
                     }
                     // Only online files are copied to the processed folder; mobile files are
                     // deleted without a copy.
@@ -1184,7 +1184,7 @@ namespace EzOrder
             }
             else
             {
-                strFileName = m_strLookupFolder + "\\" + dataGridOnlineOrderList[rowIndex, 0].ToString();
+                strFileName = m_strLookupFolder + "/" + dataGridOnlineOrderList[rowIndex, 0].ToString();
             }
 
             string strOnlineOrderTT = strGetOnlineOrderTooltip(strFileName);
@@ -1193,7 +1193,7 @@ namespace EzOrder
             vAddOnlineOrder(strFileName);
 
             // find order type:
-            string strType = dataGridOnlineOrderList[rowIndex, 4].ToString(); // column 4 is iOrderType
+            string strType = dataGridOnlineOrderList[rowIndex, 6].ToString(); // column 6 is OrderType
 
             int iOrderType = iGetOrderType(strType);
             vSetOrderType(iOrderType);
@@ -1206,7 +1206,7 @@ namespace EzOrder
             }
             else
             {
-                dstPath = m_strProcessedFolder + "\\" + dataGridOnlineOrderList[rowIndex, 0].ToString();
+                dstPath = m_strProcessedFolder + "/" + dataGridOnlineOrderList[rowIndex, 0].ToString();
             }
 
             // The row is removed before the file move, so if the copy fails the list and the

@@ -697,7 +697,7 @@ namespace EzOrder
                 }
                 CallEzOrderTool(option);
             }
-            else if ((m_iLoginMode == 0) && (m_iUserSecurityLevel == 2))
+            else if ((m_iLoginMode != 0) && (m_iUserSecurityLevel != 0))
             {
                 CallEzOrderTool(option);
             }
@@ -788,7 +788,7 @@ namespace EzOrder
                 }
                 this.CallRemoteViewer();
             }
-            else if ((m_iLoginMode == 0) && (m_iUserSecurityLevel == 2))
+            else if ((m_iLoginMode != 0) && (m_iUserSecurityLevel != 0))
             {
                 this.CallRemoteViewer();
             }

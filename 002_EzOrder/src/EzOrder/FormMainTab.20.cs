@@ -478,7 +478,7 @@ namespace EzOrder
 				var vSelectedFile = "";
 				// Column 0 of the selected row holds the file name inside the processed folder.
 				// Any failure, including a missing selection, is silently ignored.
-				vSelectedFile = m_strProcessedFolder + "\\" + dataGridOnlineOrderList[vRowNumber, 0].ToString();
+				vSelectedFile = m_strProcessedFolder + "/" + dataGridOnlineOrderList[vRowNumber, 0].ToString();
 
 				// The row is removed before the file is deleted. If the delete fails, the file
 				// stays on disk but is no longer listed.
@@ -598,9 +598,8 @@ namespace EzOrder
 
 				vShutDownOnlineOrder();
 			} else {
-				// This condition can never be true inside the else branch, because m_iLoginMode is
-				// not 0 there.
-				if (m_iLoginMode == 0 && m_iUserSecurityLevel == 2) {
+				// In login mode a user above security level 0 needs no PIN.
+				if (m_iLoginMode != 0 && m_iUserSecurityLevel != 0) {
 					vShutDownOnlineOrder();
 				}
 			}
@@ -651,7 +650,7 @@ namespace EzOrder
 
 				Application.Exit();
 			} else {
-				if (m_iLoginMode == 0 && m_iUserSecurityLevel == 2) {
+				if (m_iLoginMode != 0 && m_iUserSecurityLevel != 0) {
 					Application.Exit();
 				}
 			}
@@ -741,9 +740,9 @@ namespace EzOrder
 				// "2024-3-7.mdb". It is placed in the folder of the current order database and
 				// overwrites any file of the same name.
 				var strDefaultFileName = now.Year + "-" + now.Month + "-" + now.Day + ".mdb";
-				var index = m_OrderDB.LastIndexOf('\\');
+				var index = m_OrderDB.LastIndexOf(Path.DirectorySeparatorChar);
 				var newDB = m_OrderDB.Substring(0, index + 1) + strDefaultFileName;
-				var BaseOrderDB = m_AppPath + "\\DataBase\\OrderDB_default.mdb";
+				var BaseOrderDB = m_AppPath + "/Database/OrderDB_default.mdb";
 				File.Copy(BaseOrderDB, newDB, true);
 
 				var Cmsg = Sample5.RunImportByList(newDB, form._GroupList, form._CategoryList, form._ItemList, 0);
@@ -761,21 +760,21 @@ namespace EzOrder
 				this.Cursor = Cursors.WaitCursor;
 				this.Cursor = Cursors.Default;
 			} else if (result == DialogResult.OK && form._CreateOption == 1) {
-				var index = m_OrderDB.LastIndexOf('\\');
+				var index = m_OrderDB.LastIndexOf(Path.DirectorySeparatorChar);
 				openFileDialog1.InitialDirectory = m_OrderDB.Substring(0, index + 1);
 				openFileDialog1.Filter = "Excel File(*.xlsx)|*.xlsx|All file(*.*)|*.*";
 
 				if (openFileDialog1.ShowDialog() == DialogResult.OK) {
 					this.Cursor = Cursors.WaitCursor;
 					var filepath = openFileDialog1.FileName;
-					var index2 = filepath.LastIndexOf('\\');
+					var index2 = filepath.LastIndexOf(Path.DirectorySeparatorChar);
 					var index3 = filepath.LastIndexOf('.');
 					// The file's base name is taken including its dot, and "mdb" is appended.
 					// "menu.xlsx" becomes "menu.mdb".
 					var strDefaultFileName = filepath.Substring(index2 + 1, index3 - index2) + "mdb";
 
 					var newDB = m_OrderDB.Substring(0, index + 1) + strDefaultFileName;
-					var BaseOrderDB = m_AppPath + "\\DataBase\\OrderDB_default.mdb";
+					var BaseOrderDB = m_AppPath + "/Database/OrderDB_default.mdb";
 					File.Copy(BaseOrderDB, newDB, true);
 
 					var Cmsg = Sample5.RunImportByEpplus(filepath, newDB);

@@ -452,6 +452,7 @@ namespace EzOrder
                 m_iKetchenOrderPrintOption = Convert.ToInt32(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "KetchenOrderPrintOption"));
                 
                 m_iPrintCommentOnReceipt = Convert.ToInt32(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "PrintCommentOnReceipt"));
+                bOrderNumOnReceipt = (WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Order Num On Receipt") == "1");
                 
                 m_iPrintForeignOnReceipt = Convert.ToInt32(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "PrintForeignOnReceipt"));
                 m_iEmptyLineCountAfterPrint = Convert.ToInt32(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "EmptyLineCountAfterPrint"));
@@ -960,6 +961,10 @@ namespace EzOrder
                 if (this.buttonOnlineReset.Enabled == true)
                 {
                     timer1.Start();
+                }
+                if (m_bAlwaysShowLoginScreen)
+                {
+                    vWatchIdleTime();
                 }
 
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "ItemPrinterSetting", "UseItemPrinter");
