@@ -1169,10 +1169,9 @@ namespace EzOrder
             try
             {
 
-                // Indexes 1 through Count−2 are searched; the first and last list entries never
-                // match. A match at index i yields the code "3" followed by i. For example, index
-                // 2 gives 32 and index 12 gives 312.
-                for (int i = 1; i < m_alOtherPayType.Count - 1; i++)
+                // Every list entry is searched. A match at index i yields the code "3" followed by
+                // i. For example, index 2 gives 32 and index 12 gives 312.
+                for (int i = 0; i < m_alOtherPayType.Count; i++)
                 {
                     if (OtherPayType.ToLower() == m_alOtherPayType[i].ToString().ToLower())
                     {

@@ -539,6 +539,10 @@ namespace EzOrder
                 else
                 {
                     iPayBy = iGetPayByIndex(sPayBy);
+                    if (iPayBy < 0)
+                    {
+                        iPayBy = iGetOtherPaymentValue(sPayBy);
+                    }
                 }
 
                 string strOldOrderFor = comboBoxOldOrderFor.Text;
@@ -639,8 +643,8 @@ namespace EzOrder
 
         /// <summary>
         /// The return value is the zero-based position of the matching entry, and the match ignores
-        /// case. With no match, it returns the last index (Count - 1), and for an empty list it
-        /// returns -1. For example, "cash" matches "CASH" at position 1 and returns 1.
+        /// case. With no match, or for an empty list, it returns -1. For example, "cash" matches
+        /// "CASH" at position 1 and returns 1.
         /// </summary>
         public static int iGetPayByIndex(string strPayBy)
         {
@@ -653,10 +657,10 @@ namespace EzOrder
                 strPayBy2 = strTemp1.ToUpper();
                 if (strPayBy2 == strPayBy)
                 {
-                    break;
+                    return iPayBy;
                 }
             }
-            return iPayBy;
+            return -1;
         }
 
         /// <summary>

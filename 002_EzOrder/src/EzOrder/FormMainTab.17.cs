@@ -425,9 +425,9 @@ namespace EzOrder
                 if (order.iGetItemStatus() != 3)
                 {
                     float num4 = order.sGetItemQty();
-                    // Convert.ToInt32 rounds to the nearest whole number, with halves going to the
-                    // even number. For example, 2.5 gives two "1x" lines plus a "0.5x" line.
-                    int num5 = Convert.ToInt32(num4);
+                    // The whole units, then the fraction left. For example, 1.5 gives one "1x" line
+                    // plus a "0.5x" line.
+                    int num5 = (int)num4;
                     float num6 = num4 - num5;
                     for (num = 0; num < num5; num++)
                     {

@@ -611,6 +611,7 @@ namespace EzOrder
             this.buttonCashier.TabIndex = 6;
             this.buttonCashier.Text = "Cashier";
             this.buttonCashier.UseVisualStyleBackColor = true;
+            this.buttonCashier.Click += new System.EventHandler(this.buttonCashier_Click);
             // 
             // buttonCashDrawer
             // 
