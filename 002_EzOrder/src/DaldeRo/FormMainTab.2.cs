@@ -300,6 +300,8 @@ namespace EzOrder
         /// </summary>
         public void BindOldOrderData(int iOption)
         {
+            // Unbound first, or Mono's DataGrid writes its stale Void check state into the new row 0.
+            dataGridOrderDetail.DataSource = null;
             vClearOrderDetailData();
 
             float subTotal = 0.0f;

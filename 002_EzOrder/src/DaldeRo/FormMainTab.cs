@@ -859,7 +859,7 @@ namespace EzOrder
             int iOrder = 0;
             string strCmd = "";
 
-            string serverID = m_ServerID;
+            string serverID = m_ServerID ?? "";
             string strFirstOrderID = "";
             bool bFilterByServer = false;
             // Access date literals cover the whole order day, from midnight through 11:59:59 PM.

@@ -97,7 +97,7 @@ namespace EzOrder
 
         private void buttonUpdate_Click(object sender, EventArgs e)
         {
-            dataGridServerOrder.EndEdit(null, dataGridServerOrder.CurrentRowIndex, false);
+            dataGridServerOrder.EndEdit(dataGridServerOrder.TableStyles[0].GridColumnStyles["Paid"], dataGridServerOrder.CurrentRowIndex, false);
             OleDbConnection connection = new OleDbConnection(m_connStr);
             try
             {

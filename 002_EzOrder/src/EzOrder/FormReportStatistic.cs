@@ -423,10 +423,9 @@ namespace EzOrder
 		{
 			if (m_ptMainTab != null)
 			{
-				// m_strRptFile1 is printed only while category mode is checked. In every other
-				// mode m_strRptFile2 is printed. Either path is an empty string until a report has
-				// been run.
-				if (radioButton1.Checked == true)
+				// m_strRptFile1 is printed in category and item mode, m_strRptFile2 in total mode.
+				// Either path is an empty string until a report has been run.
+				if (radioButton1.Checked || radioButton3.Checked)
 				{
 					this.m_ptMainTab.vPrintingFile(this.m_strRptFile1, 8);
 				}
@@ -576,7 +575,6 @@ namespace EzOrder
 					catch (System.Data.OleDb.OleDbException exc)
 					{
 						string strMsg= exc.Message;
-						conn.Close();
 						System.Windows.Forms.MessageBox.Show("Database error: " + strMsg);
 						this.Cursor = Cursors.Default;
 					}
@@ -685,7 +683,6 @@ namespace EzOrder
 					catch (System.Data.OleDb.OleDbException exc)
 					{
 						string strMsg = exc.Message;
-						conn.Close();
 						System.Windows.Forms.MessageBox.Show("Database error: " + strMsg);
 						this.Cursor = Cursors.Default;
 					}
