@@ -215,12 +215,8 @@ namespace Tests
         {
             TestData.Reset();
             TestData.Sql(TestData.AddressDB, "INSERT INTO Street (Street, ZipCode) VALUES ('Elm Court', '54321');");
-            Form1.m_iLicenseType = 2;
-            using (FormMainTab main = new FormMainTab())
+            using (FormMainTab main = OpenCustomerTab(EzOrderStartTests.ShowLicensed()))
             {
-                main.Show();
-                Application.DoEvents();
-                OpenCustomerTab(main);
                 Assert.Contains("Elm Court", Ui.Get<TextBox>(main, "textBoxAddressAutoComplete").AutoCompleteCustomSource.Cast<string>());
                 Ui.Get<TextBox>(main, "textBoxPhoneNo").Text = "5550104444";
                 Ui.Get<TextBox>(main, "textBoxName").Text = "Eve";
@@ -274,15 +270,10 @@ namespace Tests
         /// </summary>
         private static FormMainTab OpenWithCall(string strCall, Action<FormMainTab> before)
         {
-            TestData.Reset();
+            TestData.Reset("Enable Call ID", "1", "Call ID Device Port", "3");
             DeleteCallFiles();
             FormMainTab.vClearCallIDdataList();
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Enable Call ID", "1");
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Call ID Device Port", "3");
-            Form1.m_iLicenseType = 2;
-            FormMainTab main = new FormMainTab();
-            main.Show();
-            Application.DoEvents();
+            FormMainTab main = EzOrderStartTests.ShowLicensed();
             before(main);
             File.WriteAllText(Path.Combine(TestData.AppDir, "COM3.txt"), strCall);
             AxMSCommLib.AxMSComm modem = Ui.Get<AxMSCommLib.AxMSComm>(main, "axMSComm1");

@@ -13,11 +13,8 @@ namespace Tests
         {
             TestData.Reset();
             TestData.Sql(TestData.CustomerDB, "INSERT INTO Employees (UserName, PassCode, FirstName, LastName, SecurityLevel, Status) VALUES ('Gone', '2222', 'Gil', 'Example', 0, 0);");
-            Form1.m_iLicenseType = 2;
-            using (FormMainTab main = new FormMainTab())
+            using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
-                main.Show();
-                Application.DoEvents();
                 string[] users = Ui.Get<ListView>(main, "listViewLoginUser").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 Assert.Equal(2, users.Length);
                 Assert.DoesNotContain(users, u => u.StartsWith("Gone"));
@@ -42,19 +39,14 @@ namespace Tests
         public void MissingIdleTimeKeyGivesItsDefaultAndAWrittenOneIsRead()
         {
             TestData.Reset();
-            Form1.m_iLicenseType = 2;
             WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Idle Time Before Show Login Screen", null);
-            using (FormMainTab main = new FormMainTab())
+            using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
-                main.Show();
-                Application.DoEvents();
                 Assert.Equal(60, Ui.Get<int>(main, "m_iIdleTimeShowLogin"));
             }
             WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Idle Time Before Show Login Screen", "15");
-            using (FormMainTab main = new FormMainTab())
+            using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
-                main.Show();
-                Application.DoEvents();
                 Assert.Equal(15, Ui.Get<int>(main, "m_iIdleTimeShowLogin"));
             }
         }

@@ -33,18 +33,12 @@ namespace Tests
         /// <summary>The licensed main window on fresh data, with these [SystemSetting] values.</summary>
         private static FormMainTab OpenWith(params string[] astrKeyValues)
         {
-            TestData.Reset();
+            TestData.Reset(astrKeyValues);
             if (Directory.Exists(MobileDir))
                 Directory.Delete(MobileDir, true);
             if (Directory.Exists(OnlineDir))
                 Directory.Delete(OnlineDir, true);
-            for (int i = 0; i < astrKeyValues.Length; i += 2)
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", astrKeyValues[i], astrKeyValues[i + 1]);
-            Form1.m_iLicenseType = 2;
-            FormMainTab main = new FormMainTab();
-            main.Show();
-            Application.DoEvents();
-            return main;
+            return EzOrderStartTests.ShowLicensed();
         }
 
         private static void WaitFor(Func<bool> done)

@@ -38,14 +38,9 @@ namespace Tests
         /// </summary>
         private static FormMainTab OpenWith(params string[] settings)
         {
-            TestData.Reset();
+            TestData.Reset(settings);
             TestData.Sql(TestData.OrderDB, MENU);
-            for (int i = 0; i + 1 < settings.Length; i += 2)
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", settings[i], settings[i + 1]);
-            Form1.m_iLicenseType = 2;
-            FormMainTab main = new FormMainTab();
-            main.Show();
-            Application.DoEvents();
+            FormMainTab main = EzOrderStartTests.ShowLicensed();
             EzOrderStartTests.Login(main, "Manager", "1234");
             return main;
         }

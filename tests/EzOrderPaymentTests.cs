@@ -22,16 +22,9 @@ namespace Tests
 
         private static FormMainTab OpenWith(params string[] settings)
         {
-            TestData.Reset();
             File.Delete(Path.Combine(TestData.AppDir, STAR_OUT));
             string[] printer = { "PrinterType", "1", "PrintPortInterface", "2", "PrinterName", "TSP100" };
-            string[] all = printer.Concat(settings).ToArray();
-            for (int i = 0; i + 1 < all.Length; i += 2)
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", all[i], all[i + 1]);
-            Form1.m_iLicenseType = 2;
-            FormMainTab main = new FormMainTab();
-            main.Show();
-            Application.DoEvents();
+            FormMainTab main = EzOrderStartTests.OpenLicensed(printer.Concat(settings).ToArray());
             EzOrderStartTests.Login(main, "Manager", "1234");
             return main;
         }

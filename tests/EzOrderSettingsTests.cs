@@ -19,11 +19,7 @@ namespace Tests
         /// <summary>The window behind the licence check on the settings and databases as they are now.</summary>
         private static FormMainTab Start()
         {
-            Form1.m_iLicenseType = 2;
-            FormMainTab main = new FormMainTab();
-            main.Show();
-            Application.DoEvents();
-            return main;
+            return EzOrderStartTests.ShowLicensed();
         }
 
         private static FormMainTab StartOnSettingTab()

@@ -35,9 +35,15 @@ namespace Tests
         }
     
         /// <summary>A test's own licence: the main window behind the check, shown and loaded.</summary>
-        internal static FormMainTab OpenLicensed()
+        internal static FormMainTab OpenLicensed(params string[] settings)
         {
-            TestData.Reset();
+            TestData.Reset(settings);
+            return ShowLicensed();
+        }
+
+        /// <summary>The main window behind the check on the data as it is.</summary>
+        internal static FormMainTab ShowLicensed()
+        {
             Form1.m_iLicenseType = 2;
             FormMainTab main = new FormMainTab();
             main.Show();

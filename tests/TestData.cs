@@ -19,7 +19,8 @@ namespace Tests
         public static string CustomerDB { get { return Path.Combine(AppDir, "CustomerDB.mdb"); } }
         public static string AddressDB { get { return Path.Combine(AppDir, "AddressDB.mdb"); } }
 
-        public static void Reset()
+        /// <summary>Fresh settings and databases; settings are [SystemSetting] key, value pairs to write.</summary>
+        public static void Reset(params string[] settings)
         {
             Environment.CurrentDirectory = AppDir;
             File.Copy(Path.Combine(DataDir, "EzOrderApp.ini"), IniFile, true);
@@ -29,6 +30,8 @@ namespace Tests
             MakeDB(OrderDB, "OrderDB");
             MakeDB(CustomerDB, "CustomerDB");
             MakeDB(AddressDB, "AddressDB");
+            for (int i = 0; i + 1 < settings.Length; i += 2)
+                WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", settings[i], settings[i + 1]);
         }
 
         public static void MakeDB(string strFile, string strName)
