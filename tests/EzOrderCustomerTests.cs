@@ -32,8 +32,7 @@ namespace Tests
         {
             EzOrderStartTests.Login(main, "Manager", "1234");
             Ui.Get<CheckBox>(main, "checkBoxAutoComboxAdress").Checked = false;
-            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = FormMainTab.TAB_CUSTOMER;
-            Application.DoEvents();
+            EzOrderStartTests.ToTab(main, "TAB_CUSTOMER");
             return main;
         }
 
@@ -48,20 +47,7 @@ namespace Tests
         {
             if (strBox != null)
                 Ui.Get<Control>(form, strBox).Text = strText;
-            return Press(form, strButton);
-        }
-
-        /// <summary>Presses the button with this text (a dialog's or a message box's).</summary>
-        private static bool Press(Form form, string strButton)
-        {
-            Button button = Buttons(form).First(b => b.Visible && b.Text.Replace("&", "") == strButton);
-            button.PerformClick();
-            return true;
-        }
-
-        private static System.Collections.Generic.IEnumerable<Button> Buttons(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(c => c is Button ? new[] { (Button)c } : Buttons(c));
+            return Ui.Press(form, strButton);
         }
 
         private static DataTable CustList(FormMainTab main)
@@ -186,7 +172,7 @@ namespace Tests
                 Assert.Equal("Daniel", TestData.Sql(TestData.CustomerDB, "SELECT FirstName FROM Customers WHERE ID=" + strID + ";"));
                 Assert.Equal("Daniel", CustList(main).Rows[0]["Name"]);
 
-                said = Ui.CloseDialogs(() => Ui.Click(main, "buttonDelete_Click"), Dialog(form => Press(form, "Yes")));
+                said = Ui.CloseDialogs(() => Ui.Click(main, "buttonDelete_Click"), Dialog(form => Ui.Press(form, "Yes")));
                 Assert.Equal("0", TestData.Sql(TestData.CustomerDB, "SELECT COUNT(*) FROM Customers;"));
                 Assert.Equal(0, CustList(main).Rows.Count);
                 Assert.Equal("", Text(main, "labelIDvalue"));
@@ -230,7 +216,7 @@ namespace Tests
                         Assert.Equal("Anytown", Ui.Get<ComboBox>(form, "comboBoxCity").Text);
                         return Answer(form, "textBoxNum", "7", "OK");
                     }
-                    return Press(form, "Yes");
+                    return Ui.Press(form, "Yes");
                 }));
 
                 Assert.Equal("Add this customer[5550104444] into database?", said.Last());
@@ -250,7 +236,7 @@ namespace Tests
                 using (FormMainTab main = OpenCustomerTab(OpenWithLoyalty()))
                 {
                     File.WriteAllText(strCard, "%NYANYTOWN^DOE$JOHN^12 OAK AVENUE^?");
-                    Ui.CloseDialogs(() => Ui.Click(main, "buttonCardReader_Click"), Dialog(form => Press(form, "OK")));
+                    Ui.CloseDialogs(() => Ui.Click(main, "buttonCardReader_Click"), Dialog(form => Ui.Press(form, "OK")));
 
                     Assert.Equal("DOE JOHN", Text(main, "textBoxName"));
                     Assert.Equal("12 OAK AVENUE", Text(main, "textBoxAddress1"));
@@ -320,7 +306,7 @@ namespace Tests
                     Assert.Contains("NMBR = 5550105555", File.ReadAllText(Path.Combine(TestData.AppDir, "CallIDLog.txt")));
                     Assert.Contains("ATZ", File.ReadAllText(Path.Combine(TestData.AppDir, "COM3.out")));
                     Assert.Equal("5550105555", Text(main, "comboBoxSearch"));
-                    Assert.Equal("5550105555", WIN32Wrapper.GetINIValue(TestData.IniFile, "SystemSetting", "Last10Phone"));
+                    Assert.Equal("5550105555", TestData.Ini("Last10Phone"));
                 }
             }
             finally
@@ -336,7 +322,7 @@ namespace Tests
             {
                 using (FormMainTab main = OpenWithCall(Call("2125550199", "o'brien pat"), m =>
                 {
-                    WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Last10Phone", "5550101111,5550102222");
+                    TestData.SetIni("Last10Phone", "5550101111,5550102222");
                     EzOrderStartTests.Login(m, "Manager", "1234");
                 }))
                 {
@@ -365,7 +351,7 @@ namespace Tests
                 Search(main, "5550106666", 0);
                 LoadRow(main, 0);
 
-                var said = Ui.CloseDialogs(() => Ui.Click(main, "buttonMakeNewOrder_Click"), Dialog(form => Press(form, "Yes")));
+                var said = Ui.CloseDialogs(() => Ui.Click(main, "buttonMakeNewOrder_Click"), Dialog(form => Ui.Press(form, "Yes")));
 
                 Assert.StartsWith("Make new order for this customer?", said.Single());
                 Assert.Equal(Ui.Get<int>(main, "TAB_ORDER"), Ui.Get<TabControl>(main, "tabControl1").SelectedIndex);
@@ -427,7 +413,7 @@ namespace Tests
                 int iRow = list.Rows.IndexOf(list.Rows.Cast<DataRow>().First(r => r[5].ToString() == strOrder));
                 orders.CurrentCell = new DataGridCell(iRow, 0);
                 Ui.Click(main, "dataGridOrderList_Click");
-                Ui.CloseDialogs(() => Ui.Click(main, "buttonSetFrequentOrder_Click"), Dialog(form => Press(form, "Yes")));
+                Ui.CloseDialogs(() => Ui.Click(main, "buttonSetFrequentOrder_Click"), Dialog(form => Ui.Press(form, "Yes")));
 
                 Assert.Equal(strOrder, TestData.Sql(TestData.CustomerDB, "SELECT FrequentOrderID FROM Customers WHERE ID=" + strID + ";"));
                 Assert.Equal(strOrder, Text(main, "labelLastOrderID"));
@@ -457,7 +443,7 @@ namespace Tests
 
                 // Past the promotion amount (100) the cashier is asked to start a new cycle.
                 Ui.Get<TextBox>(main, "textBoxCycleOrder").Text = "20";
-                said = Ui.CloseDialogs(() => Ui.Click(main, "buttonAddCycleOrder_Click"), Dialog(form => Press(form, "Yes")));
+                said = Ui.CloseDialogs(() => Ui.Click(main, "buttonAddCycleOrder_Click"), Dialog(form => Ui.Press(form, "Yes")));
                 Assert.Equal("0.00", Text(main, "labelCycleOrderTotal"));
                 Assert.Equal("545.00", Text(main, "labelHistoryOrderTotal"));
                 Assert.Equal("0.00", Text(main, "textBoxCycleOrder"));

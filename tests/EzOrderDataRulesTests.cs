@@ -39,12 +39,12 @@ namespace Tests
         public void MissingIdleTimeKeyGivesItsDefaultAndAWrittenOneIsRead()
         {
             TestData.Reset();
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Idle Time Before Show Login Screen", null);
+            TestData.SetIni("Idle Time Before Show Login Screen", null);
             using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
                 Assert.Equal(60, Ui.Get<int>(main, "m_iIdleTimeShowLogin"));
             }
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Idle Time Before Show Login Screen", "15");
+            TestData.SetIni("Idle Time Before Show Login Screen", "15");
             using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
                 Assert.Equal(15, Ui.Get<int>(main, "m_iIdleTimeShowLogin"));

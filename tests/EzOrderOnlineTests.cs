@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using EzOrder;
 using Xunit;
@@ -41,20 +40,9 @@ namespace Tests
             return EzOrderStartTests.ShowLicensed();
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            Assert.True(done());
-        }
-
         private static string Layout(string strKey)
         {
-            return WIN32Wrapper.GetINIValue(TestData.IniFile, "LayoutSetting", strKey);
+            return TestData.Ini(strKey, "LayoutSetting");
         }
 
         private static void MouseOn(FormMainTab main, string strHandler, object control, int x, int y)
@@ -73,7 +61,7 @@ namespace Tests
                 File.WriteAllText(strOrder, OrderXml("<UserName>Tablet</UserName>",
                     "<CustomerID>Table 2</CustomerID><OrderType>3</OrderType><OrderTotal>15.5</OrderTotal><Adult>2</Adult>",
                     Item(1, "Soup", "4.5", "2", "no onion"), Item(2, "Spring Roll", "3.25", "2", "")));
-                WaitFor(() => !File.Exists(strOrder));
+                Assert.True(Ui.WaitFor(() => !File.Exists(strOrder)));
 
                 Assert.Equal("Tablet|Table 2|3|15.5", TestData.Sql(TestData.OrderDB, "SELECT ServerID, ServiceTable, OrderType, OrderTotal FROM Orders;"));
                 Assert.Equal("1|1|2.0|And:no onion\n1|2|2.0|", TestData.Sql(TestData.OrderDB, "SELECT OrderID, ItemID, Quantity, Comment FROM OrderDetails ORDER BY ItemID;"));
@@ -84,7 +72,7 @@ namespace Tests
 
                 string strTest = Path.Combine(MobileDir, "MobileTest.xml");
                 File.WriteAllText(strTest, "<?xml version=\"1.0\"?><OrderDataSet><Header><Command>Test-Send-Order</Command></Header></OrderDataSet>");
-                WaitFor(() => File.Exists(Path.Combine(ProcessedDir, "MobileTest.xml")));
+                Assert.True(Ui.WaitFor(() => File.Exists(Path.Combine(ProcessedDir, "MobileTest.xml"))));
                 Assert.False(File.Exists(strTest));
                 Assert.Contains("EzOrderApp Testing Page", File.ReadAllText(Path.Combine(TestData.AppDir, "TestMobileOrder.txt")));
                 Assert.Contains("A test order received", Ui.Get<Label>(main, "labelMobileStatus").Text);
@@ -285,7 +273,7 @@ namespace Tests
         {
             using (FormMainTab main = EzOrderStartTests.OpenLicensed())
             {
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "LayoutSetting", "Label[0]", "T5-Window");
+                TestData.SetIni("Label[0]", "T5-Window", "LayoutSetting");
                 Ui.Call(main, "vUpdateTableLayoutPrice", "#t5", "7", 12.5f);
                 Assert.Equal(new[] { "False", "$12.50", "7", "True" },
                     new[] { Layout("Is Free[0]"), Layout("Total[0]"), Layout("Order Number[0]"), Layout("Has People[0]") });
@@ -301,10 +289,9 @@ namespace Tests
 
                 // Tables still open from another day are freed when the layout is shown.
                 Ui.Call(main, "vUpdateTableLayoutPrice", "Table 3", "9", 5f);
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "LayoutSetting", "Today Date", DateTime.Now.AddDays(-1).ToShortDateString());
+                TestData.SetIni("Today Date", DateTime.Now.AddDays(-1).ToShortDateString(), "LayoutSetting");
                 EzOrderStartTests.Login(main, "Manager", "1234");
-                Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_TABLE");
-                Application.DoEvents();
+                EzOrderStartTests.ToTab(main, "TAB_TABLE");
                 Assert.Equal(new[] { "True", "0", "0" }, new[] { Layout("Is Free[2]"), Layout("Total[2]"), Layout("Order Number[2]") });
                 Assert.Equal(DateTime.Now.ToShortDateString(), Layout("Today Date"));
                 Assert.Equal(new[] { "T5", "Table 2", "Table 3", "Table 4" },

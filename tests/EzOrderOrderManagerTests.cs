@@ -45,8 +45,7 @@ namespace Tests
 
         private static void ShowDay(FormMainTab main)
         {
-            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_ORDER_MGR");
-            Application.DoEvents();
+            EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
             Ui.Get<DateTimePicker>(main, "dateTimePickerOrderDate").Value = Day;
             Application.DoEvents();
         }
@@ -86,7 +85,7 @@ namespace Tests
                 }
                 bool bClose = form.Modal || form is FormMessageBox;
                 if (bClose)
-                    said.Add(form.GetType().Name == "MessageBoxForm" ? Ui.Get<string>(form, "msgbox_text") : Ui.Describe(form));
+                    said.Add(Ui.MessageBoxText(form) ?? Ui.Describe(form));
                 return bClose;
             });
             return said;
@@ -272,7 +271,7 @@ namespace Tests
                 Assert.Equal(new[] { "Can't load order:#101 for modifying because this order is already closed." }, said);
                 Assert.Equal("Order Manager", TabShown(main));
             }
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Modify Closed Order", "1");
+            TestData.SetIni("Modify Closed Order", "1");
             using (FormMainTab main = new FormMainTab())
             {
                 main.Show();

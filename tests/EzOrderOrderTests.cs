@@ -57,50 +57,10 @@ namespace Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// Runs action; the user works each dialog of type T it opens once (the work closes it).
-        /// The dialogs are disposed afterwards: Mono's finalizer of an undisposed dialog reaches
-        /// back into its owner, which by then may be a disposed window.
-        /// </summary>
+        /// <summary>Runs action; the user works each dialog of type T it opens once (Ui.WorkDialogs).</summary>
         private static void With<T>(Action action, Action<T> user) where T : Form
         {
-            With(action, form => form is T, form => user((T)form));
-        }
-
-        /// <summary>
-        /// A failure while working a dialog closes it and is thrown once the action is back (inside
-        /// the dialog's message loop it would only open an error window).
-        /// </summary>
-        private static void With(Action action, Func<Form, bool> which, Action<Form> user)
-        {
-            HashSet<Form> done = new HashSet<Form>();
-            Exception failure = null;
-            try
-            {
-                Ui.CloseDialogs(action, form =>
-                {
-                    if (which(form) && done.Add(form))
-                    {
-                        try
-                        {
-                            user(form);
-                        }
-                        catch (Exception ex)
-                        {
-                            failure = failure ?? ex;
-                            form.Close();
-                        }
-                    }
-                    return false;
-                });
-            }
-            finally
-            {
-                foreach (Form form in done)
-                    form.Dispose();
-            }
-            if (failure != null)
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+            Ui.WorkDialogs(action, form => form is T, form => user((T)form));
         }
 
         /// <summary>
@@ -110,19 +70,12 @@ namespace Tests
         private static List<string> Answer(Action action, string strButton)
         {
             List<string> said = new List<string>();
-            With(action, form => form.GetType().Name == "MessageBoxForm", form =>
+            Ui.WorkDialogs(action, form => Ui.MessageBoxText(form) != null, form =>
             {
-                said.Add(Ui.Get<string>(form, "msgbox_text"));
-                Press(form, strButton);
+                said.Add(Ui.MessageBoxText(form));
+                Ui.Press(form, strButton);
             });
             return said;
-        }
-
-        /// <summary>A press on a dialog's button found by its text.</summary>
-        private static void Press(Control form, string strText)
-        {
-            Control button = form.Controls.Cast<Control>().First(c => c is Button && c.Text.Replace("&", "") == strText);
-            ((Button)button).PerformClick();
         }
 
         private static void Type(Form form, string strBox, string strText)
@@ -202,7 +155,7 @@ namespace Tests
                     Tap(form, "buttonIngrident_Click", Find(ingridents, "Onion"));
                     Tap(form, "buttonSection_Click", Ui.Get<Button>(form, "buttonMore"));
                     Tap(form, "buttonIngrident_Click", Find(ingridents, "Cheese"));
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal("Fries$2,None:Onion,More:Cheese$1", Line(0).strGetItemComment());
                 Assert.Equal(11f, Line(0).sGetItemPrice());
@@ -216,7 +169,7 @@ namespace Tests
                 Assert.Equal("And:Cheese+Onion", Line(1).strGetItemComment());
                 Assert.Equal(11.5f, Line(1).sGetItemPrice());
 
-                With<FormCombItem>(() => Tap(main, "buttonItemList_Click", Find(items, "Lunch Combo")), form => Press(form, "OK"));
+                With<FormCombItem>(() => Tap(main, "buttonItemList_Click", Find(items, "Lunch Combo")), form => Ui.Press(form, "OK"));
                 Assert.Equal("1xSoup,1xSpring Roll|1x1,1x2", Line(2).strGetItemComment());
                 Assert.Equal(12f, Line(2).sGetItemPrice());
 
@@ -226,7 +179,7 @@ namespace Tests
                     Tap(form, "buttonItem_Click", Find(choices, "Soup"));
                     Tap(form, "buttonItem_Click", Find(choices, "Water"));
                     Tap(form, "buttonItem_Click", Find(choices, "Soup"));
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal("2xSoup,1xWater|2x1,1x9", Line(3).strGetItemComment());
                 Assert.Equal(9f, Line(3).sGetItemPrice());
@@ -249,7 +202,7 @@ namespace Tests
                 With<FormNumPad>(() => Tap(main, "HandleAddFromTouchList", list.Controls["Add"]), pad =>
                 {
                     Type(pad, "textBoxEntry", "2");
-                    Press(pad, "OK");
+                    Ui.Press(pad, "OK");
                 });
                 Assert.Equal(3f, Line(0).sGetItemQty());
                 TouchList(main).Items[0].Selected = true;
@@ -283,7 +236,7 @@ namespace Tests
                     strShown = Ui.Get<TextBox>(form, "textBoxComment").Text + "|" + Ui.Get<TextBox>(form, "textBoxPrice").Text + "|" + Ui.Get<Label>(form, "labelOriginalPrice").Text;
                     Type(form, "textBoxComment", "No salt");
                     Type(form, "textBoxPrice", "12");
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal("Fries$2;More:Onion;Less:Cheese;None:Onion;And:Cheese$1|14.5|List price: 11.5", strShown);
                 Assert.Equal("Beef Noodles|2|24|No salt", Lines(main)[0]);
@@ -292,7 +245,7 @@ namespace Tests
                 With<FormKeyPad>(() => Ui.Call(main, "HandleOrderNoteClickFromTouchList", note, EventArgs.Empty), pad =>
                 {
                     Type(pad, "textBoxEntry", "Window table");
-                    Press(pad, "OK");
+                    Ui.Press(pad, "OK");
                 });
                 Assert.Equal("Window table", note.Text);
             }
@@ -303,8 +256,7 @@ namespace Tests
         {
             using (FormMainTab main = OpenWith())
             {
-                Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_ORDER");
-                Application.DoEvents();
+                EzOrderStartTests.ToTab(main, "TAB_ORDER");
                 DataGrid categories = Ui.Get<DataGrid>(main, "dataGridCategory");
                 categories.CurrentCell = new DataGridCell(1, 0);
                 Ui.Click(main, "dataGridCategory_Click");
@@ -334,7 +286,7 @@ namespace Tests
                 {
                     Type(form, "textBoxComment", "Extra spicy");
                     Type(form, "textBoxPrice", "11");
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal("Extra spicy", Line(0).strGetItemComment());
                 Assert.Equal(11f, Line(0).sGetItemPrice());
@@ -461,7 +413,7 @@ namespace Tests
 
             using (FormMainTab main = OpenWith("Modify Combo Item", "1", "Combo Item ID List", "3,4"))
             {
-                With<FormCombItem>(() => AddByCode(main, "203"), form => Press(form, "OK"));
+                With<FormCombItem>(() => AddByCode(main, "203"), form => Ui.Press(form, "OK"));
                 Assert.Equal(12f, Line(0).sGetItemPrice());
                 TouchList(main).Items[0].Selected = true;
                 string[] replaceWith = null;
@@ -472,7 +424,7 @@ namespace Tests
                     Ui.Get<ListBox>(form, "listBoxCombo").SelectedIndex = 1;
                     replace.SelectedIndex = 0;
                     Ui.Click(form, "buttonReplace_Click");
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal(new[] { "Chicken Rice", "Beef Noodles" }, replaceWith);
                 Assert.Equal("1xSoup,1xChicken Rice|1x1,1x3", Line(0).strGetItemComment());
@@ -492,7 +444,7 @@ namespace Tests
                 With<FormNumPad>(() => Tap(main, "HandleAddFromTouchList", list.Controls["Add"]), pad =>
                 {
                     Type(pad, "textBoxEntry", "0");
-                    Press(pad, "OK");
+                    Ui.Press(pad, "OK");
                 });
                 Assert.Equal(2f, Line(0).sGetItemQty());
 
@@ -523,10 +475,10 @@ namespace Tests
                 {
                     strShown = Ui.Get<TextBox>(form, "textBoxPrice").Text;
                     Type(form, "textBoxPrice", "ten");
-                    said = Answer(() => Press(form, "OK"), "OK");
+                    said = Answer(() => Ui.Press(form, "OK"), "OK");
                     bStayed = form.Visible;
                     Type(form, "textBoxPrice", "10");
-                    Press(form, "OK");
+                    Ui.Press(form, "OK");
                 });
                 Assert.Equal("11.5", strShown);
                 Assert.Equal(new[] { "Please enter a valid price." }, said);

@@ -43,13 +43,9 @@ namespace Tests
             return int.Parse(Sql(strSql + "SELECT MAX(OrderID) FROM Orders;"));
         }
 
-        /// <summary>
-        /// SQL on the order database; it waits for a lock that the program's connections (closed
-        /// by their finalizers at times) may hold for a moment.
-        /// </summary>
         private static string Sql(string strSql)
         {
-            return TestData.Sql(TestData.OrderDB, ".timeout 5000\n" + strSql);
+            return TestData.Sql(TestData.OrderDB, strSql);
         }
 
         /// <summary>Paid, PayBy, OrderStatus, Discount, AmountOff of an order, '|'-separated.</summary>
@@ -58,64 +54,29 @@ namespace Tests
             return Sql("SELECT Paid, PayBy, OrderStatus, Discount, AmountOff FROM Orders WHERE OrderID=" + iOrderID + ";");
         }
 
-        private static void ToTab(FormMainTab main, string strTab)
-        {
-            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, strTab);
-            Application.DoEvents();
-        }
-
         /// <summary>
         /// Runs action; the user works each dialog once (users are taken in order, one a dialog;
-        /// message boxes are closed and their texts returned). A user's press that opens another
-        /// dialog is posted, so that the dialog runs in the code's own loop.
+        /// message boxes are closed and their texts returned), as Ui.WorkDialogs.
         /// </summary>
         private static List<string> Run(Action action, params Action<Form>[] users)
         {
             Queue<Action<Form>> queue = new Queue<Action<Form>>(users);
-            HashSet<Form> done = new HashSet<Form>();
             List<string> said = new List<string>();
-            Exception failure = null;
-            try
+            Ui.WorkDialogs(action, form => form.Modal, form =>
             {
-                Ui.CloseDialogs(action, form =>
+                string strText = Ui.MessageBoxText(form);
+                if (strText != null)
                 {
-                    if (!form.Modal || !done.Add(form))
-                        return false;
-                    if (form.GetType().Name == "MessageBoxForm")
-                    {
-                        said.Add(Ui.Get<string>(form, "msgbox_text"));
-                        return true;
-                    }
-                    Action<Form> user = queue.Count > 0 ? queue.Dequeue() : (f => f.Close());
-                    form.BeginInvoke(new MethodInvoker(() =>
-                    {
-                        try
-                        {
-                            user(form);
-                        }
-                        catch (Exception ex)
-                        {
-                            failure = failure ?? ex;
-                            form.Close();
-                        }
-                    }));
-                    return false;
-                });
-            }
-            finally
-            {
-                foreach (Form form in done)
-                    form.Dispose();
-            }
-            if (failure != null)
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+                    said.Add(strText);
+                    form.Close();
+                }
+                else if (queue.Count > 0)
+                    queue.Dequeue()(form);
+                else
+                    form.Close();
+            });
             Assert.Empty(queue);
             return said;
-        }
-
-        private static void Press(Form form, string strButton)
-        {
-            Ui.Get<Button>(form, strButton).PerformClick();
         }
 
         /// <summary>Types the order number on the number pad and presses OK.</summary>
@@ -125,7 +86,7 @@ namespace Tests
             {
                 Assert.IsType<FormNumPad>(form);
                 Ui.Get<TextBox>(form, "textBoxEntry").Text = entry.ToString();
-                Press(form, "ButtonOK");
+                Ui.PressNamed(form, "ButtonOK");
             };
         }
 
@@ -144,7 +105,7 @@ namespace Tests
                     foreach (string strLabel in new[] { "labelTotalValue", "comboBoxPayType", "labelDueValue", "labelChangeValue" })
                         shown.Add(Ui.Get<Control>(form, strLabel).Text);
                 }
-                Press(form, "buttonPay");
+                Ui.PressNamed(form, "buttonPay");
             };
         }
 
@@ -159,7 +120,7 @@ namespace Tests
                 int iTicket = AddOrder(4.5f, "1:1");
                 Sql("UPDATE Orders SET Discount=10, AmountOff=1 WHERE OrderID=" + iCash + ";"
                     + "UPDATE Orders SET ServiceTable='Takeout:Ann', OrderType=2 WHERE OrderID=" + iTicket + ";");
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
 
                 // Cash from the order manager's Cashier button: 20.50 less 10% less 1.00 = 17.45.
                 List<string> shown = new List<string>();
@@ -208,7 +169,7 @@ namespace Tests
                 shown.Add(Ui.Get<Label>(form, "labelAmountValue").Text);
                 Ui.Get<TextBox>(form, "textBoxCardNum").Text = strCardNum;
                 Ui.Get<TextBox>(form, "textBoxExpire").Text = "1230";
-                Press(form, "buttonCharge");
+                Ui.PressNamed(form, "buttonCharge");
                 form.Close();
             };
         }
@@ -263,7 +224,7 @@ namespace Tests
             using (FormMainTab main = OpenWith())
             {
                 int iOrder = AddOrder(37.2f, "1:2", "3:1", "4:1.5");
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Run(() => Ui.Click(main, "buttonSplitOrder_Click"), Pad(iOrder));
                 Assert.Equal(new[] { "1xBeef Noodles", "0.5xBeef Noodles", "1xChicken Rice", "1xSoup", "1xSoup" }, SplitLines(main, "listViewSplitOrder"));
 
@@ -291,7 +252,7 @@ namespace Tests
                     Assert.IsType<FormSplitAmount>(form);
                     Ui.Get<TextBox>(form, "textBoxCash").Text = "5";
                     Ui.Get<TextBox>(form, "textBoxCredit").Text = "5.95";
-                    Press(form, "buttonOK");
+                    Ui.PressNamed(form, "buttonOK");
                 }, Cashier(null, null, shown));
                 Assert.Equal("Splitted", shown[5]);
                 int iMixedPart = iOrder + 2;
@@ -318,7 +279,7 @@ namespace Tests
             using (FormMainTab main = OpenWith())
             {
                 int iOrder = AddOrder(23f, "4:2");
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Run(() => Ui.Click(main, "buttonSplitAmount_Click"), Pad(iOrder));
                 Ui.Get<TextBox>(main, "textBoxSplitAmontCash").Text = "10";
                 Ui.Get<TextBox>(main, "textBoxSplitAmontCheck").Text = "";
@@ -346,7 +307,7 @@ namespace Tests
                 using (FormMainTab main = OpenWith("Show Electronic Scale", "1", "Sale By Weight Categry ID", "2",
                     "Electronic Scale Vendor Id", "0x0922", "Electronic Scale Product Id", "0x8003"))
                 {
-                    ToTab(main, "TAB_SCALE");
+                    EzOrderStartTests.ToTab(main, "TAB_SCALE");
                     Assert.Equal("Scale connected.", Ui.Get<Label>(main, "labelScaleStatus").Text);
                     Assert.Equal("1.25", Ui.Get<TextBox>(main, "textBoxWeight").Text);
 
@@ -373,7 +334,7 @@ namespace Tests
         {
             using (FormMainTab main = OpenWith())
             {
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Assert.Empty(Run(() => Ui.Click(main, "buttonCashDrawer_Click")));
                 Assert.Equal("\u0007", File.ReadAllText(Path.Combine(TestData.AppDir, STAR_OUT)));
             }
@@ -389,7 +350,7 @@ namespace Tests
                 Assert.Equal(new[] { "Gift Card", "Voucher", "Coupon", "Other", "Other" }, new[] { "30", "31", "32", "3", "39" }.Select(main.csGetOtherPayType));
 
                 int iOrder = AddOrder(4.5f, "1:1");
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Run(() => Ui.Click(main, "buttonCashier_Click"), Pad(iOrder), Cashier("Coupon", null));
                 Assert.Equal("1|32|4|0.0|0.0", Payment(iOrder));
                 Assert.Empty(Run(() => Ui.Click(main, "buttonUpdateOldOrder_Click")));
@@ -412,16 +373,16 @@ namespace Tests
 
                 // The dialog says what is wrong and stays until the amounts add up.
                 int iOrder = AddOrder(23f, "4:2");
-                ToTab(main, "TAB_ORDER_MGR");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Run(() => Ui.Click(main, "buttonSplitAmount_Click"), Pad(iOrder));
                 List<string> said = Run(() => Ui.Click(main, "buttonOrderSplitByAmount_Click"), form =>
                 {
                     Ui.Get<TextBox>(form, "textBoxCash").Text = "20";
-                    Press(form, "buttonOK");
+                    Ui.PressNamed(form, "buttonOK");
                     Assert.Equal("$3.00", Ui.Get<Label>(form, "labelRemainValue").Text);
                     Ui.Get<TextBox>(form, "textBoxOther").Text = "3";
-                    Press(form, "buttonOK");
-                }, form => Press(form, "buttonCancel"));
+                    Ui.PressNamed(form, "buttonOK");
+                }, form => Ui.PressNamed(form, "buttonCancel"));
                 Assert.Equal(new[] { "Amount splitted can't less than total amount." }, said);
                 Assert.Equal("0|5|1|20.0|3.0", Sql("SELECT Paid, PayBy, OrderStatus, SplitCash, SplitOther FROM Orders WHERE OrderID=" + iOrder + ";"));
             }
@@ -436,15 +397,15 @@ namespace Tests
                 Sql("UPDATE Orders SET CustomerID='3' WHERE OrderID=" + iOrder + ";");
                 Action<int> cashier = iPayBy => Ui.Call(main, "vHandleCashierClick", iOrder, iPayBy);
 
-                Assert.Empty(Run(() => cashier(-1), form => Press(form, "buttonCancel")));
+                Assert.Empty(Run(() => cashier(-1), form => Ui.PressNamed(form, "buttonCancel")));
                 Assert.Equal("0|4|1|0.0|0.0", Payment(iOrder));
 
                 List<string> said = Run(() => cashier(-1), form =>
                 {
                     Ui.Get<TextBox>(form, "textBoxTendered").Text = "9.99";
-                    Press(form, "buttonPay");
+                    Ui.PressNamed(form, "buttonPay");
                     Ui.Get<TextBox>(form, "textBoxTendered").Text = "10";
-                    Press(form, "buttonPay");
+                    Ui.PressNamed(form, "buttonPay");
                 });
                 Assert.Equal(new[] { "Cash tendered is less than the amount due." }, said);
                 Assert.Equal("1|2|4|0.0|0.0", Payment(iOrder));

@@ -26,24 +26,13 @@ namespace Tests
         {
             FormMainTab main = Start();
             EzOrderStartTests.Login(main, "Manager", "1234");
-            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_SETTING");
-            Application.DoEvents();
+            EzOrderStartTests.ToTab(main, "TAB_SETTING");
             return main;
         }
 
         private static T Ctl<T>(FormMainTab main, string strName) where T : Control
         {
             return Ui.Get<T>(main, strName);
-        }
-
-        private static void Ini(string strKey, string strValue)
-        {
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", strKey, strValue);
-        }
-
-        private static string Ini(string strKey)
-        {
-            return WIN32Wrapper.GetINIValue(TestData.IniFile, "SystemSetting", strKey);
         }
 
         private static string Today
@@ -64,19 +53,20 @@ namespace Tests
             {
                 if (!answered.Add(form))
                     return false;
-                if (form.GetType().Name == "MessageBoxForm")
+                string strText = Ui.MessageBoxText(form);
+                if (strText != null)
                 {
-                    said.Add(Ui.Get<string>(form, "msgbox_text"));
+                    said.Add(strText);
                     if (strButton == null)
                         return true;
-                    form.Controls.OfType<Button>().First(b => b.Text == strButton).PerformClick();
+                    Ui.Press(form, strButton);
                     return false;
                 }
                 if (form is FormNumPad)
                 {
                     foreach (char c in strPin ?? "")
-                        form.Controls.OfType<Button>().First(b => b.Text == c.ToString()).PerformClick();
-                    form.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        Ui.Press(form, c.ToString());
+                    Ui.Press(form, "OK");
                     return false;
                 }
                 return other != null && other(form);
@@ -155,7 +145,7 @@ namespace Tests
 
                     Assert.Equal(new[] { "Setting updated, please restart application." }, Answer(() => Ui.Click(main, "buttonOK_Click")));
                 }
-                Assert.Equal("0.0825", Ini("TaxRate"));
+                Assert.Equal("0.0825", TestData.Ini("TaxRate"));
 
                 using (FormMainTab again = StartOnSettingTab())
                 {
@@ -188,23 +178,20 @@ namespace Tests
 
                 Assert.Equal(new[] { "Please enter a number: eight" }, Answer(() => Ui.Click(main, "buttonOK_Click")));
             }
-            Assert.Equal("0.08", Ini("TaxRate"));
-            Assert.Equal("Example Restaurant", WIN32Wrapper.GetINIValue(TestData.IniFile, "CompanyInfo", "CompanyName"));
+            Assert.Equal("0.08", TestData.Ini("TaxRate"));
+            Assert.Equal("Example Restaurant", TestData.Ini("CompanyName", "CompanyInfo"));
         }
 
         [Fact]
         public void BackupCopiesBothDatabasesIntoTheirFolderWithTodaysDate()
         {
             TestData.Reset();
-            string strFolder = Path.Combine(TestData.AppDir, "SettingsDB");
-            if (Directory.Exists(strFolder))
-                Directory.Delete(strFolder, true);
-            Directory.CreateDirectory(strFolder);
+            string strFolder = TestData.NewFolder(Path.Combine(TestData.AppDir, "SettingsDB"));
             File.Copy(TestData.OrderDB, Path.Combine(strFolder, "OrderDB.mdb"));
             File.Copy(TestData.CustomerDB, Path.Combine(strFolder, "CustomerDB.mdb"));
-            Ini("OrderDatabase", Path.Combine(strFolder, "OrderDB.mdb"));
-            Ini("CustomerDatabase", Path.Combine(strFolder, "CustomerDB.mdb"));
-            Ini("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            TestData.SetIni("OrderDatabase", Path.Combine(strFolder, "OrderDB.mdb"));
+            TestData.SetIni("CustomerDatabase", Path.Combine(strFolder, "CustomerDB.mdb"));
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
             using (FormMainTab main = StartOnSettingTab())
             {
                 List<string> said = Answer(() => Ui.Click(main, "buttonBackUpDb_Click"), PIN);
@@ -219,7 +206,7 @@ namespace Tests
         public void BackupRefusesAWrongPin()
         {
             TestData.Reset();
-            Ini("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
             File.Delete(Path.Combine(TestData.AppDir, "Order-" + Today + ".mdb"));
             using (FormMainTab main = StartOnSettingTab())
             {
@@ -249,7 +236,7 @@ namespace Tests
         public void CreateMenuFromListsMakesTodaysDatabaseForTheNextStart()
         {
             TestData.Reset();
-            Ini("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
             MakeTemplate(Path.Combine(TestData.AppDir, "Database", "OrderDB_default.mdb"), "OrderDB.sql");
             using (FormMainTab main = StartOnSettingTab())
             {
@@ -268,7 +255,7 @@ namespace Tests
                 Assert.Equal(new[] { "Create new database succeed, plese restart application." }, said);
             }
             string strNew = Path.Combine(TestData.AppDir, Today + ".mdb");
-            Assert.Equal(strNew, Ini("OrderDatabase"));
+            Assert.Equal(strNew, TestData.Ini("OrderDatabase"));
             Assert.Equal("Lunch", TestData.Sql(strNew, "SELECT GroupName FROM Groups;"));
             Assert.Equal("1|Soups|Lunch\n2|Salads|Lunch", TestData.Sql(strNew, "SELECT CategoryID, CategoryName, GroupName FROM Categories ORDER BY CategoryID;"));
             Assert.Equal("Tomato Soup|Tomato|1|4.5\nGreen Salad|Green|2|6.0", TestData.Sql(strNew, "SELECT ItemName, ShortName, CategoryID, UnitPrice FROM Items ORDER BY ItemID;"));
@@ -294,7 +281,7 @@ namespace Tests
         public void CreateMenuFromExcelWorkbookMakesADatabaseNamedAfterIt()
         {
             TestData.Reset();
-            Ini("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
             MakeTemplate(Path.Combine(TestData.AppDir, "Database", "OrderDB_default.mdb"), "OrderDB.sql");
             string strWorkbook = Path.Combine(TestData.AppDir, "DinnerMenu.xlsx");
             File.Delete(strWorkbook);
@@ -333,7 +320,7 @@ namespace Tests
                 Assert.Equal(new[] { "Import succeed, plese restart application." }, said);
             }
             string strNew = Path.Combine(TestData.AppDir, "DinnerMenu.mdb");
-            Assert.Equal(strNew, Ini("OrderDatabase"));
+            Assert.Equal(strNew, TestData.Ini("OrderDatabase"));
             Assert.Equal("Pastas|Dinner", TestData.Sql(strNew, "SELECT CategoryName, GroupName FROM Categories;"));
             Assert.Equal("Lasana,Lasagna|1|12.5|201", TestData.Sql(strNew, "SELECT ItemName, CategoryID, UnitPrice, ItemCode FROM Items;"));
         }
@@ -342,7 +329,7 @@ namespace Tests
         public void TranslateShowsTheLoginAndCustomerTabsInTheWorkbooksLanguage()
         {
             TestData.Reset();
-            Ini("Enable Translator", "1");
+            TestData.SetIni("Enable Translator", "1");
             using (FormMainTab main = Start())
             {
                 Ui.Click(main, "buttonTranslate_Click");
@@ -376,7 +363,7 @@ namespace Tests
 
                 Assert.Empty(Answer(() => Ui.Click(main, "buttonPrintAll_Click")));
 
-                Assert.Equal("11", Ini("LastBarcodeSequence"));
+                Assert.Equal("11", TestData.Ini("LastBarcodeSequence"));
                 Assert.True(WaitFor(() => pdfs() > iBefore), "no PDF from the printer PDF in " + strPdfFolder);
             }
         }
@@ -450,14 +437,13 @@ namespace Tests
         private static FormMainTab StartNoLoginFullScreen()
         {
             TestData.Reset();
-            Ini("Login Mode", "0");
-            Ini("No Login Security Level", "1");
-            Ini("Application Full Screen", "1");
-            Ini("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            TestData.SetIni("Login Mode", "0");
+            TestData.SetIni("No Login Security Level", "1");
+            TestData.SetIni("Application Full Screen", "1");
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
             FormMainTab main = Start();
             Ui.Click(main, "buttonLogin_Click");
-            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_SETTING");
-            Application.DoEvents();
+            EzOrderStartTests.ToTab(main, "TAB_SETTING");
             return main;
         }
 
@@ -489,7 +475,7 @@ namespace Tests
         public void MenuModeIsChosenOnTheSettingTab()
         {
             TestData.Reset();
-            Ini("Enable Menu Mode", "1");
+            TestData.SetIni("Enable Menu Mode", "1");
             using (FormMainTab main = StartOnSettingTab())
             {
                 Ctl<ComboBox>(main, "comboBoxRunMode").SelectedIndex = 1;
@@ -504,7 +490,7 @@ namespace Tests
         public void MenuModeNeedsTheSetting()
         {
             TestData.Reset();
-            Ini("Enable Menu Mode", "0");
+            TestData.SetIni("Enable Menu Mode", "0");
             using (FormMainTab main = StartOnSettingTab())
             {
                 List<string> said = Answer(() => Ctl<ComboBox>(main, "comboBoxRunMode").SelectedIndex = 1);
@@ -519,8 +505,8 @@ namespace Tests
         public void IdleTimeLogsOutToTheLoginScreen()
         {
             TestData.Reset();
-            Ini("Always Show Login Screen On Idle Time", "1");
-            Ini("Idle Time Before Show Login Screen", "1");
+            TestData.SetIni("Always Show Login Screen On Idle Time", "1");
+            TestData.SetIni("Idle Time Before Show Login Screen", "1");
             using (FormMainTab main = Start())
             {
                 Assert.True(Ui.Get<System.Windows.Forms.Timer>(main, "timer1").Enabled);
@@ -539,8 +525,8 @@ namespace Tests
         public void IdleTimeKeepsTheScreenWhenTheSettingIsOff()
         {
             TestData.Reset();
-            Ini("Always Show Login Screen On Idle Time", "0");
-            Ini("Idle Time Before Show Login Screen", "1");
+            TestData.SetIni("Always Show Login Screen On Idle Time", "0");
+            TestData.SetIni("Idle Time Before Show Login Screen", "1");
             using (FormMainTab main = Start())
             {
                 EzOrderStartTests.Login(main, "Manager", "1234");

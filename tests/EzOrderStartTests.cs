@@ -51,6 +51,13 @@ namespace Tests
             return main;
         }
 
+        /// <summary>Opens the tab that a FormMainTab constant (e.g. TAB_ORDER_MGR) names.</summary>
+        internal static void ToTab(FormMainTab main, string strTab)
+        {
+            Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, strTab);
+            Application.DoEvents();
+        }
+
         /// <summary>Picks the employee of the login list and types the pass code on the keypad.</summary>
         internal static void EnterLogin(FormMainTab main, string strUser, string strCode)
         {
@@ -102,8 +109,7 @@ namespace Tests
                     "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderTotal, OrderTip, Paid) VALUES ('Manager', 'T2', '2026-03-14 23:10:00', 10, 1, 0);" +
                     "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderTotal, OrderTip, Paid) VALUES ('Server', 'T3', '2026-03-15 00:00:00', 99, 9, 1);");
                 Login(main, "Manager", "1234");
-                Ui.Get<TabControl>(main, "tabControl1").SelectedIndex = Ui.Get<int>(main, "TAB_ORDER_MGR");
-                Application.DoEvents();
+                ToTab(main, "TAB_ORDER_MGR");
                 Ui.Get<DateTimePicker>(main, "dateTimePickerOrderDate").Value = new DateTime(2026, 3, 14);
                 Application.DoEvents();
 

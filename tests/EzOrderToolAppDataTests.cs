@@ -29,11 +29,6 @@ namespace Tests
             return form;
         }
 
-        private static void SetIni(string strKey, string strValue, string strSection = "SystemSetting")
-        {
-            EzOrder.WIN32Wrapper.WriteINIValue(TestData.IniFile, strSection, strKey, strValue);
-        }
-
         private static string Message(FormAppData form)
         {
             return Ui.Get<Label>(form, "labelMessage").Text;
@@ -60,7 +55,7 @@ namespace Tests
         /// </summary>
         private static Process UploadServer(bool bStart)
         {
-            SetIni("App Data Upload Server", "http://127.0.0.1:" + FreePort() + "/MyRestaurant");
+            TestData.SetIni("App Data Upload Server", "http://127.0.0.1:" + FreePort() + "/MyRestaurant");
             if (!bStart)
                 return null;
             if (Directory.Exists(UploadFolder))
@@ -83,17 +78,15 @@ namespace Tests
                 "INSERT INTO Items (ItemName, CategoryID, UnitPrice, Status, ShortName, OrderingNum, ItemHasSideOrder, SideOrderItemsIDList, ItemCode) " +
                 "VALUES ('Te,Iced Tea', 3, 1.75, 1, 'Tea', 1, 1, '1', '301'), ('Cafe,Coffee', 3, 2, 0, 'Coffee', 2, 0, '', '302');");
             AddCategory("Bebidas,Soft Drinks", "Drinks", 1, 1, "NULL", "NULL", "NULL");
-            SetIni("Online Order Minimum Amount", "15");
-            SetIni("Online Order Delivery Minimum Amount", "25.5");
-            SetIni("More Less None List", "Salt-Sal,Egg-Huevo");
-            SetIni("Side Order List", "Arroz-Rice,Frijoles-Beans");
-            SetIni("Order Note List", "Hot-Caliente,To Go-Para Llevar");
-            SetIni("Preload ZipCode List", "12345,12346", "CompanyInfo");
-            SetIni("Preload City List", "Anytown,Springfield", "CompanyInfo");
-            SetIni("Mobile App Data Folder", WebFolder);
-            if (Directory.Exists(WebFolder))
-                Directory.Delete(WebFolder, true);
-            Directory.CreateDirectory(WebFolder);
+            TestData.SetIni("Online Order Minimum Amount", "15");
+            TestData.SetIni("Online Order Delivery Minimum Amount", "25.5");
+            TestData.SetIni("More Less None List", "Salt-Sal,Egg-Huevo");
+            TestData.SetIni("Side Order List", "Arroz-Rice,Frijoles-Beans");
+            TestData.SetIni("Order Note List", "Hot-Caliente,To Go-Para Llevar");
+            TestData.SetIni("Preload ZipCode List", "12345,12346", "CompanyInfo");
+            TestData.SetIni("Preload City List", "Anytown,Springfield", "CompanyInfo");
+            TestData.SetIni("Mobile App Data Folder", WebFolder);
+            TestData.NewFolder(WebFolder);
 
             using (FormAppData form = OpenAppData())
             {
@@ -174,40 +167,10 @@ namespace Tests
         {
             TestData.Reset();
             List<string> said = new List<string>();
-            Func<Form, bool> answer = form =>
-            {
-                if (form is FormClientLogin)
-                {
-                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
-                    return false;
-                }
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    said.Add(Ui.Get<string>(form, "msgbox_text"));
-                    return true;
-                }
-                return false;
-            };
-            CalbeNix.Form1 settings = new CalbeNix.Form1();
-            Ui.CloseDialogs(() => settings.Show(), form =>
-            {
-                if (form is FormClientLogin)
-                {
-                    form.Controls.Find("textBoxUserName", true)[0].Text = "demo";
-                    form.Controls.Find("textBoxPassword", true)[0].Text = "DEMO_PASSWORD";
-                }
-                return answer(form);
-            });
-            Application.DoEvents();
-            said.Clear();
-            using (settings)
+            using (CalbeNix.Form1 settings = EzOrderToolUi.Open())
             {
                 foreach (string strButton in new[] { "buttonUploadToCloudServer", "buttonBackupCloud", "buttonRollbackCloud" })
-                {
-                    Button button = (Button)settings.Controls.Find(strButton, true)[0];
-                    ((TabControl)settings.Controls.Find("tabControl1", true)[0]).SelectedTab = (TabPage)button.Parent;
-                    Ui.CloseDialogs(() => button.PerformClick(), answer);
-                }
+                    said.AddRange(EzOrderToolUi.Click(settings, strButton));
             }
             Assert.Equal(new[] { "login failed.", "login failed.", "login failed." }, said);
         }
@@ -253,8 +216,8 @@ namespace Tests
         public void IngredientAndNoteListsTakeOnlyPairedEntriesOfAList()
         {
             TestData.Reset();
-            SetIni("More Less None List", "Salt-Sal,Pepper,Egg-Huevo-Extra");
-            SetIni("Order Note List", "Hot-Caliente");
+            TestData.SetIni("More Less None List", "Salt-Sal,Pepper,Egg-Huevo-Extra");
+            TestData.SetIni("Order Note List", "Hot-Caliente");
             using (FormAppData form = OpenAppData())
             {
                 CompanyInfo company = form.GetGroupResult().CompanyInfo;
@@ -270,8 +233,8 @@ namespace Tests
         public void ZipCodeAndCityListsAreLeftOutWhenTheIniHasNone()
         {
             TestData.Reset();
-            SetIni("Preload ZipCode List", null, "CompanyInfo");
-            SetIni("Preload City List", null, "CompanyInfo");
+            TestData.SetIni("Preload ZipCode List", null, "CompanyInfo");
+            TestData.SetIni("Preload City List", null, "CompanyInfo");
             ConfigurationResult config = new ProductService(TestData.IniFile).GetGroups(0).Configuration;
             Assert.Null(config.ZipcodeList);
             Assert.Null(config.CityList);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EzOrder;
 using OfficeOpenXml;
 using Xunit;
+using static Tests.EzOrderToolUi;
 
 namespace Tests
 {
@@ -19,66 +20,6 @@ namespace Tests
         private static readonly string DbFolder = Path.Combine(TestData.AppDir, "Database");
         private static readonly string ToolDataDir = Path.GetFullPath(Path.Combine(TestData.AppDir, "..", "..", "003_CalbeNix", "data"));
         private static readonly Type Sample5 = typeof(CalbeNix.Form1).Assembly.GetType("CalbeNix.Sample5");
-
-        /// <summary>
-        /// Runs start: the sign-in dialog gets the user name and password typed and OK clicked, a
-        /// file dialog gets strPick typed as the file name and Open clicked, message boxes are
-        /// closed. Returns the message boxes' texts.
-        /// </summary>
-        private static List<string> Answer(Action start, string strPick = null, string strUser = "", string strPassword = "")
-        {
-            List<string> said = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
-            Ui.CloseDialogs(start, form =>
-            {
-                if (form is CalbeNix.FormClientLogin && answered.Add(form))
-                {
-                    form.Controls.Find("textBoxUserName", true)[0].Text = strUser;
-                    form.Controls.Find("textBoxPassword", true)[0].Text = strPassword;
-                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
-                    return false;
-                }
-                if (form.GetType().Name == "DialogForm" && answered.Add(form))
-                {
-                    Control[] controls = form.Controls.Cast<Control>().ToArray();
-                    Label label = controls.OfType<Label>().First(l => l.Text == "File name:");
-                    controls.Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = strPick;
-                    controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                    return false;
-                }
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    said.Add(Ui.Get<string>(form, "msgbox_text"));
-                    return true;
-                }
-                return false;
-            });
-            return said;
-        }
-
-        /// <summary>The settings window as Program.Main makes it, signed in with the demo login.</summary>
-        private static CalbeNix.Form1 Open()
-        {
-            CalbeNix.Form1 form = new CalbeNix.Form1();
-            Answer(() => form.Show(), null, "demo", "DEMO_PASSWORD");
-            Application.DoEvents();
-            return form;
-        }
-
-        private static T Ctl<T>(Form form, string strName) where T : Control
-        {
-            return (T)form.Controls.Find(strName, true)[0];
-        }
-
-        /// <summary>Clicks a button on its page as a user does; returns the message boxes' texts.</summary>
-        private static List<string> Click(Form form, string strButton, string strPick = null)
-        {
-            Control control = Ctl<Button>(form, strButton);
-            while (!(control is TabPage))
-                control = control.Parent;
-            Ctl<TabControl>(form, "tabControl1").SelectedTab = (TabPage)control;
-            return Answer(() => Ctl<Button>(form, strButton).PerformClick(), strPick);
-        }
 
         /// <summary>A new order database with the shipped schema and no rows.</summary>
         private static string EmptyOrderDB(string strFile)
@@ -263,11 +204,11 @@ namespace Tests
             File.Delete(strBook);
             using (CalbeNix.Form1 form = Open())
             {
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "OrderDatabase", Path.Combine(TestData.AppDir, "NoSuchOrderDB.mdb"));
+                TestData.SetIni("OrderDatabase", Path.Combine(TestData.AppDir, "NoSuchOrderDB.mdb"));
                 Exception ex = Assert.ThrowsAny<Exception>(() => Click(form, "buttonExportDB2Excel"));
                 Assert.Equal("Could not find file '" + Path.Combine(TestData.AppDir, "NoSuchOrderDB.mdb") + "'.", ex.Message);
 
-                WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "OrderDatabase", TestData.OrderDB);
+                TestData.SetIni("OrderDatabase", TestData.OrderDB);
                 List<string> said = Click(form, "buttonExportDB2Excel");
                 Assert.Equal(new[] { "Export database to excel finished:" + TestData.AppDir + "\\Database\\" + Path.GetFileName(strBook) }, said);
             }
@@ -293,7 +234,7 @@ namespace Tests
             {
                 string strNotBook = TextFile("NotABook.xlsx", "GroupID,GroupName");
                 Assert.ThrowsAny<Exception>(() => Click(form, "buttonImportExcel2OrderDB", strNotBook));
-                Assert.Equal(TestData.OrderDB, WIN32Wrapper.GetINIValue(TestData.IniFile, "SystemSetting", "OrderDatabase"));
+                Assert.Equal(TestData.OrderDB, TestData.Ini("OrderDatabase"));
 
                 Workbook(strMenu,
                     new[] { new[] { "GroupID", "GroupName", "Description", "PictureURL" },
@@ -310,7 +251,7 @@ namespace Tests
                 List<string> said = Click(form, "buttonImportExcel2OrderDB", strMenu);
                 Assert.Equal(new[] { "Import succeed, plese restart application." }, said);
             }
-            Assert.Equal(strNewDB, WIN32Wrapper.GetINIValue(TestData.IniFile, "SystemSetting", "OrderDatabase"));
+            Assert.Equal(strNewDB, TestData.Ini("OrderDatabase"));
             Assert.Equal("1|Lunch|Noon menu|", TestData.Sql(strNewDB, "SELECT * FROM Groups;"));
             Assert.Equal("1|Sopas,Soups|Hot soups||Lunch|3|2|11|15|67|", TestData.Sql(strNewDB, "SELECT * FROM Categories;"));
             Assert.Equal("1|Sopa,Corn Soup||1|0|5.5|1|Sweet corn|Corn Soup|corn.png|0|10|Red|White|2||1|4,5||301\n"

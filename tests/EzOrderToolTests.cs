@@ -5,70 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using EzOrder;
 using Xunit;
+using static Tests.EzOrderToolUi;
 
 namespace Tests
 {
     public class EzOrderToolTests
     {
         private static readonly Type Program = typeof(CalbeNix.Form1).Assembly.GetType("CalbeNix.Program");
-
-        /// <summary>
-        /// Runs start; the sign-in dialog gets the user name and password typed and OK clicked,
-        /// message boxes are closed, and close(form) decides which other form to close. Returns the
-        /// message boxes' texts.
-        /// </summary>
-        private static List<string> Answer(Action start, string strUser, string strPassword, Func<Form, bool> close = null)
-        {
-            List<string> said = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
-            Ui.CloseDialogs(start, form =>
-            {
-                if (form is CalbeNix.FormClientLogin && answered.Add(form))
-                {
-                    form.Controls.Find("textBoxUserName", true)[0].Text = strUser;
-                    form.Controls.Find("textBoxPassword", true)[0].Text = strPassword;
-                    ((Button)form.Controls.Find("buttonOK", true)[0]).PerformClick();
-                    return false;
-                }
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    said.Add(Ui.Get<string>(form, "msgbox_text"));
-                    return true;
-                }
-                return close != null && close(form);
-            });
-            return said;
-        }
-
-        /// <summary>The settings window as Program.Main makes it, signed in with the demo login.</summary>
-        private static CalbeNix.Form1 Open()
-        {
-            CalbeNix.Form1 form = new CalbeNix.Form1();
-            Answer(() => form.Show(), "demo", "DEMO_PASSWORD");
-            Application.DoEvents();
-            return form;
-        }
-
-        private static T Ctl<T>(Form form, string strName) where T : Control
-        {
-            return (T)form.Controls.Find(strName, true)[0];
-        }
-
-        private static void Click(CalbeNix.Form1 form, string strButton, List<string> said = null)
-        {
-            Button button = Ctl<Button>(form, strButton);
-            TabPage page = button.Parent as TabPage ?? button.Parent.Parent as TabPage;
-            if (page != null)
-                Ctl<TabControl>(form, "tabControl1").SelectedTab = page;
-            List<string> shown = Answer(() => button.PerformClick(), "", "");
-            if (said != null)
-                said.AddRange(shown);
-        }
-
-        private static string Ini(string strSection, string strKey)
-        {
-            return WIN32Wrapper.GetINIValue(TestData.IniFile, strSection, strKey);
-        }
 
         [Fact]
         public void StartWithRefusedLoginEndsWithItsMessage()
@@ -85,7 +28,7 @@ namespace Tests
             TestData.Reset();
             bool bDebugModeShown = true;
             string[] tabs = null;
-            List<string> said = Answer(() => Ui.Call(Program, "Main", new object[] { new string[0] }), "Demo", "DEMO_PASSWORD", form =>
+            List<string> said = Answer(() => Ui.Call(Program, "Main", new object[] { new string[0] }), "Demo", "DEMO_PASSWORD", close: form =>
             {
                 if (!(form is CalbeNix.Form1))
                     return false;
@@ -103,10 +46,10 @@ namespace Tests
         public void SettingsWindowShowsTheIniValues()
         {
             TestData.Reset();
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Online Order Enable", "1");
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Online Order Client Password", CW_Encrypt.Encrypt("pw-123"));
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Printing Copy", "2");
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Side Order List", "Arroz-Rice,Frijoles-Beans");
+            TestData.SetIni("Online Order Enable", "1");
+            TestData.SetIni("Online Order Client Password", CW_Encrypt.Encrypt("pw-123"));
+            TestData.SetIni("Printing Copy", "2");
+            TestData.SetIni("Side Order List", "Arroz-Rice,Frijoles-Beans");
             using (CalbeNix.Form1 form = Open())
             {
                 Assert.True(Ctl<CheckBox>(form, "checkBoxLogin").Checked);
@@ -136,7 +79,7 @@ namespace Tests
             Ctl<TextBox>(form, "textBoxSectionList").Text = "Bar,Patio";
             Click(form, "btn_OK");
             Assert.True(form.IsDisposed);
-            Assert.Equal("4321", CW_Encrypt.Decrypt(Ini("SystemSetting", "No Login Security PIN")));
+            Assert.Equal("4321", CW_Encrypt.Decrypt(TestData.Ini("No Login Security PIN")));
 
             using (form = Open())
             {
@@ -183,16 +126,13 @@ namespace Tests
         public void BackupNowCopiesTheDatabasesAndTheIni()
         {
             TestData.Reset();
-            string strFolder = Path.Combine(TestData.AppDir, "Backup");
-            if (Directory.Exists(strFolder))
-                Directory.Delete(strFolder, true);
-            Directory.CreateDirectory(strFolder);
+            string strFolder = TestData.NewFolder(Path.Combine(TestData.AppDir, "Backup"));
             string strDay = DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day;
-            List<string> said = new List<string>();
+            List<string> said;
             using (CalbeNix.Form1 form = Open())
             {
                 Ctl<TextBox>(form, "textBoxAutoBackupUSBDrive").Text = strFolder;
-                Click(form, "buttonBackupNow", said);
+                said = Click(form, "buttonBackupNow");
             }
             Assert.Equal(new[] { "Please check database with today date in backup folder." }, said);
             Assert.Equal(File.ReadAllBytes(TestData.OrderDB), File.ReadAllBytes(Path.Combine(strFolder, "Order-" + strDay + ".mdb")));
@@ -204,13 +144,13 @@ namespace Tests
         public void OkLeavesTheOnlineOrderKeysAloneWhileOnlineOrderingIsOff()
         {
             TestData.Reset();
-            WIN32Wrapper.WriteINIValue(TestData.IniFile, "SystemSetting", "Online Order Lookup Folder", "/srv/orders");
+            TestData.SetIni("Online Order Lookup Folder", "/srv/orders");
             CalbeNix.Form1 form = Open();
             Assert.Equal("", Ctl<TextBox>(form, "textBoxOnlineOrderLookupFolder").Text);
             Click(form, "btn_OK");
-            Assert.Equal("/srv/orders", Ini("SystemSetting", "Online Order Lookup Folder"));
-            Assert.Equal("", Ini("SystemSetting", "Online Order Client Password"));
-            Assert.Equal("0", Ini("SystemSetting", "Online Order Enable"));
+            Assert.Equal("/srv/orders", TestData.Ini("Online Order Lookup Folder"));
+            Assert.Equal("", TestData.Ini("Online Order Client Password"));
+            Assert.Equal("0", TestData.Ini("Online Order Enable"));
         }
 
         [Fact]
@@ -220,7 +160,7 @@ namespace Tests
             CalbeNix.Form1 form = Open();
             Ctl<CheckBox>(form, "checkBoxPrintOutCreditCardNum").Checked = true;
             Click(form, "btn_OK");
-            Assert.Equal("1", Ini("SystemSetting", "Print Out Credit Card Number"));
+            Assert.Equal("1", TestData.Ini("Print Out Credit Card Number"));
         }
 
         [Fact]

@@ -14,39 +14,14 @@ namespace Tests
         // editor is up, runs act on the editor's grid and closes the editor.
         private static void vEditFromButton(string strButtonHandler, Action<FormTableEditor, DataGridView> act)
         {
-            Form1 frm = new Form1();
-            typeof(Form1).GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, TestData.AppDir);
-            Exception error = null;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
+            using (Form1 frm = new Form1())
             {
-                foreach (Form f in Application.OpenForms)
+                Ui.Set(frm, "m_AppPath", TestData.AppDir);
+                Ui.WorkDialogs(() => Ui.Call(frm, strButtonHandler, frm, EventArgs.Empty), f => f is FormTableEditor, f =>
                 {
-                    FormTableEditor editor = f as FormTableEditor;
-                    if (editor != null && editor.Visible)
-                    {
-                        timer.Stop();
-                        try
-                        {
-                            act(editor, (DataGridView)editor.Controls.Find("dataGridView1", true)[0]);
-                        }
-                        catch (Exception ex)
-                        {
-                            error = ex;
-                        }
-                        editor.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            typeof(Form1).GetMethod(strButtonHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
-            timer.Dispose();
-            frm.Dispose();
-            if (error != null)
-            {
-                throw new Exception("In the editor: " + error.Message, error);
+                    act((FormTableEditor)f, (DataGridView)f.Controls.Find("dataGridView1", true)[0]);
+                    f.Close();
+                });
             }
         }
 
@@ -129,26 +104,14 @@ namespace Tests
                 DataRow row = table.Rows[table.Rows.Count - 1];
                 grid.Rows[grid.Rows.Count - 1].Cells["UnitPrice"].Value = 2.5;
 
-                // Mono's MessageBox is a form holding its text in msgbox_text; OK closes it.
-                Timer timerMsg = new Timer();
-                timerMsg.Interval = 100;
-                timerMsg.Tick += delegate
+                // Mono's MessageBox: its text is kept and OK closes it.
+                Ui.CloseDialogs(() => vClick(editor, "buttonSave"), f =>
                 {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        FieldInfo fieldText = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (fieldText != null && f.Visible)
-                        {
-                            timerMsg.Stop();
-                            strMessage = (string)fieldText.GetValue(f);
-                            f.Close();
-                            return;
-                        }
-                    }
-                };
-                timerMsg.Start();
-                vClick(editor, "buttonSave");
-                timerMsg.Dispose();
+                    string strText = Ui.MessageBoxText(f);
+                    if (strText != null)
+                        strMessage = strText;
+                    return strText != null;
+                });
 
                 Assert.Equal(DataRowState.Added, row.RowState);
                 Assert.Same(row, table.Rows[table.Rows.Count - 1]);

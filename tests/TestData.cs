@@ -24,14 +24,34 @@ namespace Tests
         {
             Environment.CurrentDirectory = AppDir;
             File.Copy(Path.Combine(DataDir, "EzOrderApp.ini"), IniFile, true);
-            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "OrderDatabase", OrderDB);
-            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "CustomerDatabase", CustomerDB);
-            WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", "AddressDatabase", AddressDB);
+            SetIni("OrderDatabase", OrderDB);
+            SetIni("CustomerDatabase", CustomerDB);
+            SetIni("AddressDatabase", AddressDB);
             MakeDB(OrderDB, "OrderDB");
             MakeDB(CustomerDB, "CustomerDB");
             MakeDB(AddressDB, "AddressDB");
             for (int i = 0; i + 1 < settings.Length; i += 2)
-                WIN32Wrapper.WriteINIValue(IniFile, "SystemSetting", settings[i], settings[i + 1]);
+                SetIni(settings[i], settings[i + 1]);
+        }
+
+        /// <summary>A value of the test folder's INI file, of [SystemSetting] unless another section is named.</summary>
+        public static string Ini(string strKey, string strSection = "SystemSetting")
+        {
+            return WIN32Wrapper.GetINIValue(IniFile, strSection, strKey);
+        }
+
+        public static void SetIni(string strKey, string strValue, string strSection = "SystemSetting")
+        {
+            WIN32Wrapper.WriteINIValue(IniFile, strSection, strKey, strValue);
+        }
+
+        /// <summary>The folder made anew, empty; its path.</summary>
+        public static string NewFolder(string strFolder)
+        {
+            if (Directory.Exists(strFolder))
+                Directory.Delete(strFolder, true);
+            Directory.CreateDirectory(strFolder);
+            return strFolder;
         }
 
         public static void MakeDB(string strFile, string strName)

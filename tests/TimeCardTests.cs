@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using TimeCard;
@@ -18,75 +16,43 @@ namespace Tests
     /// </summary>
     public class TimeCardTests
     {
-        private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static T Ctl<T>(object form, string strName)
-        {
-            return (T)form.GetType().GetField(strName, ANY).GetValue(form);
-        }
-
-        private static void Click(object form, string strHandler)
-        {
-            form.GetType().GetMethod(strHandler, ANY).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>
         /// Types the name and pass code into a shown Form1 and clicks Login. While the time card is
         /// open, job runs on it and the card is closed. Gives back Form1's status line.
         /// </summary>
         private static string Login(string strUser, string strCode, Action<FormTimeCard> job)
         {
-            Form1 form = new Form1();
-            form.Show();
-            Ctl<TextBox>(form, "textBoxUserName").Text = strUser;
-            Ctl<TextBox>(form, "textBoxPassCode").Text = strCode;
-            Exception exJob = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += (s, e) =>
+            using (Form1 form = new Form1())
             {
-                FormTimeCard card = Application.OpenForms.OfType<FormTimeCard>().FirstOrDefault();
-                if (card == null || !card.Visible)
-                    return;
-                timer.Stop();
-                try
+                form.Show();
+                Ui.Get<TextBox>(form, "textBoxUserName").Text = strUser;
+                Ui.Get<TextBox>(form, "textBoxPassCode").Text = strCode;
+                Ui.WorkDialogs(() => Ui.Click(form, "buttonLogin_Click"), f => f is FormTimeCard, card =>
                 {
-                    job(card);
-                }
-                catch (Exception ex)
-                {
-                    exJob = ex;
-                }
-                card.Close();
-            };
-            timer.Start();
-            Click(form, "buttonLogin_Click");
-            timer.Dispose();
-            string strStatus = Ctl<Label>(form, "labelStatus").Text;
-            form.Close();
-            form.Dispose();
-            if (exJob != null)
-                ExceptionDispatchInfo.Capture(exJob).Throw();
-            return strStatus;
+                    job((FormTimeCard)card);
+                    card.Close();
+                });
+                return Ui.Get<Label>(form, "labelStatus").Text;
+            }
         }
 
         /// <summary>The list's rows, sub-items joined by "|".</summary>
         private static string[] Rows(FormTimeCard card)
         {
-            return Ctl<ListView>(card, "listView1").Items.Cast<ListViewItem>()
+            return Ui.Get<ListView>(card, "listView1").Items.Cast<ListViewItem>()
                 .Select(item => string.Join("|", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(sub => sub.Text)))
                 .ToArray();
         }
 
         private static void Pick(FormTimeCard card, DateTime day)
         {
-            Ctl<DateTimePicker>(card, "dateTimePicker1").Value = day;
+            Ui.Get<DateTimePicker>(card, "dateTimePicker1").Value = day;
         }
 
         private static void DoubleClickRow(FormTimeCard card, int iRow)
         {
-            Ctl<ListView>(card, "listView1").Items[iRow].Selected = true;
-            Click(card, "listView1_DoubleClick");
+            Ui.Get<ListView>(card, "listView1").Items[iRow].Selected = true;
+            Ui.Click(card, "listView1_DoubleClick");
         }
 
         private static string Sql(string strSql)
@@ -109,8 +75,8 @@ namespace Tests
                 bOpened = true;
                 Assert.Equal(1, card.m_F1.m_EmployeeId);
                 Assert.True(card.m_F1.m_bAdminLogin);
-                Assert.Equal("User Name:Manager", Ctl<Label>(card, "labelTitle").Text);
-                Assert.True(Ctl<Button>(card, "button2").Visible);
+                Assert.Equal("User Name:Manager", Ui.Get<Label>(card, "labelTitle").Text);
+                Assert.True(Ui.Get<Button>(card, "button2").Visible);
                 Assert.Empty(Rows(card));
             });
             Assert.True(bOpened);
@@ -144,10 +110,10 @@ namespace Tests
             Login("Server", "1111", card =>
             {
                 Assert.False(card.m_F1.m_bAdminLogin);
-                Assert.True(Ctl<Button>(card, "button1").Visible);
-                Assert.False(Ctl<Button>(card, "button2").Visible);
-                Assert.False(Ctl<Button>(card, "button4").Visible);
-                Assert.False(Ctl<Button>(card, "button5").Visible);
+                Assert.True(Ui.Get<Button>(card, "button1").Visible);
+                Assert.False(Ui.Get<Button>(card, "button2").Visible);
+                Assert.False(Ui.Get<Button>(card, "button4").Visible);
+                Assert.False(Ui.Get<Button>(card, "button5").Visible);
             });
         }
 
@@ -157,16 +123,16 @@ namespace Tests
             TestData.Reset();
             Login("Server", "1111", card =>
             {
-                Click(card, "button1_Click");
+                Ui.Click(card, "button1_Click");
                 Assert.Single(Rows(card));
                 Assert.Equal("1", Sql("SELECT count(*) FROM TimeCard WHERE EmployeeId=2 AND ClockOut IS NULL AND ClockIn >= '" + DateTime.Today.ToString("yyyy-MM-dd") + "';"));
 
-                Click(card, "button1_Click");
+                Ui.Click(card, "button1_Click");
                 string[] rows = Rows(card);
                 Assert.Single(rows);
                 Assert.NotEqual("", rows[0].Split('|')[2]);
                 Assert.Equal("1", Sql("SELECT count(*) FROM TimeCard WHERE EmployeeId=2 AND ClockOut >= ClockIn;"));
-                Assert.Equal("0.00", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.Equal("0.00", Ui.Get<Label>(card, "labelTotalHourValue").Text);
             });
         }
 
@@ -181,8 +147,8 @@ namespace Tests
                 Assert.Empty(Rows(card));
                 Pick(card, yesterday);
                 Assert.Equal(new[] { "1|9:00 AM|10:30 AM|1-30|" }, Rows(card));
-                Assert.Equal("1.50", Ctl<Label>(card, "labelTotalHourValue").Text);
-                Assert.False(Ctl<Button>(card, "button1").Enabled);
+                Assert.Equal("1.50", Ui.Get<Label>(card, "labelTotalHourValue").Text);
+                Assert.False(Ui.Get<Button>(card, "button1").Enabled);
             });
         }
 
@@ -197,11 +163,11 @@ namespace Tests
             Login("Manager", "1234", card =>
             {
                 Pick(card, new DateTime(2026, 2, 14));
-                Click(card, "button3_Click");
+                Ui.Click(card, "button3_Click");
                 Assert.Equal(new[] { "2|2/1/2026 8:00:00 AM|2/1/2026 12:00:00 PM|4-0|", "3|2/28/2026 8:00:00 PM|2/28/2026 10:00:00 PM|2-0|" }, Rows(card));
-                Assert.Equal("6.00", Ctl<Label>(card, "labelTotalHourValue").Text);
-                Assert.False(Ctl<Button>(card, "button1").Enabled);
-                Assert.False(Ctl<Button>(card, "button2").Enabled);
+                Assert.Equal("6.00", Ui.Get<Label>(card, "labelTotalHourValue").Text);
+                Assert.False(Ui.Get<Button>(card, "button1").Enabled);
+                Assert.False(Ui.Get<Button>(card, "button2").Enabled);
             });
         }
 
@@ -214,11 +180,11 @@ namespace Tests
             {
                 Pick(card, new DateTime(2026, 2, 10));
                 DoubleClickRow(card, 0);
-                Assert.Equal("2/10/2026 9:00:00 AM", Ctl<TextBox>(card, "textBoxClockIn").Text);
-                Ctl<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 5:30:00 PM";
-                Click(card, "button2_Click");
+                Assert.Equal("2/10/2026 9:00:00 AM", Ui.Get<TextBox>(card, "textBoxClockIn").Text);
+                Ui.Get<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 5:30:00 PM";
+                Ui.Click(card, "button2_Click");
                 Assert.Equal(new[] { "1|9:00 AM|5:30 PM|8-30|" }, Rows(card));
-                Assert.Equal("8.50", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.Equal("8.50", Ui.Get<Label>(card, "labelTotalHourValue").Text);
             });
             Assert.Equal("2026-02-10 09:00:00|2026-02-10 17:30:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard;"));
         }
@@ -232,9 +198,9 @@ namespace Tests
             {
                 Pick(card, new DateTime(2026, 2, 10));
                 DoubleClickRow(card, 0);
-                Ctl<TextBox>(card, "textBoxClockIn").Text = "25:99";
-                Click(card, "button2_Click");
-                Assert.Equal("Invalid Clock In Value", Ctl<Label>(card, "labelStatus").Text);
+                Ui.Get<TextBox>(card, "textBoxClockIn").Text = "25:99";
+                Ui.Click(card, "button2_Click");
+                Assert.Equal("Invalid Clock In Value", Ui.Get<Label>(card, "labelStatus").Text);
             });
             Assert.Equal("2026-02-10 09:00:00|2026-02-10 12:00:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard;"));
         }
@@ -248,11 +214,11 @@ namespace Tests
             {
                 Pick(card, new DateTime(2026, 2, 10));
                 DoubleClickRow(card, 0);
-                Ctl<TextBox>(card, "textBoxClockIn").Text = "2/10/2026 13:00";
-                Ctl<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 15:15";
-                Click(card, "button4_Click");
+                Ui.Get<TextBox>(card, "textBoxClockIn").Text = "2/10/2026 13:00";
+                Ui.Get<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 15:15";
+                Ui.Click(card, "button4_Click");
                 Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|", "2|1:00 PM|3:15 PM|2-15|" }, Rows(card));
-                Assert.Equal("5.25", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.Equal("5.25", Ui.Get<Label>(card, "labelTotalHourValue").Text);
             });
             Assert.Equal("2026-02-10 13:00:00|2026-02-10 15:15:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard WHERE Id=2;"));
         }
@@ -266,12 +232,12 @@ namespace Tests
             {
                 Pick(card, new DateTime(2026, 2, 10));
                 DoubleClickRow(card, 0);
-                Ctl<TextBox>(card, "textBoxNote").Text = "Left early";
-                Click(card, "button5_Click");
+                Ui.Get<TextBox>(card, "textBoxNote").Text = "Left early";
+                Ui.Click(card, "button5_Click");
                 Assert.Equal(new[] { "1|9:00 AM|12:00 PM|Un-Approved.|Left early" }, Rows(card));
                 Assert.Equal("1|Left early", Sql("SELECT IsDeprecated, Notes FROM TimeCard;"));
 
-                Click(card, "button5_Click");
+                Ui.Click(card, "button5_Click");
                 Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|Left early" }, Rows(card));
             });
             Assert.Equal("0", Sql("SELECT IsDeprecated FROM TimeCard;"));
@@ -288,7 +254,7 @@ namespace Tests
             {
                 Pick(card, new DateTime(2026, 2, 10));
                 Assert.Equal("3|12:00 PM|6:00 PM|Un-Approved.|", Rows(card)[2]);
-                Assert.Equal("2.25", Ctl<Label>(card, "labelTotalHourValue").Text);
+                Assert.Equal("2.25", Ui.Get<Label>(card, "labelTotalHourValue").Text);
             });
         }
 
@@ -298,7 +264,7 @@ namespace Tests
             TestData.Reset();
             string strExe = Path.Combine(TestData.AppDir, "TimeCard.exe");
             EzOrder.FormMainTab formMain = new EzOrder.FormMainTab();
-            Click(formMain, "buttonRunTimeCard_Click");
+            Ui.Click(formMain, "buttonRunTimeCard_Click");
             formMain.Dispose();
 
             Process child = null;

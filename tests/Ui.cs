@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using EzOrder;
 
@@ -46,6 +47,87 @@ namespace Tests
                 timer.Dispose();
             }
             return said;
+        }
+
+        /// <summary>
+        /// Runs action; the user works each dialog that which picks once (the work closes it),
+        /// posted, so that a dialog the work opens runs in the code's own loop. A failure while
+        /// working a dialog closes it and is thrown once the action is back (inside the dialog's
+        /// message loop it would only open an error window). The dialogs are disposed afterwards:
+        /// Mono's finalizer of an undisposed dialog reaches back into its owner, which by then may
+        /// be a disposed window.
+        /// </summary>
+        public static void WorkDialogs(Action action, Func<Form, bool> which, Action<Form> user)
+        {
+            HashSet<Form> done = new HashSet<Form>();
+            Exception failure = null;
+            try
+            {
+                CloseDialogs(action, form =>
+                {
+                    if (!which(form) || !done.Add(form))
+                        return false;
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        try
+                        {
+                            user(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = failure ?? ex;
+                            form.Close();
+                        }
+                    }));
+                    return false;
+                });
+            }
+            finally
+            {
+                foreach (Form form in done)
+                    form.Dispose();
+            }
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        /// <summary>The text of Mono's message box (a form of type MessageBoxForm); null for another form.</summary>
+        public static string MessageBoxText(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm" ? Get<string>(form, "msgbox_text") : null;
+        }
+
+        /// <summary>
+        /// A press on the visible button showing this text (a dialog's or a message box's); true, so
+        /// that it can stand as CloseDialogs' ready function.
+        /// </summary>
+        public static bool Press(Control form, string strText)
+        {
+            Buttons(form).First(b => b.Visible && b.Text.Replace("&", "") == strText).PerformClick();
+            return true;
+        }
+
+        private static IEnumerable<Button> Buttons(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => c is Button ? new[] { (Button)c } : Buttons(c));
+        }
+
+        /// <summary>A press on the button held in the form's field of this name.</summary>
+        public static void PressNamed(object form, string strButton)
+        {
+            Get<Button>(form, strButton).PerformClick();
+        }
+
+        /// <summary>Pumps the message loop until the condition holds (30 seconds at most); whether it holds.</summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(30);
+            while (!condition() && DateTime.Now < dtEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
         }
 
         public static string Describe(Control control)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Xunit;
@@ -25,12 +24,8 @@ namespace Tests
         public ZendeToTests()
         {
             Environment.CurrentDirectory = TestData.AppDir;
-            foreach (string strDir in new[] { m_strAppData, m_strPackage })
-            {
-                if (Directory.Exists(strDir))
-                    Directory.Delete(strDir, true);
-                Directory.CreateDirectory(strDir);
-            }
+            TestData.NewFolder(m_strAppData);
+            TestData.NewFolder(m_strPackage);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_strAppData);
         }
 
@@ -43,28 +38,6 @@ namespace Tests
         }
 
         private string EzOrderKeyFile { get { return Path.Combine(m_strAppData, "EzOrder", "Key.txt"); } }
-
-        private static T Get<T>(object o, string strField)
-        {
-            return (T)o.GetType().GetField(strField, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(Form form, string strButton)
-        {
-            Get<Button>(form, strButton).PerformClick();
-        }
-
-        /// <summary>Pumps the message loop until the condition holds (the background downloads end).</summary>
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime dtEnd = DateTime.Now.AddSeconds(30);
-            while (!condition() && DateTime.Now < dtEnd)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            return condition();
-        }
 
         /// <summary>
         /// Runs a click; when it opens a modal dialog a timer hands the dialog to onDialog. Returns
@@ -102,7 +75,7 @@ namespace Tests
             string strText = null;
             RunWithDialog(click, delegate (Form dialog)
             {
-                strText = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                strText = Ui.MessageBoxText(dialog);
                 dialog.Close();
             });
             return strText;
@@ -118,14 +91,14 @@ namespace Tests
         private FormEzOrder StartEzOrder()
         {
             FormEzOrder form = Show(new FormEzOrder());
-            Assert.True(WaitFor(() => Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait..."));
+            Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait..."));
             return form;
         }
 
         private FormHelp StartHelp()
         {
             FormHelp form = Show(new FormHelp());
-            Assert.True(WaitFor(() => Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait..."));
+            Assert.True(Ui.WaitFor(() => Ui.Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait..."));
             return form;
         }
 
@@ -142,12 +115,12 @@ namespace Tests
         {
             FormEzOrder form = StartEzOrder();
 
-            Assert.Equal("License Key Expired.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("License Key Expired.", Ui.Get<Label>(form, "labelMessage").Text);
             Assert.Equal(0, form._LicenseType);
-            Assert.True(Get<TextBox>(form, "textBoxRegisteredEmail").Enabled);
-            Assert.True(Get<Button>(form, "buttonEzOrderDemoKey").Enabled);
-            Assert.NotEqual("", Get<Label>(form, "labelKey").Text);
-            Assert.StartsWith(typeof(EzOrder.LicenseKeyServicec).Assembly.GetName().Version + "-", Get<string>(form, "_ProdVersion"));
+            Assert.True(Ui.Get<TextBox>(form, "textBoxRegisteredEmail").Enabled);
+            Assert.True(Ui.Get<Button>(form, "buttonEzOrderDemoKey").Enabled);
+            Assert.NotEqual("", Ui.Get<Label>(form, "labelKey").Text);
+            Assert.StartsWith(typeof(EzOrder.LicenseKeyServicec).Assembly.GetName().Version + "-", Ui.Get<string>(form, "_ProdVersion"));
             Assert.False(File.Exists(EzOrderKeyFile));
         }
 
@@ -156,12 +129,12 @@ namespace Tests
         {
             FormEzOrder form = StartEzOrder();
 
-            Assert.Equal("Please enter your email address.", MessageOf(() => Click(form, "buttonEzOrderDemoKey")));
-            Assert.Equal("License Key Expired.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("Please enter your email address.", MessageOf(() => Ui.PressNamed(form, "buttonEzOrderDemoKey")));
+            Assert.Equal("License Key Expired.", Ui.Get<Label>(form, "labelMessage").Text);
 
-            Get<TextBox>(form, "textBoxRegisteredEmail").Text = "owner@restaurant.example";
-            Click(form, "buttonEzOrderDemoKey");
-            Assert.Equal("Not able to download EzOrder demo key.", Get<Label>(form, "labelMessage").Text);
+            Ui.Get<TextBox>(form, "textBoxRegisteredEmail").Text = "owner@restaurant.example";
+            Ui.PressNamed(form, "buttonEzOrderDemoKey");
+            Assert.Equal("Not able to download EzOrder demo key.", Ui.Get<Label>(form, "labelMessage").Text);
             Assert.False(File.Exists(EzOrderKeyFile));
         }
 
@@ -170,9 +143,9 @@ namespace Tests
         {
             FormEzOrder form = StartEzOrder();
 
-            Click(form, "button1");
+            Ui.PressNamed(form, "button1");
 
-            Assert.Equal("Failed to download.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("Failed to download.", Ui.Get<Label>(form, "labelMessage").Text);
             Assert.False(File.Exists(Path.Combine(TestData.AppDir, "Key.dat")));
         }
 
@@ -180,13 +153,13 @@ namespace Tests
         public void EzOrderSubmitMessageIsRefused()
         {
             FormEzOrder form = StartEzOrder();
-            Get<TextBox>(form, "textBoxMsg").Text = "The \"Pay\" button doesn't print.";
-            Get<RadioButton>(form, "radioButton2").Checked = true;
-            Get<TextBox>(form, "textBoxEmail").Text = "owner@restaurant.example";
+            Ui.Get<TextBox>(form, "textBoxMsg").Text = "The \"Pay\" button doesn't print.";
+            Ui.Get<RadioButton>(form, "radioButton2").Checked = true;
+            Ui.Get<TextBox>(form, "textBoxEmail").Text = "owner@restaurant.example";
 
-            Click(form, "buttonSubmit");
+            Ui.PressNamed(form, "buttonSubmit");
 
-            Assert.Equal("License Key Expired.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("License Key Expired.", Ui.Get<Label>(form, "labelMessage").Text);
         }
 
         [Fact]
@@ -196,10 +169,10 @@ namespace Tests
             File.WriteAllText(EzOrderKeyFile, "not a key");
             FormEzOrder form = StartEzOrder();
 
-            Assert.Equal("License Key Expired.", Get<Label>(form, "labelMessage").Text);
-            Assert.False(Get<Button>(form, "buttonAutoUpdate").Enabled);
-            Assert.False(RunWithDialog(() => Click(form, "buttonAutoUpdate"), dialog => dialog.Close()));
-            Assert.Equal("License Key Expired.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("License Key Expired.", Ui.Get<Label>(form, "labelMessage").Text);
+            Assert.False(Ui.Get<Button>(form, "buttonAutoUpdate").Enabled);
+            Assert.False(RunWithDialog(() => Ui.PressNamed(form, "buttonAutoUpdate"), dialog => dialog.Close()));
+            Assert.Equal("License Key Expired.", Ui.Get<Label>(form, "labelMessage").Text);
         }
 
         [Theory]
@@ -213,7 +186,7 @@ namespace Tests
 
             Assert.Equal(0, form.iCheckLicenseKeyType(strKey));
             Assert.Equal(0, form._LicenseType);
-            Assert.False(Get<Button>(form, "buttonEzOrderDemoKey").Enabled);
+            Assert.False(Ui.Get<Button>(form, "buttonEzOrderDemoKey").Enabled);
         }
 
         [Fact]
@@ -221,9 +194,9 @@ namespace Tests
         {
             FormHelp form = StartHelp();
 
-            Assert.Equal("Not able to download demo key.", Get<Label>(form, "labelMessage").Text);
-            Assert.False(Get<CheckBox>(form, "checkBoxHasLicenseKey").Checked);
-            Assert.True(Get<Button>(form, "buttonDownloadKey").Enabled);
+            Assert.Equal("Not able to download demo key.", Ui.Get<Label>(form, "labelMessage").Text);
+            Assert.False(Ui.Get<CheckBox>(form, "checkBoxHasLicenseKey").Checked);
+            Assert.True(Ui.Get<Button>(form, "buttonDownloadKey").Enabled);
             Assert.False(File.Exists(Path.Combine(m_strAppData, "DTRecorder", "Key.dat")));
         }
 
@@ -231,14 +204,14 @@ namespace Tests
         public void HelpDownloadRefusesEmailWithoutAtThenLicence()
         {
             FormHelp form = StartHelp();
-            TextBox textBoxEmail = Get<TextBox>(form, "textBoxEmail1");
+            TextBox textBoxEmail = Ui.Get<TextBox>(form, "textBoxEmail1");
 
             textBoxEmail.Text = "owner.restaurant.example";
-            Click(form, "buttonDownloadKey");
+            Ui.PressNamed(form, "buttonDownloadKey");
             Assert.Equal("Invalid email address.", textBoxEmail.Text);
 
             textBoxEmail.Text = "owner@restaurant.example";
-            Click(form, "buttonDownloadKey");
+            Ui.PressNamed(form, "buttonDownloadKey");
             Assert.Equal("Invalid License.", textBoxEmail.Text);
         }
 
@@ -246,11 +219,11 @@ namespace Tests
         public void HelpReleaseIsRefused()
         {
             FormHelp form = StartHelp();
-            Get<TextBox>(form, "textBoxEmail2").Text = "owner@restaurant.example";
+            Ui.Get<TextBox>(form, "textBoxEmail2").Text = "owner@restaurant.example";
 
-            Click(form, "buttonReleaseKey");
+            Ui.PressNamed(form, "buttonReleaseKey");
 
-            Assert.Equal("Invalid License.", Get<TextBox>(form, "textBoxEmail2").Text);
+            Assert.Equal("Invalid License.", Ui.Get<TextBox>(form, "textBoxEmail2").Text);
         }
 
         [Fact]
@@ -258,9 +231,9 @@ namespace Tests
         {
             FormHelp form = StartHelp();
 
-            Click(form, "buttonEzOrderDemoKey");
+            Ui.PressNamed(form, "buttonEzOrderDemoKey");
 
-            Assert.Equal("Not able to download EzOrder demo key.", Get<Label>(form, "labelMessage").Text);
+            Assert.Equal("Not able to download EzOrder demo key.", Ui.Get<Label>(form, "labelMessage").Text);
             Assert.True(Directory.Exists(Path.GetDirectoryName(EzOrderKeyFile)));
             Assert.False(File.Exists(EzOrderKeyFile));
         }
@@ -270,7 +243,7 @@ namespace Tests
         {
             FormUpdate form = Show(new FormUpdate());
 
-            bool bDialog = RunWithDialog(() => Click(form, "buttonBrowse"), delegate (Form dialog)
+            bool bDialog = RunWithDialog(() => Ui.PressNamed(form, "buttonBrowse"), delegate (Form dialog)
             {
                 // Walk the folder tree as a user does: My Computer, the disk, then each folder.
                 TreeView tree = dialog.Controls.OfType<TreeView>().First();
@@ -287,7 +260,7 @@ namespace Tests
             });
 
             Assert.True(bDialog);
-            Assert.Equal(m_strPackage, Get<TextBox>(form, "textBoxPath").Text);
+            Assert.Equal(m_strPackage, Ui.Get<TextBox>(form, "textBoxPath").Text);
         }
 
         [Fact]
@@ -295,11 +268,11 @@ namespace Tests
         {
             MakePackage();
             FormUpdate form = Show(new FormUpdate());
-            Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
+            Ui.Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
 
-            Click(form, "buttonUpdateJson");
+            Ui.PressNamed(form, "buttonUpdateJson");
 
-            EzOrder.UpdatePackageResult package = JsonConvert.DeserializeObject<EzOrder.UpdatePackageResult>(Get<TextBox>(form, "textBoxJson").Text);
+            EzOrder.UpdatePackageResult package = JsonConvert.DeserializeObject<EzOrder.UpdatePackageResult>(Ui.Get<TextBox>(form, "textBoxJson").Text);
             Assert.Equal(m_strPackage, package.FolderName);
             Assert.Equal(new[]
             {
@@ -314,11 +287,11 @@ namespace Tests
         {
             MakePackage();
             FormUpdate form = Show(new FormUpdate());
-            Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
-            Click(form, "buttonUpdateJson");
-            string strJson = Get<TextBox>(form, "textBoxJson").Text;
+            Ui.Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
+            Ui.PressNamed(form, "buttonUpdateJson");
+            string strJson = Ui.Get<TextBox>(form, "textBoxJson").Text;
 
-            string strMessage = MessageOf(() => Click(form, "buttonSave"));
+            string strMessage = MessageOf(() => Ui.PressNamed(form, "buttonSave"));
 
             string strFile = Path.Combine(m_strPackage, "Update.txt");
             Assert.Equal("Check file in " + strFile, strMessage);
@@ -331,11 +304,11 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(m_strPackage, "D+Apps-EzOrder"));
             File.WriteAllText(Path.Combine(m_strPackage, "D+Apps-EzOrder", "EzOrder.exe"), "program");
             FormUpdate form = Show(new FormUpdate());
-            Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
+            Ui.Get<TextBox>(form, "textBoxPath").Text = m_strPackage;
 
-            Click(form, "buttonUpdateJson");
+            Ui.PressNamed(form, "buttonUpdateJson");
 
-            EzOrder.UpdateFile file = JsonConvert.DeserializeObject<EzOrder.UpdatePackageResult>(Get<TextBox>(form, "textBoxJson").Text).ProgramFiles.Single();
+            EzOrder.UpdateFile file = JsonConvert.DeserializeObject<EzOrder.UpdatePackageResult>(Ui.Get<TextBox>(form, "textBoxJson").Text).ProgramFiles.Single();
             Assert.Equal("http://www.vendor.example/download/DTRecorder/D+Apps-EzOrder/EzOrder.exe", file.SoruceFile);
             Assert.Equal("D:\\Apps\\EzOrder\\EzOrder.exe", file.DestinationPath);
         }
