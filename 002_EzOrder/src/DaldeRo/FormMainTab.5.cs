@@ -40,7 +40,7 @@ namespace EzOrder
                 float tax = 0;
                 float total = sGetOrderTotal(ref tax, true);
                 float tip = m_currentOI.sGetTip();
-                string strPaid = "0";
+                string strPaid = m_currentOI.bGetPaid() ? "1" : "0";
                 string ServiceTable = m_currentOI.strGetServiceTable();
 
                 string comment = m_currentOI.strGetComment();

@@ -1308,6 +1308,7 @@ namespace EzOrder
 		private void buttonCoupon_Click(object sender, System.EventArgs e)
 		{
 			FormCoupon couponDlg = new FormCoupon();
+			couponDlg.m_ptMainTab = m_ptMainTab;
 			if( couponDlg.ShowDialog() == DialogResult.OK )
 			{
 				// Coupon type 0 is a percentage and goes to the discount combo box. Any other type

@@ -856,7 +856,7 @@ namespace EzOrder
 
             try
             {
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create("http://203.0.113.10/API/Test/ValidateCouponCode");
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + WIN32Wrapper.GetINIValue(FormMainTab.m_AppPath + "\\EzOrderApp.ini", "SystemSetting", "Coupon Server") + "/API/Test/ValidateCouponCode");
                 httpWebRequest.ContentType = "application/json; charset=utf-8";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Accept = "application/json; charset=utf-8";
@@ -946,7 +946,7 @@ namespace EzOrder
 
             try
             {
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create("http://203.0.113.10/API/Test/ValidateCouponCode");
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create("http://" + WIN32Wrapper.GetINIValue(FormMainTab.m_AppPath + "\\EzOrderApp.ini", "SystemSetting", "Coupon Server") + "/API/Test/ValidateCouponCode");
                 httpWebRequest.ContentType = "application/json; charset=utf-8";
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Accept = "application/json; charset=utf-8";

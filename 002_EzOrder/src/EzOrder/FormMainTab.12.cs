@@ -241,7 +241,7 @@ namespace EzOrder
                                 }
                                 else
                                 {
-                                    strReceipt = string.Format("*{0}-{1}-{2}\r\n", o1.sGetItemQty().ToString(), o1.sGetItemPrice().ToString(), itemname);
+                                    strReceipt = string.Format("*{0}-{1}-{2}\r\n", o1.sGetItemQty().ToString(), itemname, o1.sGetItemPrice().ToString());
                                 }
                             }
 
