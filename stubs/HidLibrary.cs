@@ -1,4 +1,4 @@
-// Stands in for HidLibrary (USB HID card reader): a device is there when hid-<vendorId>-<productId>.dat is in the working folder, and its bytes are read once as a report.
+// Stands in for HidLibrary (USB HID card reader and scale): a device is there when hid-<vendorId>-<productId>.dat is in the working folder, and its bytes are read once as a report.
 using System;
 using System.Collections.Generic;
 using System.IO;
