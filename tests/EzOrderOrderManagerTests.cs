@@ -158,6 +158,18 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderNumberNotInTheListIsRefused()
+        {
+            using (FormMainTab main = OpenDay("Manager", "1234"))
+            {
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+                var said = Answer(() => Ui.Click(main, "buttonPrintOldOrder_Click"), "99");
+                Assert.Equal(new[] { "Invalid Order Number, Please Check It In Order Manager." }, said);
+                Assert.True(watch.Elapsed.TotalSeconds < 10);
+            }
+        }
+
+        [Fact]
         public void PrintAllPrintsEachSelectedOrderInRunModeThree()
         {
             using (FormMainTab main = OpenDay("Manager", "1234"))
@@ -233,6 +245,7 @@ namespace Tests
                 }, "101");
 
                 Assert.Equal(2, listed.Length);
+                Assert.Equal("2.0", TestData.Sql(TestData.OrderDB, "SELECT OrderTip FROM Orders WHERE OrderID=101;"));
                 Assert.Equal("3|2", TestData.Sql(TestData.OrderDB, "SELECT group_concat(Status, '|') FROM (SELECT Status FROM OrderDetails WHERE OrderID=101 ORDER BY ItemID);"));
                 Assert.Equal("10.95", TestData.Sql(TestData.OrderDB, "SELECT OrderTotal FROM Orders WHERE OrderID=101;"));
                 Assert.Equal("$10.95", Ui.Get<Label>(main, "labelOldOrderTotal").Text);

@@ -264,14 +264,12 @@ namespace Tests
                 Assert.Equal("Platos,Entrees", categories[1, 0].ToString());
                 Assert.Equal("Pollo,Chicken with Rice", items[0, 0].ToString());
 
-                items.CurrentCell = new DataGridCell(1, 0);
-                Ui.Click(main, "dataGridItem_Click");
+                ClickItem(main, 1);
                 Ui.Get<ComboBox>(main, "comboBoxQty").Text = "2";
                 Ui.Click(main, "buttonAddITem_Click");
                 Assert.Equal("1", Ui.Get<ComboBox>(main, "comboBoxQty").Text);
 
-                items.CurrentCell = new DataGridCell(0, 0);
-                Ui.Click(main, "dataGridItem_Click");
+                ClickItem(main, 0);
                 Ui.Get<TextBox>(main, "textBoxPrice").Text = "9";
                 Assert.Equal(new[] { "Are you sure to add the item which is below original price?" }, Answer(() => Ui.Click(main, "buttonAddITem_Click"), "No"));
                 Assert.Single(FormMainTab.alOrder);
@@ -300,6 +298,39 @@ namespace Tests
                 Answer(() => Ui.Click(main, "buttonReset_Click"), "Yes");
                 Assert.Empty(FormMainTab.alOrder);
                 Assert.Equal(0, Ui.Get<System.Data.DataTable>(main, "tblCurrentOrderGrid").Rows.Count);
+            }
+        }
+
+        /// <summary>A click on a row of the Order tab's item grid, as the grid's MouseUp receives it.</summary>
+        private static void ClickItem(FormMainTab main, int iRow)
+        {
+            DataGrid items = Ui.Get<DataGrid>(main, "dataGridItem");
+            Rectangle cell = items.GetCellBounds(iRow, 0);
+            Ui.Call(main, "dataGridItem_MouseUp", items, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+        }
+
+        /// <summary>
+        /// A click on an item picks the clicked row, also after a click on a category (which
+        /// raises both its Click and MouseUp); a click on the empty grid picks nothing.
+        /// </summary>
+        [Fact]
+        public void OrderTabItemClickPicksTheClickedRow()
+        {
+            using (FormMainTab main = OpenWith())
+            {
+                EzOrderStartTests.ToTab(main, "TAB_ORDER");
+                Ui.Click(main, "dataGridItem_Click");
+                Assert.Equal("", Ui.Get<Label>(main, "LabelItemID").Text);
+
+                DataGrid categories = Ui.Get<DataGrid>(main, "dataGridCategory");
+                Rectangle cell = categories.GetCellBounds(1, 0);
+                categories.CurrentCell = new DataGridCell(1, 0);
+                Ui.Click(main, "dataGridCategory_Click");
+                Ui.Call(main, "dataGridCategory_MouseUp", categories, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+                ClickItem(main, 1);
+                Assert.Equal("Fideos,Beef Noodles", Ui.Get<Label>(main, "labelItemName").Text);
+                Ui.Click(main, "buttonAddITem_Click");
+                Assert.Equal("Fideos,Beef Noodles", Line(0).strGetItemName());
             }
         }
 

@@ -152,6 +152,7 @@ namespace Tests
                 Run(() => Ui.Click(main, "buttonReloadOldOrder_Click"), Pad(iTicket));
                 Run(() => Ui.Call(main, "HandleCloseTicketFromTouchList", main, EventArgs.Empty), Cashier("Cash", null));
                 Assert.Equal("1|2|4|0.0|0.0", Payment(iTicket));
+                Assert.Equal("1|1", Sql("SELECT ItemID, Status FROM OrderDetails WHERE OrderID=" + iTicket + ";"));
                 Assert.Contains("Close Ticket", File.ReadAllText(Path.Combine(TestData.AppDir, STAR_OUT)));
             }
         }
@@ -184,7 +185,12 @@ namespace Tests
                 Sql("UPDATE Orders SET AmountOff=1.5 WHERE OrderID=" + iOrder + ";");
 
                 List<string> shown = new List<string>();
-                List<string> said = Run(() => Ui.Click(main, "buttonRunCreditCardProcessor_click"), Card(iOrder, "4111111111111111", shown));
+                Form card = null;
+                List<string> said = Run(() =>
+                {
+                    Ui.Click(main, "buttonRunCreditCardProcessor_click");
+                    Assert.True(card.IsDisposed);
+                }, form => Card(iOrder, "4111111111111111", shown)(card = form));
                 Assert.Equal(new[] { "$10.00" }, shown);
                 Assert.Equal(new[] { "Card declined, order #" + iOrder + " is not paid: This transaction has been declined." }, said);
                 Assert.Contains("x_login=shop1", gateway.LastRequest);

@@ -364,6 +364,10 @@ namespace Tests
                 List<string> kitchen = Printed(before, 2, "Modify Order", "Table 3-RE-SEND", "1-Rollo-");
                 Assert.DoesNotContain(kitchen, t => t.Contains("Sopa") || t.Contains("Pollo"));
                 Printed(before, 1, "Modify Order", "Soup of the Day", "Chicken with Rice", "Spring Roll", "Grand Total: $20.20");
+
+                // Closing the ticket afterwards rewrites the lines again, the re-sent one too.
+                Work(() => Ui.Call(main, "HandleCloseTicketFromTouchList", main, EventArgs.Empty), form => true);
+                Assert.Equal("1|1\n2|1\n3|1", Sql("SELECT ItemID, Status FROM OrderDetails WHERE OrderID=1 ORDER BY ItemID;"));
             }
         }
 

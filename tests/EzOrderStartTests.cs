@@ -18,10 +18,21 @@ namespace Tests
         {
             TestData.Reset();
             string[] tabs = null;
-            var said = Ui.CloseDialogs(() => Ui.Call(typeof(Form1), "Main", new object[] { new string[0] }), form =>
+            string strOffline = null, strDownload = null;
+            Ui.CloseDialogs(() => Ui.Call(typeof(Form1), "Main", new object[] { new string[0] }), form =>
             {
                 if (form is FormEzOrder)
-                    return Ui.Get<Label>(form, "labelMessage").Text != "Downloading License Key, please wait...";
+                {
+                    if (Ui.Get<Label>(form, "labelMessage").Text == "Downloading License Key, please wait...")
+                        return false;
+                    if (strDownload != null)
+                        return true;
+                    // Download Purchased License Key, refused offline.
+                    strOffline = Ui.Describe(form);
+                    Ui.PressNamed(form, "button1");
+                    strDownload = Ui.Get<Label>(form, "labelMessage").Text;
+                    return false;
+                }
                 if (form is FormMainTab)
                 {
                     tabs = TabNames((FormMainTab)form);
@@ -29,7 +40,8 @@ namespace Tests
                 }
                 return false;
             });
-            Assert.Contains("Not able to download demo key.", said[0]);
+            Assert.Contains("Not able to download demo key.", strOffline);
+            Assert.Equal("Failed to download.", strDownload);
             Assert.Equal(0, Form1.m_iLicenseType);
             Assert.Equal(new[] { "Login", "Order Manager", "Setting", "Online Order" }, tabs);
         }

@@ -10,7 +10,7 @@ set +e
 LANG=en_US.UTF-8 MONO_IOMAP=all xvfb-run -a mono "$runner" Tests.dll -parallel none -noshadow "$@" 2>&1 | tee xunit.log
 rc=${PIPESTATUS[0]}
 set -e
-line=$(grep -E "Tests +Total:" xunit.log | tail -1)
+line=$(grep -aE "Tests +Total:" xunit.log | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

@@ -90,7 +90,7 @@ namespace EzOrder
                 dataGridItem.CurrentCell = new DataGridCell(HTI.Row, HTI.Column);
                 dataGridItem.Select(HTI.Row);
 
-                int iCurrentSel = dataGridItem.CurrentCell.RowNumber;
+                int iCurrentSel = HTI.Row;
                 string itemID = dataGridItem[iCurrentSel, 2].ToString();
                 if (itemID != null && itemID != "")
                 {

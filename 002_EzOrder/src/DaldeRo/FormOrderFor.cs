@@ -1247,6 +1247,7 @@ namespace EzOrder
 				base.Dispose();
 				this.Close();
 			}
+			dlg.Dispose();
 		}
 
 		private void textBoxPrice_Click(object sender, System.EventArgs e)
@@ -1324,6 +1325,7 @@ namespace EzOrder
 				// Totals are recomputed here so they are fresh whichever box the coupon changed.
 				vHandleDiscountOffChange();
 			}
+			couponDlg.Dispose();
 		}
 
 		private void pictureBoxPhoneOrderFor2_Click(object sender, System.EventArgs e)

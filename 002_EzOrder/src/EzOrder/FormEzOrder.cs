@@ -319,8 +319,8 @@ namespace EzOrder
 
             string strLocation = System.Reflection.Assembly.GetExecutingAssembly().Location;
 
-            int iPos = strLocation.LastIndexOf("\\");
-            string fileName = strLocation.Substring(0, iPos) + "\\Key.dat";
+            int iPos = strLocation.LastIndexOf(Path.DirectorySeparatorChar);
+            string fileName = strLocation.Substring(0, iPos) + "/Key.dat";
 
             string phoneNo = textBoxPhone.Text + ".dat";
             string strSupportURL = "http://www.licensekeys.example/Download/LicenseKey/EzOrder/" + phoneNo;

@@ -297,8 +297,9 @@ namespace EzOrder
 								break;
 							// Status 3 means voided and is kept as is. Any other status is
 							// rewritten to 0 (new item) when loading into a new order, or to 4
-							// (modify item) for FOR_MODIFY_ORDER. Old orders (type 0) keep their
-							// stored status.
+							// (modify item) for FOR_MODIFY_ORDER and FOR_RELOAD_ORDER, whose
+							// sending deletes and rewrites the lines. Old orders (type 0) keep
+							// their stored status.
 							case 7:
 								iStatus= Convert.ToInt32(strFieldValue);
 								if (iStatus == 3)
@@ -316,7 +317,7 @@ namespace EzOrder
 										iStatus = 0;	// new item
 									}
 								}
-								else if (iOrderType == FOR_MODIFY_ORDER)	// modify order
+								else if (iOrderType == FOR_MODIFY_ORDER || iOrderType == FOR_RELOAD_ORDER)	// modify order
 								{
 									if (iStatus != 3)	// not void
 									{

@@ -788,6 +788,7 @@ namespace EzOrder
 						{
 							vUpdateOrderComment(i, cmdDlg.strComment);
 						}
+						cmdDlg.Dispose();
 					}
 				}
 				iCount++;
@@ -852,6 +853,7 @@ namespace EzOrder
 							dataGridCurrentOrder.Select(row);
 							vUpdateOrderCommentEx(Convert.ToInt32(strID)-1,cmdDlg.strComment, float.Parse(cmdDlg.strPrice));
 						}
+						cmdDlg.Dispose();
 					}
 					else
 					{
@@ -1010,12 +1012,11 @@ namespace EzOrder
 				string strPaid;
 				string strOrderNum;
 
-				// Only every second row is read (0, 2, 4, ...). The loop ends at a null cell or at
-				// the exception thrown past the last row, which the catch swallows, so the list
-				// collected so far is returned.
+				// Only every second row is read (0, 2, 4, ...). The loop ends at a null cell or past
+				// the grid's last row, and the list collected so far is returned.
 				while (true)
 				{
-					if (dataGridOrderList[iRowNum, 1] == null)
+					if (iRowNum >= tblOrderListGrid.Rows.Count || dataGridOrderList[iRowNum, 1] == null)
 						break;
 					strPaid					= dataGridOrderList[iRowNum, 1].ToString();
 					// The Paid column is compared as text, so only a value rendering as "false" in
@@ -1047,10 +1048,10 @@ namespace EzOrder
 				string strOrderNum;
 
 				// Same scan as GetUnPaidOrdersFromGrid: it reads the order-list grid, every second
-				// row, until a null cell or an exception.
+				// row, until a null cell or the grid's last row.
 				while (true)
 				{
-					if (dataGridOrderList[iRowNum, 1] == null)
+					if (iRowNum >= tblOrderListGrid.Rows.Count || dataGridOrderList[iRowNum, 1] == null)
 						break;
 					strPaid					= dataGridOrderList[iRowNum, 1].ToString();
 					if (strPaid.ToLower() == "false")
@@ -1088,10 +1089,12 @@ namespace EzOrder
 			{
 				string strOrderID = "";
 				// The ticket number is the 1-based row where the order number is found in column
-				// 5. A null cell ends the scan, and so does an exception from reading past the
-				// last row.
+				// 5. A null cell ends the scan; past the grid's last row the catch below takes the
+				// ticket from the order number.
 				while (true)
 				{
+					if (iRowNum >= tblOrderListGrid.Rows.Count)
+						throw new IndexOutOfRangeException();
 					if (dataGridOrderList[iRowNum, 5] == null)
 						break;
 					strOrderID					= dataGridOrderList[iRowNum, 5].ToString();
@@ -1138,15 +1141,16 @@ namespace EzOrder
 
 				while (true)
 				{
-					// Rows are walked until a null order number or an out-of-range exception. A
-					// failure in the display calls inside also counts as not found.
-					if (dataGridOrderList[iRowNum, 5] == null)
+					// Rows are walked until a null order number or the grid's last row. A failure
+					// in the display calls inside also counts as not found.
+					if (iRowNum >= tblOrderListGrid.Rows.Count || dataGridOrderList[iRowNum, 5] == null)
 						break;
 					strOrderID					= dataGridOrderList[iRowNum, 5].ToString();
 					if (strOrderID == strOrderNum)
 					{
 						vDisplayCurrentSelectedOrder(strOrderID);
 						labelOrderListRow.Text = iRowNum.ToString();
+						dataGridOrderList.CurrentRowIndex = iRowNum;
 						dataGridOrderList.Select(iRowNum);
 						dataGridOrderList.Update();
 						bRetValue = true;
@@ -1173,7 +1177,7 @@ namespace EzOrder
 
 				while (true)
 				{
-					if (dataGridOrderList[iRowNum, 5] == null)
+					if (iRowNum >= tblOrderListGrid.Rows.Count || dataGridOrderList[iRowNum, 5] == null)
 						break;
 					strOrderID					= dataGridOrderList[iRowNum, 5].ToString();
 					if (strOrderID == strOrderNum)

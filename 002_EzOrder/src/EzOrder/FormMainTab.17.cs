@@ -348,6 +348,7 @@ namespace EzOrder
                     }
                     flag = true;
                 }
+                for2.Dispose();
             }
             return flag;
         }

@@ -118,6 +118,7 @@ namespace EzOrder
                     lvOT.Items[rowtoselect].SubItems[3].Text = dlg.strPrice;
                     vUpdateOrderCommentEx(rowtoselect, dlg.strComment, float.Parse(dlg.strPrice));
                 }
+                dlg.Dispose();
             }
 
             // Rebinding rebuilds the list from alOrder, so the cell edits above only last until
@@ -223,7 +224,8 @@ namespace EzOrder
                     }
                     vJustPrintCurrentOrderReceipt(iCustID, "Modify Order");
 
-                    vChangeOrderItemStatus(0, 1);
+                    // The saved lines become modify items, which the next rewrite inserts again.
+                    vChangeOrderItemStatus(0, 4);
                 }
             }
             tabControl1.SelectedIndex = TAB_ORDER_MGR;
@@ -249,7 +251,7 @@ namespace EzOrder
 
                 // Item statuses are changed before printing here, whereas modify prints first and
                 // changes them afterwards.
-                vChangeOrderItemStatus(0, 1);
+                vChangeOrderItemStatus(0, 4);
 
                 int iCustID = -1;
                 if (m_currentOI.iGetOrderType() == 0)

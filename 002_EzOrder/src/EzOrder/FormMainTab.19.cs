@@ -974,6 +974,7 @@ namespace EzOrder
                     int orderNum = capture.m_OrderNum;
                     this.bSetOrderStatusPaidEx(orderNum, "1", payBy, discount, amountOff, "");
                 }
+                capture.Dispose();
             }
         }
         

@@ -661,10 +661,10 @@ namespace EzOrder
 
 			var i = 0;
 			try {
-				// The grid is scanned until a row's type or address cell is null, or until
-				// indexing past the end throws. The exception ends the loop.
+				// The grid is scanned until a row's type or address cell is null, or past its
+				// last row.
 				while (true) {
-					if (dataGridOrderList[i, 4] == null || dataGridOrderList[i, 5] == null) {
+					if (i >= tblOrderListGrid.Rows.Count || dataGridOrderList[i, 4] == null || dataGridOrderList[i, 5] == null) {
 						break;
 					}
 
@@ -789,6 +789,7 @@ namespace EzOrder
 					this.Cursor = Cursors.Default;
 				}
 			}
+			form.Dispose();
 		}
 
 		private void comboBoxItemCode_SelectedIndexChanged(object sender, EventArgs e) {

@@ -1064,9 +1064,12 @@ namespace EzOrder {
         }
         private void dataGridItem_Click(object sender, System.EventArgs e)
         {
-            // CurrentCell.RowNumber selects the row. The grid's column order is Name, Price, ID,
-            // so indices 0, 1 and 2 map to name, price and ID.
-            int iSelectedRow = dataGridItem.CurrentCell.RowNumber;
+            // The clicked row (a click on no row picks nothing). The grid's column order is Name,
+            // Price, ID, so indices 0, 1 and 2 map to name, price and ID.
+            DataGrid.HitTestInfo HTI = dataGridItem.HitTest(dataGridItem.PointToClient(Control.MousePosition));
+            if (HTI.Type != DataGrid.HitTestType.Cell)
+                return;
+            int iSelectedRow = HTI.Row;
             // iCurrentRow is computed but never read.
             int iCurrentRow = dataGridItem.CurrentRowIndex + 1;
             string strItemID = dataGridItem[iSelectedRow, 2].ToString();
