@@ -1150,7 +1150,8 @@ namespace EzOrder
 					{
 						vDisplayCurrentSelectedOrder(strOrderID);
 						labelOrderListRow.Text = iRowNum.ToString();
-						dataGridOrderList.CurrentRowIndex = iRowNum;
+						// The found order becomes the grid's current row, also while the grid isn't shown.
+						BindingContext[dataGridOrderList.DataSource].Position = iRowNum;
 						dataGridOrderList.Select(iRowNum);
 						dataGridOrderList.Update();
 						bRetValue = true;

@@ -311,8 +311,9 @@ namespace EzOrder
             {
                 Form1.vAddLogRecord(string.Format("Watch folder activity in{0}\r\n", m_strMobileLookupFolder));
 
-                // Set the folder to watch.
-                m_watchFolder.Path = m_strMobileLookupFolder;
+                // Set the folder to watch. An empty name (no mobile support) throws, as the
+                // framework's watcher does; Mono's would watch the working folder.
+                m_watchFolder.Path = Path.GetFullPath(m_strMobileLookupFolder);
 
                 // Watch for the creation of folders and files and for attribute changes.
                 m_watchFolder.NotifyFilter = NotifyFilters.DirectoryName;

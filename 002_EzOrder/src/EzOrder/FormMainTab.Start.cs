@@ -122,6 +122,10 @@ namespace EzOrder
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                m_watchFolder.Dispose();
+            }
             base.Dispose(disposing);
         }
 
