@@ -172,6 +172,39 @@ namespace Tests
         }
 
         [Fact]
+        public void TheRefreshTimerListsANewOnlineOrderAndRingsTheBell()
+        {
+            string strBell = Path.Combine(TestData.AppDir, "bell.wav");
+            WriteWav(strBell);
+            Form1.m_iEnableOnlineOrder = 1;
+            FormMainTab main = null;
+            try
+            {
+                main = OpenWith("Online Order Enable", "1", "Online Order Ring Bell", strBell, "Online Order Ring Bell Play Time", "5000");
+                Assert.True(Ui.Get<Timer>(main, "timer1").Enabled);
+                EzOrderStartTests.Login(main, "Manager", "1234");
+                Ui.Get<TabControl>(main, "tabControl1").SelectedTab = Ui.Get<TabPage>(main, "tabPageOrderOnline");
+                Application.DoEvents();
+                Assert.True(Ui.Get<RadioButton>(main, "radioButtonUnProcessed").Checked);
+                File.WriteAllText(Path.Combine(OnlineDir, "Online3.xml"), OrderXml("<UserName>555-0103</UserName>",
+                    "<OrderType>1</OrderType><OrderTotal>4.5</OrderTotal>", Item(1, "Soup of the Day", "4.5", "1", "")));
+
+                Ui.Click(main, "timer1_Tick");
+
+                Assert.Equal(new object[] { "Online3.xml" }, Ui.Get<DataTable>(main, "tblOnlineOrderListGrid").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
+                Assert.True(Ui.Get<PictureBox>(main, "pictureBoxRingBell").Visible);
+                Assert.True(RingBellThread.bRinging);
+                Ui.Click(main, "pictureBoxRingBell_Click");
+            }
+            finally
+            {
+                Form1.m_iEnableOnlineOrder = 0;
+                if (main != null)
+                    main.Close();
+            }
+        }
+
+        [Fact]
         public void TableLayoutIsDrawnAClickPicksADineInTableItsOpenTotalShowsAndClosingFreesIt()
         {
             using (FormMainTab main = EzOrderStartTests.OpenLicensed())

@@ -9,8 +9,6 @@ namespace EzOrder
 {
     partial class FormMainTab : IMessageFilter
     {
-        private const string ISSUE_SETTINGS = "EzOrder: settings, tools and the programs it starts";
-
         // EzOrderTool as this window started it; under Mono its process carries the runtime's name.
         private Process m_procEzOrderTool;
         // Time of the last key or mouse input anywhere in the program, for the idle time.
@@ -300,11 +298,14 @@ namespace EzOrder
         }
 
         /// <summary>
-        /// Back to the login screen once nobody has used the program for the idle time of the
-        /// settings; in login mode the user is logged out.
+        /// On the online ordering path lists the unprocessed online orders again while they are
+        /// shown, ringing for new ones. Back to the login screen once nobody has used the program
+        /// for the idle time of the settings; in login mode the user is logged out.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (buttonOnlineReset.Enabled && radioButtonUnProcessed.Checked)
+                radioButtonUnProcessed_Click(sender, e);
             if (!m_bAlwaysShowLoginScreen || DateTime.Now.Subtract(m_dtLastInput).TotalSeconds < m_iIdleTimeShowLogin)
                 return;
             if (m_iLoginMode != 0 && m_bLogin)
