@@ -183,6 +183,18 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateWithoutALicenceKeepsTheCompanyDetailsOfTheSettings()
+        {
+            TestData.Reset();
+            using (FormMainTab main = StartOnSettingTab())
+            {
+                Assert.Equal(new[] { "Setting updated, please restart application." }, Answer(() => Ui.Click(main, "buttonOK_Click")));
+            }
+            Assert.Equal(new[] { "Example Restaurant", "100 Main Street", "Anytown", "NY", "12345", "212-555-0142" },
+                new[] { "CompanyName", "Address", "City", "State", "ZipCode", "PhoneNumber" }.Select(k => TestData.Ini(k, "CompanyInfo")).ToArray());
+        }
+
+        [Fact]
         public void BackupCopiesBothDatabasesIntoTheirFolderWithTodaysDate()
         {
             TestData.Reset();

@@ -54,7 +54,8 @@ namespace EzOrder
 
         /// <summary>
         /// Writes every setting the settings tab shows to EzOrderApp.ini, where the next start reads
-        /// them (vDisplaySystemSetting shows them again). The tax rate is shown in percent and
+        /// them (vDisplaySystemSetting shows them again); the company details only where the load
+        /// took them from the file, not from the login info. The tax rate is shown in percent and
         /// stored as a fraction. Numbers the start converts must be numbers, else nothing is saved.
         /// </summary>
         private void vUpdateSystemSetting()
@@ -77,12 +78,15 @@ namespace EzOrder
             }
 
             string strIni = m_AppPath + INI_FILE_NAME;
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "CompanyName", textBoxCompanyName.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "Address", textBoxCompanyAddress.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "City", textBoxCompanyCity.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "State", textBoxCompanyState.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "ZipCode", textBoxCompanyZipcode.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PhoneNumber", textBoxCompanyPhone.Text);
+            if (Form1.m_clientLoginInfo.bHasValidLicense || Form1.m_bDemoHasTemplicence)
+            {
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "CompanyName", textBoxCompanyName.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "Address", textBoxCompanyAddress.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "City", textBoxCompanyCity.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "State", textBoxCompanyState.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "ZipCode", textBoxCompanyZipcode.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PhoneNumber", textBoxCompanyPhone.Text);
+            }
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "web", textBoxCompanyWeb.Text);
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PromptionOn", checkBoxPromptionOn.Checked ? "1" : "0");
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PromptionAmount", textBoxPromptionAmt.Text);
