@@ -215,6 +215,39 @@ namespace Tests
         }
 
         [Fact]
+        public void BackupHoldsTheEditJustMadeWhileAnotherProgramHasTheDatabaseOpen()
+        {
+            TestData.Reset();
+            string strFolder = TestData.NewFolder(Path.Combine(TestData.AppDir, "SettingsDB"));
+            string strOrderDB = Path.Combine(strFolder, "OrderDB.mdb");
+            File.Copy(TestData.OrderDB, strOrderDB);
+            File.Copy(TestData.CustomerDB, Path.Combine(strFolder, "CustomerDB.mdb"));
+            TestData.Sql(strOrderDB, "INSERT INTO Orders (ServerID, ServiceTable, OrderDateTime, OrderType, OrderTotal) VALUES ('Manager', 'Table 2', '2026-03-14 12:00:00', 3, 21.6);");
+            TestData.SetIni("OrderDatabase", strOrderDB);
+            TestData.SetIni("CustomerDatabase", Path.Combine(strFolder, "CustomerDB.mdb"));
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            using (FormMainTab main = StartOnSettingTab())
+            {
+                // sqlite3 keeps the database open meanwhile, as EzOrderTool may.
+                ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + strOrderDB + "\"");
+                psi.UseShellExecute = false;
+                psi.RedirectStandardInput = true;
+                psi.RedirectStandardOutput = true;
+                using (Process other = Process.Start(psi))
+                {
+                    other.StandardInput.WriteLine("SELECT COUNT(*) FROM Orders;");
+                    Assert.Equal("1", other.StandardOutput.ReadLine());
+                    Ui.Call(main, "bSetOrderStatusPaidEx", 1, "1", 2, 0f, 0f, "");
+
+                    Assert.Equal(new[] { "Please check database with today date in database folder." }, Answer(() => Ui.Click(main, "buttonBackUpDb_Click"), PIN));
+                    other.StandardInput.Close();
+                    other.WaitForExit();
+                }
+            }
+            Assert.Equal("4|1", TestData.Sql(Path.Combine(strFolder, "Order-" + Today + ".mdb"), "SELECT OrderStatus, Paid FROM Orders;"));
+        }
+
+        [Fact]
         public void BackupRefusesAWrongPin()
         {
             TestData.Reset();

@@ -68,10 +68,12 @@ namespace System.Data.OleDb
             {
                 throw new OleDbException("Could not find file '" + m_strDataSource + "'.", null);
             }
-            // WAL lets one connection write while another still has a reader open, as Jet allows.
+            // SQLite's rollback journal (the default) puts each commit into the file itself, as Jet does, so a copy
+            // of the file holds it. A write waits for other connections' open readers to end: a connection that
+            // finds the file locked retries for its command timeout (30 s).
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
             builder.DataSource = strPath;
-            SqliteConnection conn = new SqliteConnection(builder.ToString() + ";Journal Mode=Wal");
+            SqliteConnection conn = new SqliteConnection(builder.ToString());
             try
             {
                 conn.Open();
