@@ -9,8 +9,6 @@ namespace EzOrder
 {
     partial class FormMainTab : IMessageFilter
     {
-        private const string ISSUE_SETTINGS = "EzOrder: settings, tools and the programs it starts";
-
         // EzOrderTool as this window started it; under Mono its process carries the runtime's name.
         private Process m_procEzOrderTool;
         // Time of the last key or mouse input anywhere in the program, for the idle time.
@@ -56,7 +54,8 @@ namespace EzOrder
 
         /// <summary>
         /// Writes every setting the settings tab shows to EzOrderApp.ini, where the next start reads
-        /// them (vDisplaySystemSetting shows them again). The tax rate is shown in percent and
+        /// them (vDisplaySystemSetting shows them again); the company details only where the load
+        /// took them from the file, not from the login info. The tax rate is shown in percent and
         /// stored as a fraction. Numbers the start converts must be numbers, else nothing is saved.
         /// </summary>
         private void vUpdateSystemSetting()
@@ -79,12 +78,15 @@ namespace EzOrder
             }
 
             string strIni = m_AppPath + INI_FILE_NAME;
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "CompanyName", textBoxCompanyName.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "Address", textBoxCompanyAddress.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "City", textBoxCompanyCity.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "State", textBoxCompanyState.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "ZipCode", textBoxCompanyZipcode.Text);
-            WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PhoneNumber", textBoxCompanyPhone.Text);
+            if (Form1.m_clientLoginInfo.bHasValidLicense || Form1.m_bDemoHasTemplicence)
+            {
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "CompanyName", textBoxCompanyName.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "Address", textBoxCompanyAddress.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "City", textBoxCompanyCity.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "State", textBoxCompanyState.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "ZipCode", textBoxCompanyZipcode.Text);
+                WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PhoneNumber", textBoxCompanyPhone.Text);
+            }
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "web", textBoxCompanyWeb.Text);
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PromptionOn", checkBoxPromptionOn.Checked ? "1" : "0");
             WIN32Wrapper.WriteINIValue(strIni, "CompanyInfo", "PromptionAmount", textBoxPromptionAmt.Text);
@@ -300,11 +302,14 @@ namespace EzOrder
         }
 
         /// <summary>
-        /// Back to the login screen once nobody has used the program for the idle time of the
-        /// settings; in login mode the user is logged out.
+        /// On the online ordering path lists the unprocessed online orders again while they are
+        /// shown, ringing for new ones. Back to the login screen once nobody has used the program
+        /// for the idle time of the settings; in login mode the user is logged out.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (buttonOnlineReset.Enabled && radioButtonUnProcessed.Checked)
+                radioButtonUnProcessed_Click(sender, e);
             if (!m_bAlwaysShowLoginScreen || DateTime.Now.Subtract(m_dtLastInput).TotalSeconds < m_iIdleTimeShowLogin)
                 return;
             if (m_iLoginMode != 0 && m_bLogin)
