@@ -219,8 +219,12 @@ namespace Tests
                 Ui.Click(card, "button4_Click");
                 Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|", "2|1:00 PM|3:15 PM|2-15|" }, Rows(card));
                 Assert.Equal("5.25", Ui.Get<Label>(card, "labelTotalHourValue").Text);
+                Ui.Get<TextBox>(card, "textBoxClockIn").Text = "Feb 10, 2026 4:00 PM";
+                Ui.Get<TextBox>(card, "textBoxClockOut").Text = "Feb 10, 2026 5:00 PM";
+                Ui.Click(card, "button4_Click");
+                Assert.Equal(new[] { "1|9:00 AM|12:00 PM|3-0|", "2|1:00 PM|3:15 PM|2-15|", "3|4:00 PM|5:00 PM|1-0|" }, Rows(card));
             });
-            Assert.Equal("2026-02-10 13:00:00|2026-02-10 15:15:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard WHERE Id=2;"));
+            Assert.Equal("2026-02-10 13:00:00|2026-02-10 15:15:00\n2026-02-10 16:00:00|2026-02-10 17:00:00", Sql("SELECT ClockIn, ClockOut FROM TimeCard WHERE Id>1;"));
         }
 
         [Fact]

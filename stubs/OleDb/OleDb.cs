@@ -8,7 +8,8 @@
 //  3. Yes and True -> 1, No and False -> 0 as bare words (Status=Yes, IsDeprecated=True).
 //  4. @@Identity -> last_insert_rowid().
 // Inside 'text' and in parameter values:
-//  5. Text of the culture's short date, alone or with a time (DateTime.Now.ToString(), typed) -> 'yyyy-MM-dd HH:mm:ss'.
+//  5. Date text that DateTime.TryParse reads, with its year, alone or with a time (DateTime.Now.ToString(),
+//     typed "Dec 15, 2026 8:00 AM") -> 'yyyy-MM-dd HH:mm:ss'.
 //  6. Text of a short date and % (LIKE '12/15/2026%' on a date column) -> 'yyyy-MM-dd%'.
 // Parameter values only:
 //  7. DateTime -> 'yyyy-MM-dd HH:mm:ss'.
@@ -387,7 +388,7 @@ namespace System.Data.OleDb
             return strIso ?? value;
         }
 
-        // The culture's short date, alone or with a time, as ISO text; a short date and % as the ISO date and %; else null.
+        // Date text with its year, alone or with a time, as ISO text; a short date and % as the ISO date and %; else null.
         private static string strToIso(string strText)
         {
             DateTimeFormatInfo dtf = CultureInfo.CurrentCulture.DateTimeFormat;
@@ -396,8 +397,7 @@ namespace System.Data.OleDb
             {
                 return d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "%";
             }
-            string strDate = strText.Trim().Split(' ')[0];
-            if (DateTime.TryParseExact(strDate, dtf.ShortDatePattern, dtf, DateTimeStyles.None, out d) && DateTime.TryParse(strText, dtf, DateTimeStyles.AllowWhiteSpaces, out d))
+            if (DateTime.TryParse(strText, dtf, DateTimeStyles.AllowWhiteSpaces, out d) && strText.Contains(d.Year.ToString(CultureInfo.InvariantCulture)))
             {
                 return d.ToString(ISO, CultureInfo.InvariantCulture);
             }
