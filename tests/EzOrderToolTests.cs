@@ -89,7 +89,10 @@ namespace Tests
                 Assert.False(Ctl<CheckBox>(form, "checkBoxEnableGoogleMap").Checked);
                 Assert.Equal("4321", Ctl<TextBox>(form, "textBoxNoLoginSecurityPIN").Text);
                 Assert.Equal("Bar,Patio", Ctl<TextBox>(form, "textBoxSectionList").Text);
+                Ctl<TextBox>(form, "textBoxSectionList").Text = "#";
+                Click(form, "btn_OK");
             }
+            Assert.Equal("", TestData.Ini("SectionList"));
 
             int iLicenseType = EzOrder.Form1.m_iLicenseType;
             EzOrder.Form1.m_iLicenseType = 2;

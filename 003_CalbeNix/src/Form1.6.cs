@@ -87,7 +87,8 @@ namespace CalbeNix
             vWriteSetting("SystemSetting", "Show Electronic Scale", strFlag(checkBoxShowElectronicScale.Checked));
             vWriteSetting("SystemSetting", "Sale By Weight Categry ID", textBoxSaleByWeightCategoryID.Text);
             vWriteSetting("SystemSetting", "UseSectionList", strFlag(checkBoxUseSectionList.Checked));
-            vWriteSetting("SystemSetting", "SectionList", textBoxSectionList.Text);
+            // Load shows "#" for an empty section list.
+            vWriteSetting("SystemSetting", "SectionList", textBoxSectionList.Text == "#" ? "" : textBoxSectionList.Text);
             vWriteSetting("SystemSetting", "Show Order Tab", strFlag(checkBoxShowOrderScreen.Checked));
             vWriteSetting("SystemSetting", "Show Setting Tab", strFlag(checkBoxShowSettingScreen.Checked));
             vWriteSetting("SystemSetting", "Application Full Screen", strFlag(checkBoxFullScreenMode.Checked));
