@@ -53,13 +53,13 @@ namespace EzOrder
             // 
             // one row each: caption on the left, value on the right
             // 
-            AddRow("Total", this.labelTotalValue, "labelTotalValue", 0);
-            AddRow("Discount %", this.textBoxDiscount, "textBoxDiscount", 1);
-            AddRow("Amount Off", this.textBoxAmountOff, "textBoxAmountOff", 2);
-            AddRow("Amount Due", this.labelDueValue, "labelDueValue", 3);
-            AddRow("Pay By", this.comboBoxPayType, "comboBoxPayType", 4);
-            AddRow("Cash Tendered", this.textBoxTendered, "textBoxTendered", 5);
-            AddRow("Change", this.labelChangeValue, "labelChangeValue", 6);
+            AddRow(this, "Total", this.labelTotalValue, "labelTotalValue", 0);
+            AddRow(this, "Discount %", this.textBoxDiscount, "textBoxDiscount", 1);
+            AddRow(this, "Amount Off", this.textBoxAmountOff, "textBoxAmountOff", 2);
+            AddRow(this, "Amount Due", this.labelDueValue, "labelDueValue", 3);
+            AddRow(this, "Pay By", this.comboBoxPayType, "comboBoxPayType", 4);
+            AddRow(this, "Cash Tendered", this.textBoxTendered, "textBoxTendered", 5);
+            AddRow(this, "Change", this.labelChangeValue, "labelChangeValue", 6);
             this.textBoxDiscount.TextChanged += new System.EventHandler(this.textBoxAmounts_TextChanged);
             this.textBoxDiscount.DoubleClick += new System.EventHandler(this.textBoxNumPad_DoubleClick);
             this.textBoxAmountOff.TextChanged += new System.EventHandler(this.textBoxAmounts_TextChanged);
@@ -107,20 +107,20 @@ namespace EzOrder
             this.PerformLayout();
         }
 
-        private void AddRow(string strCaption, Control value, string strName, int iRow)
+        internal static void AddRow(Form form, string strCaption, Control value, string strName, int iRow)
         {
             Label label = new Label();
             label.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F);
             label.Location = new System.Drawing.Point(12, 12 + iRow * 50);
             label.Size = new System.Drawing.Size(170, 30);
             label.Text = strCaption;
-            this.Controls.Add(label);
+            form.Controls.Add(label);
             value.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
             value.Location = new System.Drawing.Point(188, 9 + iRow * 50);
             value.Name = strName;
             value.Size = new System.Drawing.Size(200, 32);
             value.TabIndex = iRow * 2 + 1;
-            this.Controls.Add(value);
+            form.Controls.Add(value);
         }
 
         private void FormCashier_Load(object sender, EventArgs e)

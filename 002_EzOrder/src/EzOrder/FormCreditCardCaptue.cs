@@ -55,11 +55,11 @@ namespace EzOrder
             // 
             // one row each: caption on the left, value on the right
             // 
-            AddRow("Order #", this.textBoxOrderNum, "textBoxOrderNum", 0);
-            AddRow("Amount", this.labelAmountValue, "labelAmountValue", 1);
-            AddRow("Card Number", this.textBoxCardNum, "textBoxCardNum", 2);
-            AddRow("Expire (MMYY)", this.textBoxExpire, "textBoxExpire", 3);
-            AddRow("Card Holder", this.textBoxName, "textBoxName", 4);
+            FormCashier.AddRow(this, "Order #", this.textBoxOrderNum, "textBoxOrderNum", 0);
+            FormCashier.AddRow(this, "Amount", this.labelAmountValue, "labelAmountValue", 1);
+            FormCashier.AddRow(this, "Card Number", this.textBoxCardNum, "textBoxCardNum", 2);
+            FormCashier.AddRow(this, "Expire (MMYY)", this.textBoxExpire, "textBoxExpire", 3);
+            FormCashier.AddRow(this, "Card Holder", this.textBoxName, "textBoxName", 4);
             this.textBoxOrderNum.TextChanged += new System.EventHandler(this.textBoxOrderNum_TextChanged);
             // 
             // labelResult
@@ -103,22 +103,6 @@ namespace EzOrder
             this.Load += new System.EventHandler(this.FormCreditCardCaptue_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddRow(string strCaption, Control value, string strName, int iRow)
-        {
-            Label label = new Label();
-            label.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F);
-            label.Location = new System.Drawing.Point(12, 12 + iRow * 50);
-            label.Size = new System.Drawing.Size(170, 30);
-            label.Text = strCaption;
-            this.Controls.Add(label);
-            value.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
-            value.Location = new System.Drawing.Point(188, 9 + iRow * 50);
-            value.Name = strName;
-            value.Size = new System.Drawing.Size(200, 32);
-            value.TabIndex = iRow * 2 + 1;
-            this.Controls.Add(value);
         }
 
         private void FormCreditCardCaptue_Load(object sender, EventArgs e)

@@ -45,9 +45,9 @@ namespace EzOrder
             // 
             // one row each: caption on the left, value on the right
             // 
-            AddRow("Amount", this.textBoxAmount, "textBoxAmount", 0);
-            AddRow("Card Number", this.textBoxCardNum, "textBoxCardNum", 1);
-            AddRow("Expire (MMYY)", this.textBoxExpire, "textBoxExpire", 2);
+            FormCashier.AddRow(this, "Amount", this.textBoxAmount, "textBoxAmount", 0);
+            FormCashier.AddRow(this, "Card Number", this.textBoxCardNum, "textBoxCardNum", 1);
+            FormCashier.AddRow(this, "Expire (MMYY)", this.textBoxExpire, "textBoxExpire", 2);
             // 
             // labelResult
             // 
@@ -89,22 +89,6 @@ namespace EzOrder
             this.Text = "Credit Card Processor";
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddRow(string strCaption, Control value, string strName, int iRow)
-        {
-            Label label = new Label();
-            label.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F);
-            label.Location = new System.Drawing.Point(12, 12 + iRow * 50);
-            label.Size = new System.Drawing.Size(170, 30);
-            label.Text = strCaption;
-            this.Controls.Add(label);
-            value.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
-            value.Location = new System.Drawing.Point(188, 9 + iRow * 50);
-            value.Name = strName;
-            value.Size = new System.Drawing.Size(200, 32);
-            value.TabIndex = iRow * 2 + 1;
-            this.Controls.Add(value);
         }
 
         private void buttonCharge_Click(object sender, EventArgs e)

@@ -45,12 +45,12 @@ namespace EzOrder
             // 
             // one row each: caption on the left, value on the right
             // 
-            AddRow("Total", this.labelTotalValue, "labelTotalValue", 0);
-            AddRow("Cash", this.textBoxCash, "textBoxCash", 1);
-            AddRow("Check", this.textBoxCheck, "textBoxCheck", 2);
-            AddRow("Credit Card", this.textBoxCredit, "textBoxCredit", 3);
-            AddRow("Other", this.textBoxOther, "textBoxOther", 4);
-            AddRow("Remaining", this.labelRemainValue, "labelRemainValue", 5);
+            FormCashier.AddRow(this, "Total", this.labelTotalValue, "labelTotalValue", 0);
+            FormCashier.AddRow(this, "Cash", this.textBoxCash, "textBoxCash", 1);
+            FormCashier.AddRow(this, "Check", this.textBoxCheck, "textBoxCheck", 2);
+            FormCashier.AddRow(this, "Credit Card", this.textBoxCredit, "textBoxCredit", 3);
+            FormCashier.AddRow(this, "Other", this.textBoxOther, "textBoxOther", 4);
+            FormCashier.AddRow(this, "Remaining", this.labelRemainValue, "labelRemainValue", 5);
             foreach (TextBox textBox in new TextBox[] { this.textBoxCash, this.textBoxCheck, this.textBoxCredit, this.textBoxOther })
             {
                 textBox.Text = "0.00";
@@ -93,22 +93,6 @@ namespace EzOrder
             this.Load += new System.EventHandler(this.FormSplitAmount_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        private void AddRow(string strCaption, Control value, string strName, int iRow)
-        {
-            Label label = new Label();
-            label.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F);
-            label.Location = new System.Drawing.Point(12, 12 + iRow * 50);
-            label.Size = new System.Drawing.Size(170, 30);
-            label.Text = strCaption;
-            this.Controls.Add(label);
-            value.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
-            value.Location = new System.Drawing.Point(188, 9 + iRow * 50);
-            value.Name = strName;
-            value.Size = new System.Drawing.Size(200, 32);
-            value.TabIndex = iRow * 2 + 1;
-            this.Controls.Add(value);
         }
 
         private void FormSplitAmount_Load(object sender, EventArgs e)
