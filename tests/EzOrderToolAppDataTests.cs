@@ -159,6 +159,9 @@ namespace Tests
             {
                 Ui.Click(form, "buttonUploadToCloud_Click");
                 Assert.Equal("Upload failed: no answer from the upload server.", Message(form));
+                // A second try writes the file again: the failed one has let it go.
+                Ui.Click(form, "buttonUploadToCloud_Click");
+                Assert.Equal("Upload failed: no answer from the upload server.", Message(form));
             }
         }
 

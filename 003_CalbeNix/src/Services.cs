@@ -56,39 +56,94 @@ namespace CalbeNix
         public string UploadFileEx(string uploadfile, string url, string fileFormName, string contenttype, CookieContainer cookies)
         {
             string retString = "";
+            FileStream fileStream = null;
             try
             {
-                if (string.IsNullOrEmpty(fileFormName))
+                if (fileFormName == null ||
+                   fileFormName.Length == 0)
+                {
+                    // Defaults used when the caller passes null or empty values.
                     fileFormName = "file";
-                if (string.IsNullOrEmpty(contenttype))
+                }
+
+                if (contenttype == null ||
+                    contenttype.Length == 0)
+                {
                     contenttype = "application/octet-stream";
+                }
 
+
+                string temp_url = "";
+                Uri httpUrl = new Uri(url +  temp_url);
+                // The boundary comes from the clock ticks in hex and must not appear inside the
+                // file content.
                 string boundary = "----------" + DateTime.Now.Ticks.ToString("x");
-                byte[] headerBytes = Encoding.UTF8.GetBytes("--" + boundary + "\r\n"
-                    + "Content-Disposition: form-data; name=\"" + fileFormName + "\"; filename=\"" + Path.GetFileName(uploadfile) + "\"\r\n"
-                    + "Content-Type: " + contenttype + "\r\n\r\n");
-                byte[] fileBytes = File.ReadAllBytes(uploadfile);
-                byte[] trailerBytes = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
-
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(httpUrl);
                 httpWebRequest.CookieContainer = cookies;
                 httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;
                 httpWebRequest.Method = "POST";
-                httpWebRequest.ContentLength = headerBytes.Length + fileBytes.Length + trailerBytes.Length;
-                using (Stream requestStream = httpWebRequest.GetRequestStream())
-                {
-                    requestStream.Write(headerBytes, 0, headerBytes.Length);
-                    requestStream.Write(fileBytes, 0, fileBytes.Length);
-                    requestStream.Write(trailerBytes, 0, trailerBytes.Length);
-                }
-                using (WebResponse webResponse = httpWebRequest.GetResponse())
-                using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                {
-                    retString = reader.ReadToEnd();
-                }
+
+
+                StringBuilder sb = new StringBuilder();
+                sb.Append("--");
+                sb.Append(boundary);
+                sb.Append("\r\n");
+                sb.Append("Content-Disposition: form-data; name=\"");
+                sb.Append(fileFormName);
+                sb.Append("\"; filename=\"");
+                sb.Append(Path.GetFileName(uploadfile));
+                sb.Append("\"");
+                sb.Append("\r\n");
+                sb.Append("Content-Type: ");
+                sb.Append(contenttype);
+                sb.Append("\r\n");
+                sb.Append("\r\n");
+
+                string postHeader = sb.ToString();
+                byte[] postHeaderBytes = Encoding.UTF8.GetBytes(postHeader);
+
+                byte[] boundaryBytes = Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
+
+                fileStream = new FileStream(uploadfile,
+                    FileMode.Open, FileAccess.Read);
+                // ContentLength must equal exactly the header, the file and the closing boundary
+                // bytes written below, or the request fails.
+                long length = postHeaderBytes.Length + fileStream.Length +
+                    boundaryBytes.Length;
+                httpWebRequest.ContentLength = length;
+
+                Stream requestStream = httpWebRequest.GetRequestStream();
+
+                int bytesRead = 0;
+
+                requestStream.Write(postHeaderBytes, 0, postHeaderBytes.Length);
+
+                // The buffer is capped at the file size. For an empty file the buffer has zero
+                // length, Read returns 0 and the loop ends at once.
+                byte[] buffer = new byte[Math.Min(4096, (int)fileStream.Length)];
+
+                while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+                    requestStream.Write(buffer, 0, bytesRead);
+
+                // The closing delimiter is sent as "--boundary" followed by CRLF.
+                requestStream.Write(boundaryBytes, 0, boundaryBytes.Length);
+
+                WebResponse webResponse2 = httpWebRequest.GetResponse();
+
+                Stream stream2 = webResponse2.GetResponseStream();
+
+                StreamReader reader2 = new StreamReader(stream2);
+
+                retString = reader2.ReadToEnd();
+                fileStream.Close();
+
+
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ex.ToString();
+                if (fileStream != null)
+                    fileStream.Close();
             }
             return retString;
         }
