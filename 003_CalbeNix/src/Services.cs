@@ -56,6 +56,7 @@ namespace CalbeNix
         public string UploadFileEx(string uploadfile, string url, string fileFormName, string contenttype, CookieContainer cookies)
         {
             string retString = "";
+            FileStream fileStream = null;
             try
             {
                 if (fileFormName == null ||
@@ -103,7 +104,7 @@ namespace CalbeNix
 
                 byte[] boundaryBytes = Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
 
-                FileStream fileStream = new FileStream(uploadfile,
+                fileStream = new FileStream(uploadfile,
                     FileMode.Open, FileAccess.Read);
                 // ContentLength must equal exactly the header, the file and the closing boundary
                 // bytes written below, or the request fails.
@@ -141,6 +142,8 @@ namespace CalbeNix
             catch (Exception ex)
             {
                 ex.ToString();
+                if (fileStream != null)
+                    fileStream.Close();
             }
             return retString;
         }
