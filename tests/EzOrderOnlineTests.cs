@@ -106,16 +106,22 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void OnlineOrdersAreListedRingTheBellLoadIntoTheTouchScreenAndProcessedOnesAreDeleted()
+        /// <summary>Online ordering permitted (the test's own code) and enabled, with a bell to ring.</summary>
+        private static FormMainTab OpenOnline()
         {
             string strBell = Path.Combine(TestData.AppDir, "bell.wav");
             WriteWav(strBell);
             Form1.m_iEnableOnlineOrder = 1;
+            return OpenWith("Online Order Enable", "1", "Online Order Ring Bell", strBell, "Online Order Ring Bell Play Time", "5000");
+        }
+
+        [Fact]
+        public void OnlineOrdersAreListedRingTheBellLoadIntoTheTouchScreenAndProcessedOnesAreDeleted()
+        {
             FormMainTab main = null;
             try
             {
-                main = OpenWith("Online Order Enable", "1", "Online Order Ring Bell", strBell, "Online Order Ring Bell Play Time", "5000");
+                main = OpenOnline();
                 File.WriteAllText(Path.Combine(OnlineDir, "Online1.xml"), OrderXml(
                     "<UserName>555-0101</UserName><CustName>Ann</CustName><PickupTime>6:30 PM</PickupTime>",
                     "<OrderType>1</OrderType><OrderTotal>9</OrderTotal><OrderTip>1</OrderTip><DiscountRate>0</DiscountRate>",
@@ -174,13 +180,10 @@ namespace Tests
         [Fact]
         public void TheRefreshTimerListsANewOnlineOrderAndRingsTheBell()
         {
-            string strBell = Path.Combine(TestData.AppDir, "bell.wav");
-            WriteWav(strBell);
-            Form1.m_iEnableOnlineOrder = 1;
             FormMainTab main = null;
             try
             {
-                main = OpenWith("Online Order Enable", "1", "Online Order Ring Bell", strBell, "Online Order Ring Bell Play Time", "5000");
+                main = OpenOnline();
                 Assert.True(Ui.Get<Timer>(main, "timer1").Enabled);
                 EzOrderStartTests.Login(main, "Manager", "1234");
                 Ui.Get<TabControl>(main, "tabControl1").SelectedTab = Ui.Get<TabPage>(main, "tabPageOrderOnline");
