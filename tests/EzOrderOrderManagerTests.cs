@@ -145,6 +145,7 @@ namespace Tests
                 File.Delete(Path.Combine(TestData.AppDir, "OldReceipt.txt"));
 
                 Answer(() => Ui.Click(main, "buttonPrintOldOrder_Click"), "102");
+                Assert.Equal("$26.00", Ui.Get<Label>(main, "labelGrandTotalWithTip").Text);
                 string strTicket = ReadOut("OldOrder.txt");
                 Assert.StartsWith("DUPLICATE RECORD", strTicket);
                 Assert.Contains("2--Fideos", strTicket);
@@ -250,6 +251,10 @@ namespace Tests
                 Assert.Equal("10.95", TestData.Sql(TestData.OrderDB, "SELECT OrderTotal FROM Orders WHERE OrderID=101;"));
                 Assert.Equal("$10.95", Ui.Get<Label>(main, "labelOldOrderTotal").Text);
                 Assert.Equal("$41.70", Ui.Get<Label>(main, "labelGrandTotalValue").Text);
+                // The voided order stays the current row: its tip is shown and kept by Update Order.
+                Assert.Equal("$12.95", Ui.Get<Label>(main, "labelGrandTotalWithTip").Text);
+                Ui.Click(main, "buttonUpdateOldOrder_Click");
+                Assert.Equal("2.0", TestData.Sql(TestData.OrderDB, "SELECT OrderTip FROM Orders WHERE OrderID=101;"));
             }
         }
 

@@ -321,6 +321,13 @@ namespace Tests
                 EzOrderStartTests.ToTab(main, "TAB_ORDER");
                 Ui.Click(main, "dataGridItem_Click");
                 Assert.Equal("", Ui.Get<Label>(main, "LabelItemID").Text);
+                // The item and current-order grids, before a category is picked or a line added, are
+                // left without a fault.
+                foreach (string strGrid in new[] { "dataGridItem", "dataGridCurrentOrder" })
+                {
+                    main.ActiveControl = Ui.Get<DataGrid>(main, strGrid);
+                    main.ActiveControl = Ui.Get<DataGrid>(main, "dataGridCategory");
+                }
 
                 DataGrid categories = Ui.Get<DataGrid>(main, "dataGridCategory");
                 Rectangle cell = categories.GetCellBounds(1, 0);

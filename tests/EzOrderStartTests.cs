@@ -53,6 +53,43 @@ namespace Tests
             return ShowLicensed();
         }
 
+        [Fact]
+        public void AnExceptionInAnEventHandlerShowsTheExceptionDialogAndIgnoreGoesOn()
+        {
+            TestData.Reset();
+            Form main = null;
+            bool bRunning = false;
+            string strShown = null;
+            Ui.CloseDialogs(() => Ui.Call(typeof(Form1), "Main", new object[] { new string[0] }), form =>
+            {
+                if (form is ThreadExceptionDialog)
+                {
+                    strShown = Ui.Describe(form);
+                    return Ui.Press(form, "Ignore");
+                }
+                if (form is FormMainTab && main == null)
+                {
+                    // A handler that throws inside the message loop: the double click of the empty
+                    // item grid, run when the page shown is painted.
+                    main = form;
+                    Control page = Ui.Get<TabControl>(form, "tabControl1").SelectedTab;
+                    PaintEventHandler paint = null;
+                    paint = (s, e) =>
+                    {
+                        page.Paint -= paint;
+                        Ui.Call(form, "dataGridItem_DoubleClick", form, EventArgs.Empty);
+                    };
+                    page.Paint += paint;
+                    page.Invalidate();
+                }
+                // Still running after Ignore: closed here.
+                bRunning = form == main && strShown != null;
+                return form is FormEzOrder || bRunning;
+            });
+            Assert.Contains("Index was out of range", strShown);
+            Assert.True(bRunning);
+        }
+
         /// <summary>The main window behind the check on the data as it is.</summary>
         internal static FormMainTab ShowLicensed()
         {

@@ -13,6 +13,7 @@ namespace ZendeTo
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += EzOrder.Form1.ShowThreadException;
             if (args.Length > 0 && args[0] == "1")
             {
                 Application.Run(new FormHelp());

@@ -13,6 +13,7 @@ namespace CalbeNix
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += EzOrder.Form1.ShowThreadException;
             // Any first argument other than "1", or no argument at all, falls through to the
             // settings window.
             if (args.Length > 0 && args[0] == "1")

@@ -13,6 +13,7 @@ namespace TimeCard
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += EzOrder.Form1.ShowThreadException;
             // Form1 is the main window; closing it ends the application.
             Application.Run(new Form1());
         }

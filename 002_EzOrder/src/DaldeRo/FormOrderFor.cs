@@ -961,7 +961,8 @@ namespace EzOrder
 				// spaces.
 				foreach( CustInfo info in m_ptMainTab.alCustList )
 				{
-					this.labelOrderForCustID.Text = info.GetUserID();
+					m_CustID = info.GetUserID();
+					this.labelOrderForCustID.Text = m_CustID;
 					strDeliveryAddress += info.GetAddress();
 					strDeliveryAddress += " ";
 					strDeliveryAddress += info.GetAptNo();

@@ -40,6 +40,7 @@ namespace EzOrder
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += ShowThreadException;
 
             int.TryParse(WIN32Wrapper.GetINIValue(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, INI_FILE_NAME), "SystemSetting", "DebugLog"), out m_iDebugMode);
 
@@ -52,6 +53,21 @@ namespace EzOrder
             formLicense.Dispose();
 
             Application.Run(new FormMainTab());
+        }
+
+        /// <summary>
+        /// An exception thrown in an event handler shows the exception dialog, as the .NET host does
+        /// by default: Ignore goes on, Abort ends the program. Each program's start hands it on.
+        /// </summary>
+        public static void ShowThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            using (ThreadExceptionDialog dlg = new ThreadExceptionDialog(e.Exception))
+            {
+                if (dlg.ShowDialog() == DialogResult.Abort)
+                {
+                    Application.Exit();
+                }
+            }
         }
 
         /// <summary>

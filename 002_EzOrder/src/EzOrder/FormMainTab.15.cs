@@ -1148,10 +1148,11 @@ namespace EzOrder
 					strOrderID					= dataGridOrderList[iRowNum, 5].ToString();
 					if (strOrderID == strOrderNum)
 					{
-						vDisplayCurrentSelectedOrder(strOrderID);
 						labelOrderListRow.Text = iRowNum.ToString();
-						// The found order becomes the grid's current row, also while the grid isn't shown.
+						// The found order becomes the grid's current row, also while the grid isn't shown,
+						// before it is shown, so that its total with tip takes its own tip.
 						BindingContext[dataGridOrderList.DataSource].Position = iRowNum;
+						vDisplayCurrentSelectedOrder(strOrderID);
 						dataGridOrderList.Select(iRowNum);
 						dataGridOrderList.Update();
 						bRetValue = true;

@@ -139,6 +139,10 @@ namespace EzOrder
 
                 vBuildOrderListTblStyle();
                 vBuildOrderDetailTblStyle();
+                // Mono's DataGrid ends the edit of its list when it loses focus and throws while it
+                // has none, so each grid has an empty list until its own is bound.
+                foreach (DataGrid grid in new DataGrid[] { dataGridItem, dataGridCurrentOrder, dataGridOrderList, dataGridOrderDetail, dataGridCallID, dataGridOnlineOrderList })
+                    grid.DataSource = new System.Data.DataTable();
 
                 strVal = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "Pay By List");
                 strVal = "Credit Card,Check,Cash,Other,Unknown,Splitted";
