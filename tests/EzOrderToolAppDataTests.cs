@@ -136,8 +136,12 @@ namespace Tests
             {
                 using (FormAppData form = OpenAppData())
                 {
-                    Ui.Click(form, "buttonUploadToCloud_Click");
-                    Assert.Equal("File AppData.txt uploaded.", Message(form));
+                    // Each upload lets its connection go: the host takes two at a time.
+                    for (int i = 0; i < 3; i++)
+                    {
+                        Ui.Click(form, "buttonUploadToCloud_Click");
+                        Assert.Equal("File AppData.txt uploaded.", Message(form));
+                    }
                 }
             }
             finally

@@ -127,6 +127,7 @@ namespace CalbeNix
 
                 // The closing delimiter is sent as "--boundary" followed by CRLF.
                 requestStream.Write(boundaryBytes, 0, boundaryBytes.Length);
+                requestStream.Close();
 
                 WebResponse webResponse2 = httpWebRequest.GetResponse();
 
@@ -135,6 +136,8 @@ namespace CalbeNix
                 StreamReader reader2 = new StreamReader(stream2);
 
                 retString = reader2.ReadToEnd();
+                reader2.Close();
+                webResponse2.Close();
                 fileStream.Close();
 
 
