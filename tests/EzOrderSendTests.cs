@@ -227,6 +227,42 @@ namespace Tests
         }
 
         [Fact]
+        public void CashierOfTheOrderForDialogTakesTheDiscountOnce()
+        {
+            using (FormMainTab main = Open())
+            {
+                AddItem(main, "Appetizers", "Soup");
+                AddItem(main, "Entrees", "Chicken Rice");
+                List<string> due = new List<string>();
+                Work(() => Ui.Click(main, "buttonSendOrderFromOrderTouch_Click"), form =>
+                {
+                    if (form is FormOrderFor)
+                    {
+                        Choose((FormOrderFor)form, 3);
+                        Ui.Get<ComboBox>(form, "comboBoxDiscount").SelectedItem = "15";
+                        due.Add(Ui.Get<Label>(form, "labelTotalWithDiscount").Text);
+                        Ui.Click(form, "buttonCashier_Click");
+                        return false;
+                    }
+                    if (form is FormCashier)
+                    {
+                        due.Add(Ui.Get<Label>(form, "labelDueValue").Text);
+                        // A discount changed here is taken of the total before discount.
+                        Ui.Get<TextBox>(form, "textBoxDiscount").Text = "20";
+                        due.Add(Ui.Get<Label>(form, "labelDueValue").Text);
+                        Ui.PressNamed(form, "buttonPay");
+                        return false;
+                    }
+                    return PhoneAndPrint(form, null);
+                });
+
+                // 16.69 less 15 %, then less 20 %.
+                Assert.Equal(new[] { "$14.19", "$14.19", "$13.35" }, due);
+                Assert.Equal("16.69|20.0|1|2", Sql("SELECT OrderTotal, Discount, Paid, PayBy FROM Orders;"));
+            }
+        }
+
+        [Fact]
         public void DineInOrderForATableIsSavedAndPrintedInTheKitchen()
         {
             // A table order is printed only with "Print Sending Order" ticked, which this setting does.
@@ -322,6 +358,34 @@ namespace Tests
                 Assert.Equal("1|1|Delivery:2125550123|0|19.93|1.48", Sql("SELECT OrderID, CustomerID, ServiceTable, OrderType, OrderTotal, OrderTax FROM Orders;"));
                 Assert.Equal("Soup,Soup|4.5\nChicken Rice,Chicken Rice|10.95\nEnvio,Delivery Fee|3.0", Sql("SELECT ItemName, UnitPrice FROM OrderDetails ORDER BY ItemID;"));
                 Printed(before, 1, "Order For:>>Delivery", "Delivery:2125550123", "Ph :2125550123", "Add1:12 Oak Road", "Grand Total:$19.93", "1--Envio--");
+            }
+        }
+
+        [Fact]
+        public void DeliveryWhoseCustomerSearchFoundIsSavedWithTheCustomer()
+        {
+            using (FormMainTab main = Open(() => TestData.Sql(TestData.CustomerDB,
+                "INSERT INTO Customers (UserName, FirstName, Phone, Address, AptBldgNum, City, ZipCode) VALUES ('Ann', 'Ann', '2125550123', '12 Oak Road', '3B', 'Anytown', '12345');")))
+            {
+                AddItem(main, "Appetizers", "Soup");
+                string strFound = null;
+                Work(() => Ui.Click(main, "buttonSendOrderFromOrderTouch_Click"), form =>
+                {
+                    if (form is FormOrderFor)
+                    {
+                        Choose((FormOrderFor)form, 1);
+                        Ui.Get<ComboBox>(form, "comboBoxLast10Phone").Text = "2125550123";
+                        Ui.Click(form, "buttonSearch_Click");
+                        strFound = Ui.Get<Label>(form, "labelMsg").Text;
+                        Ui.Click(form, "buttonOK_Click");
+                        return false;
+                    }
+                    return PhoneAndPrint(form, null);
+                });
+
+                Assert.Equal("12 Oak Road 3B Anytown 12345", strFound);
+                Assert.Equal("1|Delivery:2125550123", Sql("SELECT CustomerID, ServiceTable FROM Orders;"));
+                Assert.Contains("Add1:12 Oak Road", FileText("Order.txt"));
             }
         }
 

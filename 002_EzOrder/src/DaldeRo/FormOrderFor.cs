@@ -1244,8 +1244,8 @@ namespace EzOrder
 				this.buttonCashier.Enabled = false;
 				this.Cancel.Enabled = false;
 				
+				// The caller disposes the dialog once ShowDialog is back: disposed in its own modal loop, it would keep the loop waiting.
 				this.DialogResult = DialogResult.OK;
-				base.Dispose();
 				this.Close();
 			}
 			dlg.Dispose();

@@ -5,10 +5,12 @@ using System.Windows.Forms;
 namespace EzOrder
 {
     /// <summary>
-    /// Payment of GrandTotal less Discount (%) and AmountOff. The pay types are the settings' Pay
-    /// By List followed by the other pay types; iPaymentType comes in as the PayBy code to
-    /// preselect (cash otherwise) and goes out as the PayBy code paid, -1 when not paid. Cash
-    /// tendered shows the change.
+    /// Payment of GrandTotal less Discount (%) and AmountOff. The order-for dialog, which disables
+    /// the search, hands its total with its Discount and AmountOff already taken: there only what
+    /// is changed here is taken, the percentage of the total before discount. The pay types are
+    /// the settings' Pay By List followed by the other pay types; iPaymentType comes in as the
+    /// PayBy code to preselect (cash otherwise) and goes out as the PayBy code paid, -1 when not
+    /// paid. Cash tendered shows the change.
     /// </summary>
     public class FormCashier : Form
     {
@@ -32,6 +34,8 @@ namespace EzOrder
         private Button buttonPay;
         private Button buttonCancel;
         private float m_fDue;
+        private float m_fDiscountTaken;
+        private float m_fAmountOffTaken;
 
         public FormCashier()
         {
@@ -144,6 +148,11 @@ namespace EzOrder
             {
                 comboBoxPayType.SelectedIndex = PAY_BY_CASH;
             }
+            if (bDisableSearch)
+            {
+                m_fDiscountTaken = Discount;
+                m_fAmountOffTaken = AmountOff;
+            }
             // Each box's TextChanged reads both boxes back into the fields.
             string strAmountOff = AmountOff.ToString("0.00");
             labelTotalValue.Text = string.Format("{0:c}", GrandTotal);
@@ -178,14 +187,15 @@ namespace EzOrder
         }
 
         /// <summary>
-        /// Due = total × (100 − discount) / 100 − amount off, in cents; the change is the cash
-        /// tendered less the amount due.
+        /// Due = total × (100 − discount) / 100 − amount off, in cents, for a total before discount;
+        /// the change is the cash tendered less the amount due.
         /// </summary>
         private void vUpdateAmounts()
         {
             float.TryParse(textBoxDiscount.Text, out Discount);
             float.TryParse(textBoxAmountOff.Text, out AmountOff);
-            m_fDue = (float)Math.Round(GrandTotal * (100.0f - Discount) / 100.0f - AmountOff, 2);
+            float fBeforeDiscount = m_fDiscountTaken < 100 ? (GrandTotal + m_fAmountOffTaken) * 100.0f / (100.0f - m_fDiscountTaken) : GrandTotal;
+            m_fDue = (float)Math.Round(GrandTotal - fBeforeDiscount * (Discount - m_fDiscountTaken) / 100.0f - (AmountOff - m_fAmountOffTaken), 2);
             labelDueValue.Text = string.Format("{0:c}", m_fDue);
             float fTendered = 0;
             if (float.TryParse(textBoxTendered.Text, out fTendered))
