@@ -1244,7 +1244,8 @@ namespace EzOrder
 				this.buttonCashier.Enabled = false;
 				this.Cancel.Enabled = false;
 				
-				// The caller disposes the dialog once ShowDialog is back: disposed in its own modal loop, it would keep the loop waiting.
+				// The caller disposes the dialog after ShowDialog: disposed inside its own modal loop,
+				// it would leave the loop waiting.
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
