@@ -158,6 +158,38 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Each rebuild of today's list makes the shown order the current row, whose tip and paid
+        /// state Update Order saves.
+        /// </summary>
+        [Fact]
+        public void ShownOrderIsTheCurrentRowAfterTheListIsRebuilt()
+        {
+            FormMainTab main = EzOrderStartTests.OpenLicensed();
+            using (main)
+            {
+                EzOrderStartTests.Login(main, "Manager", "1234");
+                AddOrders();
+                TestData.Sql(TestData.OrderDB, "UPDATE Orders SET OrderDateTime=replace(OrderDateTime, '2026-03-14', '" + DateTime.Today.ToString("yyyy-MM-dd") + "');");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
+
+                Answer(() => Ui.Click(main, "buttonPrintOldOrder_Click"), "101");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_TOUCH");
+                EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
+                Assert.Equal("101", Ui.Get<Label>(main, "labelOrderID").Text);
+                Assert.Equal("$21.95", Ui.Get<Label>(main, "labelGrandTotalWithTip").Text);
+                Ui.Click(main, "buttonUpdateOldOrder_Click");
+                Assert.Equal("2.0", TestData.Sql(TestData.OrderDB, "SELECT OrderTip FROM Orders WHERE OrderID=101;"));
+
+                // A refused number leaves the first order shown, and Update Order saves it as it was.
+                Answer(() => Ui.Click(main, "buttonPrintOldOrder_Click"), "99");
+                Assert.Equal("103", Ui.Get<Label>(main, "labelOrderID").Text);
+                Ui.Click(main, "buttonUpdateOldOrder_Click");
+                Ui.Click(main, "buttonUpdateOldOrder_Click");
+                Assert.Equal("0|4|0.0", TestData.Sql(TestData.OrderDB, "SELECT Paid, PayBy, OrderTip FROM Orders WHERE OrderID=103;"));
+            }
+        }
+
         [Fact]
         public void OrderNumberNotInTheListIsRefused()
         {

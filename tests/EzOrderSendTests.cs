@@ -231,15 +231,13 @@ namespace Tests
         {
             using (FormMainTab main = Open())
             {
-                AddItem(main, "Appetizers", "Soup");
-                AddItem(main, "Entrees", "Chicken Rice");
                 List<string> due = new List<string>();
-                Work(() => Ui.Click(main, "buttonSendOrderFromOrderTouch_Click"), form =>
+                Action<string, string> pay = (strDiscount, strChanged) => Work(() => Ui.Click(main, "buttonSendOrderFromOrderTouch_Click"), form =>
                 {
                     if (form is FormOrderFor)
                     {
                         Choose((FormOrderFor)form, 3);
-                        Ui.Get<ComboBox>(form, "comboBoxDiscount").SelectedItem = "15";
+                        Ui.Get<ComboBox>(form, "comboBoxDiscount").SelectedItem = strDiscount;
                         due.Add(Ui.Get<Label>(form, "labelTotalWithDiscount").Text);
                         Ui.Click(form, "buttonCashier_Click");
                         return false;
@@ -248,17 +246,29 @@ namespace Tests
                     {
                         due.Add(Ui.Get<Label>(form, "labelDueValue").Text);
                         // A discount changed here is taken of the total before discount.
-                        Ui.Get<TextBox>(form, "textBoxDiscount").Text = "20";
+                        Ui.Get<TextBox>(form, "textBoxDiscount").Text = strChanged;
                         due.Add(Ui.Get<Label>(form, "labelDueValue").Text);
                         Ui.PressNamed(form, "buttonPay");
                         return false;
                     }
                     return PhoneAndPrint(form, null);
                 });
+                AddItem(main, "Appetizers", "Soup");
+                AddItem(main, "Entrees", "Chicken Rice");
+                pay("15", "20");
 
                 // 16.69 less 15 %, then less 20 %.
                 Assert.Equal(new[] { "$14.19", "$14.19", "$13.35" }, due);
                 Assert.Equal("16.69|20.0|1|2", Sql("SELECT OrderTotal, Discount, Paid, PayBy FROM Orders;"));
+
+                // At 100 % the dialog hands its total before discount: 17.28 less 100 %, then less 50 %.
+                due.Clear();
+                Ui.Click(main, "buttonResetFromOrderTouch_Click");
+                AddItem(main, "Appetizers", "Soup");
+                AddItem(main, "Entrees", "Beef Noodles");
+                pay("100", "50");
+                Assert.Equal(new[] { "$0.00", "$0.00", "$8.64" }, due);
+                Assert.Equal("17.28|50.0|1", Sql("SELECT OrderTotal, Discount, Paid FROM Orders WHERE OrderID=2;"));
             }
         }
 

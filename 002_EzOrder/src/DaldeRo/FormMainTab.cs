@@ -1138,10 +1138,20 @@ namespace EzOrder
             labelOnlineOrderTodayTotal.Text = string.Format("{0:c}", iTotalOnlineOrderYesterdayUnPaidTotal);
 
             // With no order requested, the first listed order is shown. If the day has no orders,
-            // strFirstOrderID stays empty and no details are built.
+            // strFirstOrderID stays empty and no details are built. The shown order's row becomes
+            // the current row, and the loaded row where an order had been loaded.
             if (string.IsNullOrEmpty(strDisplayOrderID))
             {
                 strDisplayOrderID = strFirstOrderID;
+            }
+            int iRow = 0;
+            if (bUseOrderNumberToGetRowIdFromGrid(strDisplayOrderID, ref iRow))
+            {
+                BindingContext[dataGridOrderList.DataSource].Position = iRow;
+                if (labelOrderListRow.Text != "")
+                {
+                    labelOrderListRow.Text = iRow.ToString();
+                }
             }
             if (strDisplayOrderID != "")
             {

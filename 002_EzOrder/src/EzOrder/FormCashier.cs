@@ -6,11 +6,11 @@ namespace EzOrder
 {
     /// <summary>
     /// Payment of GrandTotal less Discount (%) and AmountOff. The order-for dialog, which disables
-    /// the search, hands its total with its Discount and AmountOff already taken: there only what
-    /// is changed here is taken, the percentage of the total before discount. The pay types are
-    /// the settings' Pay By List followed by the other pay types; iPaymentType comes in as the
-    /// PayBy code to preselect (cash otherwise) and goes out as the PayBy code paid, -1 when not
-    /// paid. Cash tendered shows the change.
+    /// the search, hands its total with its Discount and AmountOff already taken, except at
+    /// 100 %: there only what is changed here is taken, the percentage of the total before
+    /// discount. The pay types are the settings' Pay By List followed by the other pay types;
+    /// iPaymentType comes in as the PayBy code to preselect (cash otherwise) and goes out as the
+    /// PayBy code paid, -1 when not paid. Cash tendered shows the change.
     /// </summary>
     public class FormCashier : Form
     {
@@ -148,7 +148,8 @@ namespace EzOrder
             {
                 comboBoxPayType.SelectedIndex = PAY_BY_CASH;
             }
-            if (bDisableSearch)
+            // At 100 % the order-for dialog hands its total before discount (GetMaxTotal).
+            if (bDisableSearch && Discount != 100)
             {
                 m_fDiscountTaken = Discount;
                 m_fAmountOffTaken = AmountOff;
@@ -194,7 +195,7 @@ namespace EzOrder
         {
             float.TryParse(textBoxDiscount.Text, out Discount);
             float.TryParse(textBoxAmountOff.Text, out AmountOff);
-            float fBeforeDiscount = m_fDiscountTaken < 100 ? (GrandTotal + m_fAmountOffTaken) * 100.0f / (100.0f - m_fDiscountTaken) : GrandTotal;
+            float fBeforeDiscount = (GrandTotal + m_fAmountOffTaken) * 100.0f / (100.0f - m_fDiscountTaken);
             m_fDue = (float)Math.Round(GrandTotal - fBeforeDiscount * (Discount - m_fDiscountTaken) / 100.0f - (AmountOff - m_fAmountOffTaken), 2);
             labelDueValue.Text = string.Format("{0:c}", m_fDue);
             float fTendered = 0;

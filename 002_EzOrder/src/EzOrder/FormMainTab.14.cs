@@ -637,8 +637,7 @@ namespace EzOrder
 
 				// The order list is reloaded and the order shown again so the screen matches what
 				// was saved.
-				this.vBuildOrderListFromDB("");
-				BindingContext[dataGridOrderList.DataSource].Position = Convert.ToInt32(labelOrderListRow.Text);
+				this.vBuildOrderListFromDB(updatedOrderID);
 				this.vDisplayCurrentSelectedOrder(updatedOrderID);
 			}
 		}

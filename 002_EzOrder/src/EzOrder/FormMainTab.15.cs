@@ -999,7 +999,15 @@ namespace EzOrder
 		public bool bUseOrderNumberToGetRowIdFromGrid(string strOrderNum, ref int iRow)
 		{
 			bool bRetValue = false;
-
+			for (int iRowNum = 0; iRowNum < tblOrderListGrid.Rows.Count; iRowNum++)
+			{
+				if (dataGridOrderList[iRowNum, 5].ToString() == strOrderNum)
+				{
+					iRow = iRowNum;
+					bRetValue = true;
+					break;
+				}
+			}
 			return bRetValue;
 		}
 

@@ -514,6 +514,9 @@ namespace EzOrder
             // 
             // dataGridView1
             // 
+            // The hidden copy of the order list has no new row: under Mono, rows added to the list it
+            // was bound to while empty make its new row add blank orders when the current row moves.
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Location = new System.Drawing.Point(4, 40);
             this.dataGridView1.Name = "dataGridView1";
