@@ -165,8 +165,7 @@ namespace Tests
         [Fact]
         public void ShownOrderIsTheCurrentRowAfterTheListIsRebuilt()
         {
-            FormMainTab main = EzOrderStartTests.OpenLicensed();
-            using (main)
+            using (FormMainTab main = EzOrderStartTests.OpenLicensed())
             {
                 EzOrderStartTests.Login(main, "Manager", "1234");
                 AddOrders();
