@@ -124,6 +124,8 @@ namespace Tests
                 Assert.Equal(new[] { "103", "101" }, Column(orders, "ID"));
                 Assert.Equal("$27.70", Ui.Get<Label>(main, "labelGrandTotalValue").Text);
                 Assert.Equal("$2.00", Ui.Get<Label>(main, "labelGrandTipValue").Text);
+                Control page = Ui.Get<TabControl>(main, "tabControl1").SelectedTab, buttons = Ui.Get<GroupBox>(main, "groupBoxOrderMgrButtons");
+                Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(buttons.RectangleToScreen(buttons.ClientRectangle))), "button column off the tab page");
 
                 Ui.Get<DataGrid>(main, "dataGridOrderList").CurrentCell = new DataGridCell(1, 0);
                 Ui.Click(main, "dataGridOrderList_Click");

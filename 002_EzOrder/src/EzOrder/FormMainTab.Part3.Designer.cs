@@ -385,7 +385,7 @@ namespace EzOrder
             // 
             // panelOrderManage
             // 
-            this.panelOrderManage.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right));
+            this.panelOrderManage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelOrderManage.Controls.Add(this.groupBoxOrderMgr);
             this.panelOrderManage.Location = new System.Drawing.Point(0, 0);
             this.panelOrderManage.Name = "panelOrderManage";
