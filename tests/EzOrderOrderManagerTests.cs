@@ -126,8 +126,17 @@ namespace Tests
                 Assert.Equal("$2.00", Ui.Get<Label>(main, "labelGrandTipValue").Text);
                 Control page = Ui.Get<TabControl>(main, "tabControl1").SelectedTab, buttons = Ui.Get<GroupBox>(main, "groupBoxOrderMgrButtons");
                 Assert.True(page.ClientRectangle.Contains(page.RectangleToClient(buttons.RectangleToScreen(buttons.ClientRectangle))), "button column off the tab page");
+                DataGrid list = Ui.Get<DataGrid>(main, "dataGridOrderList");
+                int iListHeight = list.Height;
+                Ui.Press(main, "+");
+                Assert.False(Ui.Get<Panel>(main, "panelOrderMgr2").Visible);
+                Assert.True(list.Height > iListHeight, "order list not expanded");
+                Ui.Press(main, "-");
+                Assert.True(Ui.Get<Panel>(main, "panelOrderMgr2").Visible);
+                Assert.Equal(iListHeight, list.Height);
+                Assert.Equal("+", Ui.Get<Button>(main, "buttonOrderManagerViewMore").Text);
 
-                Ui.Get<DataGrid>(main, "dataGridOrderList").CurrentCell = new DataGridCell(1, 0);
+                list.CurrentCell = new DataGridCell(1, 0);
                 Ui.Click(main, "dataGridOrderList_Click");
 
                 Assert.Equal("101", Ui.Get<Label>(main, "labelOrderID").Text);

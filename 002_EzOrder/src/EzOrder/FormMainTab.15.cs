@@ -911,6 +911,18 @@ namespace EzOrder
 			panelOrderMgr2.Visible = true;
 			panelOrderMgr2.Update();
 		}
+		private void buttonOrderManagerViewMore_Click(object sender, System.EventArgs e)
+		{
+			if (buttonOrderManagerViewMore.Text == "-")
+			{
+				vReStoreOrderListPosition();
+				buttonOrderManagerViewMore.Text = "+";
+				return;
+			}
+			panelOrderMgr2.Visible = false;
+			panelOrderMgr1.Height = groupBoxOrderMgr.DisplayRectangle.Height;
+			buttonOrderManagerViewMore.Text = "-";
+		}
 		private void buttonReloadOldOrder_Click(object sender, System.EventArgs e)
 		{
 			int iOrderNum = 0;

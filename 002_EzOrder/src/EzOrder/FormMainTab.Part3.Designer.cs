@@ -481,6 +481,7 @@ namespace EzOrder
             this.buttonOrderManagerViewMore.TabIndex = 6;
             this.buttonOrderManagerViewMore.Text = "+";
             this.buttonOrderManagerViewMore.UseVisualStyleBackColor = true;
+            this.buttonOrderManagerViewMore.Click += new System.EventHandler(this.buttonOrderManagerViewMore_Click);
             // 
             // dataGridOrderList
             // 
@@ -664,6 +665,7 @@ namespace EzOrder
             this.buttonOrderDetailsViewMore.TabIndex = 11;
             this.buttonOrderDetailsViewMore.Text = "View More";
             this.buttonOrderDetailsViewMore.UseVisualStyleBackColor = true;
+            this.buttonOrderDetailsViewMore.Click += new System.EventHandler(this.buttonOrderManagerViewMore_Click);
             // 
             // panelOrderMgr2
             // 
