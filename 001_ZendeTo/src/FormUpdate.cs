@@ -51,11 +51,11 @@ namespace ZendeTo
                         int num3 = text2.LastIndexOf(Path.DirectorySeparatorChar);
                         string value3 = text2.Substring(num3 + 1);
                         updateFile.SoruceFile = this.textBox1.Text + value3 + "/" + value2;
-                        string text4 = text2.ToString();
+                        string text4 = value3;
                         bool flag2 = this.bGetReplaceFolder(ref text4);
                         if (flag2)
                         {
-                            updateFile.DestinationPath = text4 + "\\" + value2;
+                            updateFile.DestinationPath = (text4.Contains(":") ? text4 : this.textBox2.Text + text4) + "\\" + value2;
                         }
                         else
                         {
@@ -109,7 +109,7 @@ namespace ZendeTo
         private void buttonSave_Click(object sender, EventArgs e)
         {
             string text = this.textBoxPath.Text + "/Update.txt";
-            File.AppendAllText(text, this.textBoxJson.Text);
+            File.WriteAllText(text, this.textBoxJson.Text);
             bool flag = File.Exists(text);
             if (flag)
             {
