@@ -142,8 +142,9 @@ namespace EzOrder
                     }
                     strItemName = o.strGetItemName();
                     // The part before the last comma is used as the order name; if there is no
-                    // comma past position 0, strItemOrderName is not set here. For "Soup,Tom" the
+                    // comma past position 0, strItemOrderName is left empty. For "Soup,Tom" the
                     // order name is "Soup".
+                    strItemOrderName = "";
                     idx = strItemName.LastIndexOf(symbolComma);
                     if (idx > 0)
                     {
@@ -222,6 +223,7 @@ namespace EzOrder
 
                     }
                     strItemName = o.strGetItemName();
+                    strItemOrderName = "";
                     idx = strItemName.LastIndexOf(symbolComma);
                     if (idx > 0)
                     {
@@ -365,12 +367,12 @@ namespace EzOrder
             float sDiscount = 0.0f;
             float sAmountOff = 0.0f;
 
-            // Convert.ToSingle throws FormatException if the discount or amount-off text is not a
-            // number, and in that case the discount is not displayed.
-            sDiscount = (float)System.Convert.ToSingle(comboBoxDiscount.Text);
-            sAmountOff = (float)System.Convert.ToSingle(textBoxAmountOff.Text);
-
-            vDisplayOrderDiscount(grandTotal, sDiscount, sAmountOff);
+            // If the discount or amount-off text is not a number, the discount is not displayed.
+            if (float.TryParse(comboBoxDiscount.Text, out sDiscount) &&
+                float.TryParse(textBoxAmountOff.Text, out sAmountOff))
+            {
+                vDisplayOrderDiscount(grandTotal, sDiscount, sAmountOff);
+            }
 
         }
 
@@ -963,6 +965,11 @@ namespace EzOrder
                             PrintOrderStr += m_currentCustomer.strGetOrderComment().Substring(0, 20);
                             ReceiptStr += m_currentCustomer.strGetOrderComment().Substring(0, 20);
 
+                        }
+                        else
+                        {
+                            PrintOrderStr += m_currentCustomer.strGetOrderComment();
+                            ReceiptStr += m_currentCustomer.strGetOrderComment();
                         }
 
 
