@@ -223,11 +223,10 @@ namespace EzOrder
                 // those items are printed first and marked as sent afterwards.
                 this.vChangeOrderItemStatus(0, 1);
                 dataString = dataString + "\r\n" + this.strGetOrderNoteFromOrderTochList() + "\r\n";
-                // An online comment is added only when it is longer than 20 characters, and then
-                // only its first 20 characters are printed; shorter comments are left off.
-                if (((m_currentCustomer != null) && (m_currentCustomer.iGetCustomerFrom() == 2)) && ((m_currentCustomer.strGetOrderComment() != "") && (m_currentCustomer.strGetOrderComment().Length > 20)))
+                // A non-empty online comment is added; only its first 20 characters are printed.
+                if (((m_currentCustomer != null) && (m_currentCustomer.iGetCustomerFrom() == 2)) && (m_currentCustomer.strGetOrderComment() != ""))
                 {
-                    dataString = dataString + m_currentCustomer.strGetOrderComment().Substring(0, 20);
+                    dataString = dataString + m_currentCustomer.strGetOrderComment().Substring(0, Math.Min(20, m_currentCustomer.strGetOrderComment().Length));
                 }
                 string path = "";
                 if (this.m_iComputerType == 0)
