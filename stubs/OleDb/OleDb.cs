@@ -87,6 +87,11 @@ namespace System.Data.OleDb
             m_conn = conn;
         }
 
+        public OleDbTransaction BeginTransaction()
+        {
+            return new OleDbTransaction(SqliteConn.BeginTransaction());
+        }
+
         public void Close()
         {
             if (m_conn != null)
@@ -111,6 +116,26 @@ namespace System.Data.OleDb
                 }
                 return m_conn;
             }
+        }
+    }
+
+    public sealed class OleDbTransaction
+    {
+        private SqliteTransaction m_trans;
+
+        internal OleDbTransaction(SqliteTransaction trans)
+        {
+            m_trans = trans;
+        }
+
+        public void Commit()
+        {
+            m_trans.Commit();
+        }
+
+        public void Rollback()
+        {
+            m_trans.Rollback();
         }
     }
 
@@ -161,6 +186,9 @@ namespace System.Data.OleDb
         }
 
         public string CommandText { get; set; }
+
+        // SQLite runs every command of a connection inside its open transaction.
+        public OleDbTransaction Transaction { get; set; }
 
         public OleDbParameterCollection Parameters
         {

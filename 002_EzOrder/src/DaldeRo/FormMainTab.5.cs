@@ -31,7 +31,7 @@ namespace EzOrder
         /// </summary>
         private void vUpdateCurrentOrder()
         {
-            int UpdateOrderNUm = System.Convert.ToInt32(m_currentOI.strGetOrderID());
+            int UpdateOrderNUm = m_currentOI != null ? System.Convert.ToInt32(m_currentOI.strGetOrderID()) : 0;
             OleDbConnection conn = new OleDbConnection(m_connStrOrderDB);
             if (m_currentOI != null)
             {
@@ -115,9 +115,12 @@ namespace EzOrder
 
                 OleDbCommand myCommand = new OleDbCommand(strInsertCommand, conn);
                 vAddCommandParameters(myCommand, insertParams);
+                OleDbTransaction trans = null;
                 try
                 {
                     conn.Open();
+                    trans = conn.BeginTransaction();
+                    myCommand.Transaction = trans;
                     myCommand.ExecuteNonQuery();
 
                     for (int i = 0; i < alOrder.Count; i++)
@@ -155,13 +158,19 @@ namespace EzOrder
                         // A new command is built for each line, so parameters from the previous
                         // line are not carried over.
                         myCommand = new OleDbCommand(strInsertCommand, conn);
+                        myCommand.Transaction = trans;
                         vAddCommandParameters(myCommand, insertParams);
                         myCommand.ExecuteNonQuery();
                     }
+                    trans.Commit();
                 }
                 catch (OleDbException OleExcp)
                 {
                     string strX = OleExcp.Message;
+                    if (trans != null)
+                    {
+                        trans.Rollback();
+                    }
                     conn.Close();
                     return;
                 }
