@@ -803,7 +803,7 @@ namespace EzOrder
 		{
 			if( iOrderType == 3 )
 			{
-				if( this.listViewOrderFor2.SelectedItems.Count == 0 )
+				if( (this.listViewOrderFor2.SelectedItems.Count == 0) && string.IsNullOrEmpty(this.textBoxTable.Text) )
 				{
 					FormMessageBox dlg = new FormMessageBox();
 					dlg.m_bNoButton = true;
@@ -1070,7 +1070,7 @@ namespace EzOrder
 				margin = m_OrderTotal-fDisc - fAmountOff;
 				m_TotalWithDiscount = margin;
 				labelTotalWithDiscount.Text=string.Format("{0:c}", margin);
-				// m_TotalWithDelivery is left at its last value when type 4 is not checked.
+				// m_TotalWithDelivery is reset to 0 when type 4 is not checked.
 				if( this.radioButtonOrderForType4.Checked )
 				{
 					this.labelTotalDeliveryFee.Visible = true;
@@ -1085,6 +1085,7 @@ namespace EzOrder
 				{
 					this.labelTotalDeliveryFee.Visible = false;
 					this.labelTotalWithDeliveryFee.Visible = false;
+					m_TotalWithDelivery = 0;
 				}
 			}
 			catch(System.Exception ex)
@@ -1184,10 +1185,9 @@ namespace EzOrder
 		}
 		private void vUpdateUIValue()
 		{
-			// Both boxes must hold numbers here. Unlike in vHandleDiscountOffChange, a conversion
-			// error is not caught.
-			m_OrderDiscount = Convert.ToSingle(this.comboBoxDiscount.Text);
-			m_OrderAmountOff = Convert.ToSingle(this.textBoxAmountOff.Text);
+			// Text in either box that is not a number counts as 0.
+			float.TryParse(this.comboBoxDiscount.Text, out m_OrderDiscount);
+			float.TryParse(this.textBoxAmountOff.Text, out m_OrderAmountOff);
 			if( (radioButtonOrderForType1.Checked == false)&&
 				(radioButtonOrderForType2.Checked == false)&&
 				(radioButtonOrderForType3.Checked == false)&&
