@@ -32,7 +32,7 @@ namespace EzOrder
             Error_Msg = "";
             // HDR=Yes makes the provider treat the first sheet row as column names, so the reader
             // starts at the first data row.
-            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + src + "; Excel 8.0; HDR=Yes;";
+            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + src + "; Extended Properties=\"Excel 8.0;HDR=Yes\";";
             OleDbConnection conn = new OleDbConnection(excelConnectionString);
             conn.Open();
 
@@ -522,7 +522,7 @@ namespace EzOrder
         //OleDB import group list from Excel file
         public static void vImportGroup(string source, string dest)
         {
-            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Excel 8.0; HDR=Yes;";
+            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Extended Properties=\"Excel 8.0;HDR=Yes\";";
             OleDbConnection conn1 = new OleDbConnection(excelConnectionString);
             conn1.Open();
 
@@ -581,7 +581,7 @@ namespace EzOrder
         //OleDB import category list from Excel file
         public static void vImportCategory(string source, string dest)
         {
-            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Excel 8.0; HDR=Yes;";
+            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Extended Properties=\"Excel 8.0;HDR=Yes\";";
             OleDbConnection conn1 = new OleDbConnection(excelConnectionString);
             conn1.Open();
             string queryGrouSting = "select * from [Category$]";
@@ -644,7 +644,7 @@ namespace EzOrder
         //OleDB import item list from Excel file
         public static void vImportItem(string source, string dest)
         {
-            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Excel 8.0; HDR=Yes;";
+            string excelConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + source + "; Extended Properties=\"Excel 8.0;HDR=Yes\";";
             OleDbConnection conn1 = new OleDbConnection(excelConnectionString);
             conn1.Open();
 
@@ -824,9 +824,8 @@ namespace EzOrder
 
                 foreach (string itemlist in ItemList)
                 {
-                    // Fewer than five tab fields throws IndexOutOfRangeException. The empty catch
-                    // below swallows it, and the method returns Error_Msg as it stood at that
-                    // point.
+                    // Fewer than five tab fields throws IndexOutOfRangeException. The catch
+                    // below records it in Error_Msg, which the method returns.
                     string[] s = itemlist.Split('\t');
                     string name = s[0];
                     string itemcode = "";
@@ -897,8 +896,9 @@ namespace EzOrder
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Error_Msg = ex.ToString();
             }
             return Error_Msg;
         }
@@ -1055,7 +1055,7 @@ namespace EzOrder
                         { name = worksheet.Cells[r, 2].Value.ToString(); }
                         string shortname = "";
                         if (worksheet.Cells[r, 3].Value != null)
-                        { shortname = worksheet.Cells[r, 4].Value.ToString(); }
+                        { shortname = worksheet.Cells[r, 3].Value.ToString(); }
                         if (shortname == "")
                         {
                             shortname = name;
