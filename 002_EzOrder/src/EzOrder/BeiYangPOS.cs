@@ -133,9 +133,10 @@ namespace EzOrder
                 // The port is opened at 9600 baud with 8 data bits, and the last argument is 1.
                 // m_ComPort must be set with vSetComPort beforehand if the port is not COM1.
                 IntPtr h2 = POS_Open(m_ComPort, 9600, 8, 0, 0, 1);
-                // The port counts as open whenever POS_Open returns without throwing; the returned
-                // handle is not examined. The same holds for the other open methods.
-                m_bPortOpen = true;
+                // The port counts as open only when POS_Open returns a valid handle. The same holds
+                // for the other open methods.
+                m_bPortOpen = (h2 != IntPtr.Zero && h2 != new IntPtr(-1));
+                ret = m_bPortOpen;
             }
             catch (Exception ex)
             {
@@ -153,7 +154,8 @@ namespace EzOrder
                 // The printer is opened through its Windows driver by name, so the serial
                 // parameters are passed as 0.
                 IntPtr h2 = POS_Open(strPrinterName, 0, 0, 0, 0, POS_OPEN_PRINTNAME);
-                m_bPortOpen = true;
+                m_bPortOpen = (h2 != IntPtr.Zero && h2 != new IntPtr(-1));
+                ret = m_bPortOpen;
             }
             catch (Exception ex)
             {
@@ -171,7 +173,8 @@ namespace EzOrder
             try
             {
                 IntPtr h2 = POS_Open(Port, 0, 0, 0, 0, POS_OPEN_PARALLEL_PORT);
-                m_bPortOpen = true;
+                m_bPortOpen = (h2 != IntPtr.Zero && h2 != new IntPtr(-1));
+                ret = m_bPortOpen;
             }
             catch (Exception ex)
             {
@@ -190,7 +193,8 @@ namespace EzOrder
                 // FlowControl is passed in the nParam position, the same argument that selects
                 // net, parallel or driver mode in the other open methods.
                 IntPtr h2 = POS_Open(m_ComPort, BaudRate, DataBit, StopBit, Parity, FlowControl);
-                m_bPortOpen = true;
+                m_bPortOpen = (h2 != IntPtr.Zero && h2 != new IntPtr(-1));
+                ret = m_bPortOpen;
             }
             catch (Exception ex)
             {
@@ -207,7 +211,8 @@ namespace EzOrder
             try
             {
                 IntPtr h2 = POS_Open(IP, 0, 0, 0, 0, POS_OPEN_NETPORT);
-                m_bPortOpen = true;
+                m_bPortOpen = (h2 != IntPtr.Zero && h2 != new IntPtr(-1));
+                ret = m_bPortOpen;
             }
             catch (Exception ex)
             {
@@ -1206,9 +1211,9 @@ namespace EzOrder
 
         /// <summary>
         /// Masks long digit runs in a comment line. A digit starts a run only when more than 14
-        /// characters remain from it. If the next 12 positions are all digits, the first 4
-        /// characters of the run become "xxxx" and the following 8 are copied. For
-        /// "1234567890123456" this gives "xxxx567890123456": the window covers indexes 0 to 11, and
+        /// characters remain from it. If the next 12 positions are all digits, all 12
+        /// characters of the window become "x". For
+        /// "1234567890123456" this gives "xxxxxxxxxxxx3456": the window covers indexes 0 to 11, and
         /// the last 4 digits are copied one at a time afterwards. If fewer than 12 of those
         /// positions are digits, the 12 characters are copied unchanged. Either way the loop then
         /// resumes after the 12-character window.
@@ -1244,7 +1249,7 @@ namespace EzOrder
                                 strReturn = strReturn + "xxxx";
                                 for (int j = i + 4; j <= i + 11; j++)
                                 {
-                                    strReturn = strReturn + ccnumber[j].ToString();
+                                    strReturn = strReturn + "x";
                                 }
                             }
                             else
