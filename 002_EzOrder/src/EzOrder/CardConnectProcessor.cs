@@ -125,8 +125,8 @@ namespace EzOrder
         {
             float famt = 0;
             float.TryParse(amt, out famt);
-            string myCurrency = string.Format("{0:c}", famt);
-            string formattedAmt = myCurrency.Substring(1).Replace(".", "");
+            string myCurrency = famt.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            string formattedAmt = myCurrency.Replace(".", "");
             return formattedAmt;
         }
         #endregion
