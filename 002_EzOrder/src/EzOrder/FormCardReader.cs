@@ -51,6 +51,9 @@ namespace EzOrder
 		{
 			if (FormCardReader._device != null)
 			{
+				FormCardReader._device.MonitorDeviceEvents = false;
+				FormCardReader._device.Inserted -= this.DeviceAttachedHandler;
+				FormCardReader._device.Removed -= this.DeviceRemovedHandler;
 				FormCardReader._device.CloseDevice();
 			}
 		}
