@@ -319,11 +319,10 @@ namespace EzOrder
 
         private void buttonFind_Click(object sender, EventArgs e)
         {
-            var currentItem = comboBox1.Text;
-            // This appends to whatever the combo already holds rather than replacing it. The
-            // assignment also raises TextChanged, which updates m_Result and labelResult.
-            comboBox1.Text = currentItem + textBoxMatch.Text;
+            // The typed keys are appended to whatever the combo already holds rather than
+            // replacing it. Each keystroke raises TextChanged, which updates m_Result and labelResult.
             comboBox1.Focus();
+            comboBox1.Select(comboBox1.Text.Length, 0);
             // Focus has to move to the combo first, because SendKeys delivers keystrokes to
             // whichever control has focus. SendKeys treats + ^ % ~ ( ) { } [ ] as commands. The
             // on-screen keys produce none of these, so a new key that adds one must wrap it in
