@@ -627,6 +627,7 @@ namespace EzOrder
             }
             catch (System.Exception)
             {
+                return false;
                 
             }
             return true;
