@@ -222,8 +222,8 @@ namespace EzOrder
                         // dangling separator.
                         strComment = strComment.TrimEnd(',');
                         // Non-taxable items are marked with a leading '*' and summed apart from
-                        // ItemTotal. Subtotal, tax and grand total below use ItemTotal only, so
-                        // they leave out these items.
+                        // ItemTotal. Subtotal and tax below use ItemTotal only, so they leave
+                        // out these items; the grand total adds them untaxed.
                         if (GetItemNonTaxableInHashTbl(o1.ItemID) == true)
                         {
                             nonTaxableItemTotal += o1.sGetItemPrice() * o1.sGetItemQty();
@@ -322,11 +322,11 @@ namespace EzOrder
                 sb.Append(strReceipt);
             }
 
-            // Both lines together give GrandTotal = (ItemTotal + tax) * (1 - DiscountRate). For
+            // Both lines together give GrandTotal = (ItemTotal + non-taxable + tax) * (1 - DiscountRate). For
             // example, a 20.00 subtotal at a 0.08 tax rate gives 1.60 tax. With DiscountRate 0.1
             // that is 21.60 - 2.16 = 19.44.
-            GrandTotal = (ItemTotal + taxTotal) * DiscountRate;
-            GrandTotal = ItemTotal + taxTotal - GrandTotal;
+            GrandTotal = (ItemTotal + nonTaxableItemTotal + taxTotal) * DiscountRate;
+            GrandTotal = ItemTotal + nonTaxableItemTotal + taxTotal - GrandTotal;
 
             // The "Grand Total" label is printed for the customer copy, and for non-2 printers on
             // source 0. Every other case prints the bare amount.
