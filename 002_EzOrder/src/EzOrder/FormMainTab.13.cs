@@ -30,6 +30,10 @@ namespace EzOrder
             this.OrderTouchPanel2.Width = columnCount * width;
             string itemID = "";
             string strItemDetail = "";
+            for (int i = this.OrderTouchPanel2.Controls.Count - 1; i >= 0; i--)
+            {
+                this.OrderTouchPanel2.Controls[i].Dispose();
+            }
             this.OrderTouchPanel2.Controls.Clear();
             bool isAddButton = false;
             int itemCategoryID = 0;
@@ -169,6 +173,10 @@ namespace EzOrder
             this.OrderTouchPanel2.Width = columnCount * width;
             string itemID = "";
             string strItemDetail = "";
+            for (int i = this.OrderTouchPanel2.Controls.Count - 1; i >= 0; i--)
+            {
+                this.OrderTouchPanel2.Controls[i].Dispose();
+            }
             this.OrderTouchPanel2.Controls.Clear();
             foreach (DataRow row in this.tblItemListGrid.Rows)
             {

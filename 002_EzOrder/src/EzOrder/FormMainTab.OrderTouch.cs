@@ -183,6 +183,8 @@ namespace EzOrder
         /// </summary>
         private void vBuildSideItemButtonList()
         {
+            for (int j = OrderTouchPanel4.Controls.Count - 1; j >= 0; j--)
+                OrderTouchPanel4.Controls[j].Dispose();
             OrderTouchPanel4.Controls.Clear();
             int iIndex = 0;
             if (m_bBuildSideItemFromHash)
