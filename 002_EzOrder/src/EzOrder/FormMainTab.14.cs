@@ -598,6 +598,7 @@ namespace EzOrder
 				catch(OleDbException ex)
 				{
 					string strErr = ex.Message;
+					MessageBox.Show(strErr, "Order Management", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					conn.Close();
 					return;
 				}
@@ -622,7 +623,7 @@ namespace EzOrder
 										            updatedServerID, 
 										            strOldOrderFor, 
 										            updatedOrderDateTime, 
-										            updatedPayBy, 
+										            m_OldOI.iGetOrderType(), 
 										            iPayBy, 
 										            updatedCreditCardNo, 
 										            updatedCardExpireDate, 
