@@ -907,7 +907,7 @@ namespace EzOrder
 			OleDbConnection myConnection = new OleDbConnection(m_connStrOrderDB);
 			myConnection.Open();
 
-			for (int i = 0; i < 2; i++)
+			for (int i = 0; i < 1; i++)
 			{
 				String strCommand = "SELECT * FROM OrderDetails where OrderID =" + OrderId;
 				OleDbCommand myCommand = new OleDbCommand(strCommand, myConnection);
