@@ -456,7 +456,7 @@ namespace EzOrder
             // vUpdateOrderQty. Entering 0 becomes 1, and non-numeric input throws.
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                strQty = dlg.m_strEntry;
+                strQty = String.IsNullOrEmpty(dlg.m_strEntry) ? strQty : dlg.m_strEntry;
 
                 iQty = Convert.ToInt32(strQty);
                 if (iQty == 0)
