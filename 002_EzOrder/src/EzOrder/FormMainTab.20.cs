@@ -367,16 +367,22 @@ namespace EzOrder
 				strCaptureCardInfo = formCardreader.m_RawData;
 
 				var aptIndex = strCaptureCardInfo.IndexOf("^");
+				if (aptIndex < 3) {
+					return;
+				}
 
 				// The card data is split on '^': the text between the first character and the
 				// first '^' gives a two-character prefix and the rest, which goes into the City
-				// box. A string with no '^' makes IndexOf return -1 and Substring throw.
+				// box. Data without enough '^' separators is ignored.
 				var address = strCaptureCardInfo.Substring(1, aptIndex - 1);
 				var sNum = address.Substring(0, 2);
 				var strStreetName = address.Substring(2);
 
 				strCaptureCardInfo = strCaptureCardInfo.Substring(aptIndex + 1);
 				aptIndex = strCaptureCardInfo.IndexOf("^");
+				if (aptIndex < 0) {
+					return;
+				}
 				// The second '^'-delimited field is the holder name. A '$' is replaced by a space
 				// only when it is past the first character.
 				var strCardUserName = strCaptureCardInfo.Substring(0, aptIndex);
@@ -386,6 +392,9 @@ namespace EzOrder
 
 				strCaptureCardInfo = strCaptureCardInfo.Substring(aptIndex + 1);
 				aptIndex = strCaptureCardInfo.IndexOf("^");
+				if (aptIndex < 0) {
+					return;
+				}
 				// The third '^'-delimited field is used as the street address. The Address1 change
 				// event is suppressed first so that filling the box does not start an address
 				// lookup.
@@ -420,9 +429,13 @@ namespace EzOrder
 
 			if (result == DialogResult.OK) {
 				var vStrOrderNumberGet = formNumpad.m_strEntry;
-				// A non-numeric order number throws here. No grid validation is done before
+				// A non-numeric order number is rejected here. No grid validation is done before
 				// parsing.
-				var orderID = int.Parse(vStrOrderNumberGet);
+				int orderID;
+				if (!int.TryParse(vStrOrderNumberGet, out orderID)) {
+					MessageBox.Show("Invalid Order Number.");
+					return;
+				}
 
 				if (labelIDvalue.Text != "") {
 					var cycleAmt = "0.0";
