@@ -17,6 +17,8 @@ namespace EzOrder
 
         private void vAddToOrderTouchList(int iOption)//0-old order 1-new order
         {
+            for (int j = OrderTouchPanel3.Controls.Count - 1; j >= 0; j--)
+                OrderTouchPanel3.Controls[j].Dispose();
             OrderTouchPanel3.Controls.Clear();
             TreeView treeView2 = new TreeView();
             this._TempTreeView = treeView2;
