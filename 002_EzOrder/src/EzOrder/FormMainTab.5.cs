@@ -1437,19 +1437,19 @@ namespace EzOrder
                     }
                     else if (i == 4 && !string.IsNullOrEmpty(strVal))
                     {
-                        iLunchAutoAdultChargeItemId4 = int.Parse(strVal);
+                        iLunchAutoKidChargeItemId4 = int.Parse(strVal);
                     }
                     else if (i == 5 && !string.IsNullOrEmpty(strVal))
                     {
-                        iLunchAutoAdultChargeItemId5 = int.Parse(strVal);
+                        iLunchAutoKidChargeItemId5 = int.Parse(strVal);
                     }
                     else if (i == 6 && !string.IsNullOrEmpty(strVal))
                     {
-                        iLunchAutoAdultChargeItemId6 = int.Parse(strVal);
+                        iLunchAutoKidChargeItemId6 = int.Parse(strVal);
                     }
                     else if (i == 7 && !string.IsNullOrEmpty(strVal))
                     {
-                        iLunchAutoAdultChargeItemId7 = int.Parse(strVal);
+                        iLunchAutoKidChargeItemId7 = int.Parse(strVal);
                     }
 
                 }
@@ -1509,19 +1509,19 @@ namespace EzOrder
                     }
                     else if (i == 4 && !string.IsNullOrEmpty(strVal))
                     {
-                        iDinnerAutoAdultChargeItemId4 = int.Parse(strVal);
+                        iDinnerAutoKidChargeItemId4 = int.Parse(strVal);
                     }
                     else if (i == 5 && !string.IsNullOrEmpty(strVal))
                     {
-                        iDinnerAutoAdultChargeItemId5 = int.Parse(strVal);
+                        iDinnerAutoKidChargeItemId5 = int.Parse(strVal);
                     }
                     else if (i == 6 && !string.IsNullOrEmpty(strVal))
                     {
-                        iDinnerAutoAdultChargeItemId6 = int.Parse(strVal);
+                        iDinnerAutoKidChargeItemId6 = int.Parse(strVal);
                     }
                     else if (i == 7 && !string.IsNullOrEmpty(strVal))
                     {
-                        iDinnerAutoAdultChargeItemId7 = int.Parse(strVal);
+                        iDinnerAutoKidChargeItemId7 = int.Parse(strVal);
                     }
 
                 }
