@@ -720,9 +720,8 @@ namespace EzOrder
                             case 1: strPassCode = strFieldValue; break;
                             case 2:
                                 strSecurityLevel = strFieldValue;
-                                // Convert.ToInt32 throws FormatException on a blank security
-                                // level, which the OleDbException handler does not catch.
-                                iSecurityLevel = Convert.ToInt32(strSecurityLevel);
+                                // A blank or non-numeric security level is read as 0.
+                                int.TryParse(strSecurityLevel, out iSecurityLevel);
                                 break;
                             case 3: strFirstName = strFieldValue; break;
                             default: break;
@@ -744,6 +743,7 @@ namespace EzOrder
                 Form1.vAddLogRecord("vBuildCategoryItemListFromDB error:OleDbException");
                 Form1.vAddLogRecord(strErrMessage);
                 myConnection.Close();
+                m_bOneDBConnOpened = false;
                 return false;
             }
 
