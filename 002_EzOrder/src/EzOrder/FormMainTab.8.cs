@@ -23,7 +23,13 @@ namespace EzOrder
             int iItemCategoryID = Convert.ToInt32(LabelCategoryID.Text);
             string strItemName = labelItemName.Text;
             string strUnitPrice = textBoxPrice.Text;
-            float Price = Convert.ToSingle(strUnitPrice);
+            float Price;
+            if (!float.TryParse(strUnitPrice, out Price))
+            {
+                MessageBox.Show("Please enter a valid price", "EzOrder",
+                                MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             //Check if new price less than original price
             if (iAddFrom == 0)
@@ -42,7 +48,13 @@ namespace EzOrder
                 }
             }
 
-            float Qty = Convert.ToSingle(comboBoxQty.Text);
+            float Qty;
+            if (!float.TryParse(comboBoxQty.Text, out Qty))
+            {
+                MessageBox.Show("Please enter a valid quantity", "EzOrder",
+                                MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             string strComment = "";
 
             bool bCombItem = false;
@@ -579,6 +591,7 @@ namespace EzOrder
             xmlDoc.XmlResolver = null;
             bool bSuccess = true;
             int itemID = 0;
+            int iOnlineOrderStart = alOrder.Count;
 
             try
             {
@@ -756,6 +769,8 @@ namespace EzOrder
             }
             catch (Exception e)
             {
+                Form1.vAddLogRecord("vAddOnlineOrder exception" + e.ToString());
+                alOrder.RemoveRange(iOnlineOrderStart, alOrder.Count - iOnlineOrderStart);
             }
         }
 
