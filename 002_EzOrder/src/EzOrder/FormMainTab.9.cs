@@ -995,11 +995,7 @@ namespace EzOrder
             OleDbConnection connOrders = new OleDbConnection(m_connStrOrderDB);
             try
             {
-                // When m_bOneDBConnOpened is set, this fresh connection is never opened.
-                if (!m_bOneDBConnOpened)
-                {
-                    connOrders.Open();
-                }
+                connOrders.Open();
                 OleDbCommand myCommand = new OleDbCommand(strInsertOrderRecord, connOrders);
                 // The parameters are positional and must follow the column order of the INSERT
                 // text. The column list differs only by the constant Paid value, so the parameter
