@@ -479,7 +479,7 @@ namespace EzOrder
 
 			// Builds an Access date filter. It starts at midnight of the start day and runs to
 			// 11:59:59 PM of the end day, so the whole end day is included.
-			strdia = string.Format(" ((Orders.OrderDateTime)>=#{0}# And (Orders.OrderDateTime)<=#{1} 11:59:59 PM#)", strDateTimeStart, strDateTimeEnd);
+			strdia = string.Format(" ((Orders.OrderDateTime)>=#{0}# And (Orders.OrderDateTime)<=#{1} 11:59:59 PM#)", dt2.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), dt3.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
 			conn = new OleDbConnection(m_ptMainTab.m_connStrOrderDB);
 
@@ -805,7 +805,7 @@ namespace EzOrder
 												// Because rows are in descending order, adjacent
 												// days give 1.
 												TimeSpan ts = DateTime.Parse(strPrefDate).Subtract(DateTime.Parse(strDate));
-												if (ts.Days == 1 && countForFisrtDay == 0)
+												if (ts.Days >= 1 && countForFisrtDay == 0)
 												{
 													strData = strPrefDate + "\r\n";
 													strtr = strtr + (strData);
