@@ -3,6 +3,7 @@ namespace EzOrder
     using System;
     using System.Diagnostics;
     using System.IO;
+    using System.Runtime.InteropServices;
     using System.Windows.Forms;
 
     public class OnlineOrderHandler
@@ -73,10 +74,13 @@ namespace EzOrder
 
                 result = WIN32Wrapper.GetIpForwardTable(bytes, out structSize, false);
 
-                routeTable.dwNumEntries = Convert.ToInt32(bytes[ofset]);
+                routeTable.dwNumEntries = BitConverter.ToInt32(bytes, ofset);
+                routeTable.table = new MIB_IPFORWARDROW[routeTable.dwNumEntries];
+                ofset += sizeof(int);
+                int rowSize = Marshal.SizeOf(typeof(MIB_IPFORWARDROW));
                 for (int i = 0; i < routeTable.dwNumEntries; i++)
                 {
-                    routeTable.table = new MIB_IPFORWARDROW[routeTable.dwNumEntries];
+                    routeTable.table[i].dwForwardDest = BitConverter.ToUInt32(bytes, ofset + i * rowSize);
                     uint ip = routeTable.table[i].dwForwardDest;
                     if (ip == 0)
                     {
