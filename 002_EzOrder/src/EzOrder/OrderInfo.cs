@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace EzOrder
@@ -156,12 +157,12 @@ namespace EzOrder
 
             // Currency format rounds to the culture's decimals, e.g. 10.033 becomes "$10.03".
             tpTotal = string.Format("{0:c}", tmpTotal);
-            // Drops the leading currency symbol so the text can be converted back to a number.
-            tpTotal = tpTotal.Remove(0, 1);
+            // Turns the currency text back into plain numeric text so it can be converted to a number.
+            tpTotal = float.Parse(tpTotal, NumberStyles.Currency).ToString();
             float tmpTax = sGetTax();
             tpTax = "";
             tpTax = string.Format("{0:c}", tmpTax);
-            tpTax = tpTax.Remove(0,1);
+            tpTax = float.Parse(tpTax, NumberStyles.Currency).ToString();
 
             // Example: subtotal 10.033 and tax 0.807 become 10.03 + 0.81 = 10.84, formatted as
             // "$10.84".
