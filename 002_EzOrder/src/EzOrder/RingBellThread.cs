@@ -52,10 +52,12 @@ namespace EzOrder
         {
             try
             {
-                ring_bell_thread.Join(1000);
-                ring_bell_thread.Abort();
-
                 bRinging = false;
+                if (ring_bell_thread != Thread.CurrentThread)
+                {
+                    ring_bell_thread.Join(1000);
+                    ring_bell_thread.Abort();
+                }
             }
             catch
             {
