@@ -53,7 +53,7 @@ namespace EzOrder
                     int hcol = 1;
                     foreach (PropertyInfo prop in typeof(T).GetProperties())
                     {
-                        ws.Cells[rows, hcol].Value = "";
+                        ws.Cells[rows, hcol].Value = prop.Name;
                         hcol++;
                     }
                     rows = 2;
