@@ -35,7 +35,7 @@ namespace CalbeNix
                     col = 1;
                     foreach (PropertyInfo pInfo in typeof(T).GetProperties())
                     {
-                        ws.Cells[row, col].Value = "";
+                        ws.Cells[row, col].Value = pInfo.Name;
                         col++;
                     }
                     row = 2;
