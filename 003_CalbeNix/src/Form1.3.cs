@@ -707,9 +707,8 @@ namespace CalbeNix
                 // from a bad path shows up only when the customer database is actually opened.
                 m_connStrCustDB = "Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=DB_PASSWORD;Data Source=" + strCustomerDBFullPath;
 
-                // Convert.ToSingle(null) returns 0. However, an empty or non-numeric
-                // PromptionAmount throws a FormatException, which escapes Load.
-                m_fPromptionAmt = Convert.ToSingle(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "PromptionAmount"));
+                // A missing, empty or non-numeric PromptionAmount is read as 0.
+                float.TryParse(WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "PromptionAmount"), out m_fPromptionAmt);
                 strDisplayContent = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "CompanyInfo", "PromptionOn");
                 // The two email buttons and m_bPromptionOn always match each other. They are
                 // enabled only when PromptionOn is exactly "1".
