@@ -446,10 +446,11 @@ namespace CalbeNix
                     textBoxMsgLoadingOrderDB.Text = "Please select exporting database.";
                     return;
                 }
+            }
 
                 // Exports Categories first, then Items, each to a CSV in the app folder that is
-                // rebuilt every time. Any exception in one pass is swallowed and the next pass
-                // still runs.
+                // rebuilt every time. An exception in either pass is reported and ends the
+                // export.
                 for (int i = 0; i < 2; i++)
                 {
                     if (i == 0) // Categories first
@@ -475,9 +476,10 @@ namespace CalbeNix
                         File.Delete(textBoxItemTextFile.Text);
                     }
 
+                    StreamWriter sr = null;
                     try
                     {
-                        StreamWriter sr = new StreamWriter(@textBoxItemTextFile.Text, false, System.Text.Encoding.UTF8);
+                        sr = new StreamWriter(@textBoxItemTextFile.Text, false, System.Text.Encoding.UTF8);
                     
                         string tableName = "Categories";
                         if (radioButtonCategories.Checked)  tableName = "Categories";
@@ -618,10 +620,14 @@ namespace CalbeNix
 
                         }
 
-                    } catch (Exception)
-                    { }
+                    } catch (Exception ex)
+                    {
+                        if (sr != null) sr.Close();
+                        MessageBox.Show("Export error: " + ex.Message);
+                        textBoxMsgLoadingOrderDB.Text = "Exporting failed.";
+                        return;
+                    }
                 }
-            }
 
            textBoxMsgLoadingOrderDB.Text = "Exporting done...";
 		}
