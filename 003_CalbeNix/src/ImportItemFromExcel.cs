@@ -59,10 +59,9 @@ namespace CalbeNix
                     // iNumber starts at 0 and only grows, so every row is inserted.
                     if (iNumber >= 0)
                     {
-                        // The parsed spicy flag is passed as HasSideItem, the title as ItemCode
-                        // and the item code as OrderingNum; InsertRecord writes Spicy as 0
-                        // regardless.
-                        Boolean bReturn = InsertRecord(sItemName, sShortName, sDescription, int.Parse(sCategoryID), 1, fPrice, sImagePath, int.Parse(sSpicy), sTitle, int.Parse(sItemCode));
+                        // The parsed spicy flag is passed as Spicy, the title as ItemCode
+                        // and the item code as OrderingNum; HasSideItem is 0.
+                        Boolean bReturn = InsertRecord(sItemName, sShortName, sDescription, int.Parse(sCategoryID), 1, fPrice, sImagePath, 0, sTitle, int.Parse(sItemCode), int.Parse(sSpicy));
                         if (bReturn)
                         {
                             iTotalInsert++;
@@ -96,7 +95,7 @@ namespace CalbeNix
 
         //=================================================================
         public static Boolean InsertRecord(string ItemName,string ShortName,string Desc, int CategoryID, int Status, float Price,
-            string ImagePath, int HasSideItem, string ItemCode, int OrderingNum)
+            string ImagePath, int HasSideItem, string ItemCode, int OrderingNum, int Spicy)
         {
             // Any exception, from opening the database to the insert, is caught and reported as
             // false instead of being thrown.
@@ -110,7 +109,7 @@ namespace CalbeNix
                 // ForeignName gets the full item name; the reader later splits "foreign,local"
                 // names at the first comma.
                 string sForeignName = ItemName ;
-                int iSpicy = 0;
+                int iSpicy = Spicy;
                 string sDescription = "";
                 // An empty description is stored as "Not Available".
                 if (Desc.Length == 0)
