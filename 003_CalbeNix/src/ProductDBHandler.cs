@@ -140,8 +140,8 @@ namespace CalbeNix
 
 
         /// <summary>
-        /// Every visible category is listed once under every group, so 3 groups and 5 categories
-        /// give 15 entries, each carrying a group name that may not be its own.
+        /// Every visible category is listed once, under the group it belongs to, carrying that
+        /// group's name.
         /// </summary>
         public CategoryResult Get(int viewOption)
         {
@@ -150,7 +150,7 @@ namespace CalbeNix
             List<Category> newResult = new List<Category>();
             foreach (Group r in GetGroups(viewOption))
             {
-                foreach (Category c in GetCategories(viewOption))
+                foreach (Category c in GetCategoriesEx(viewOption, r.GroupName))
                 {
                     if (c.LoadingLevel != 0)
                     {
