@@ -245,6 +245,11 @@ namespace CalbeNix
                             strCategoryId = sheetItem.Cells[row3, 8].Value.ToString();
                         }
 
+                        if (string.IsNullOrEmpty(strCategoryId))
+                        {
+                            continue;
+                        }
+
                         if (strCategoryId != prevCategoryId)
                         {
                             prevCategoryId = strCategoryId;
@@ -255,8 +260,8 @@ namespace CalbeNix
                             // category. If a category shows up again later, it restarts at 30. A
                             // category with eleven or more rows reaches the next category's base:
                             // category 12 with eleven rows ends at 130, which is category 13's
-                            // first number. int.Parse throws on an empty or non-numeric id, and
-                            // nothing in this method catches it.
+                            // first number. A row with no id is skipped; int.Parse throws on a
+                            // non-numeric id, and nothing in this method catches it.
                             iCategoryCount = int.Parse(strCategoryId) * 10;
                         }
                         else
@@ -422,7 +427,7 @@ namespace CalbeNix
             Error_Msg = "";
             string strSource = "Provider=Microsoft.ACE.OLEDB.12.0; " +
                                        "Data Source=" + src + "; " +
-                                       "Excel 8.0; HDR=Yes;";
+                                       "Extended Properties=\"Excel 8.0;HDR=Yes\";";
 
             // These connections are opened outside the try block, so a missing file or missing
             // provider throws to the caller. MyConnection is never closed in the shown code.
@@ -557,7 +562,7 @@ namespace CalbeNix
         {
             string strSource = "Provider=Microsoft.ACE.OLEDB.12.0; " +
                                        "Data Source=" + source + "; " +
-                                       "Excel 8.0; HDR=Yes;";
+                                       "Extended Properties=\"Excel 8.0;HDR=Yes\";";
 
             OleDbConnection MyConnection = new OleDbConnection(strSource);
             MyConnection.Open();
@@ -616,7 +621,7 @@ namespace CalbeNix
         {
             string strSource = "Provider=Microsoft.ACE.OLEDB.12.0; " +
                                        "Data Source=" + source + "; " +
-                                       "Excel 8.0; HDR=Yes;";
+                                       "Extended Properties=\"Excel 8.0;HDR=Yes\";";
 
             OleDbConnection MyConnection = new OleDbConnection(strSource);
             MyConnection.Open();
@@ -683,7 +688,7 @@ namespace CalbeNix
         {
             string strSource = "Provider=Microsoft.ACE.OLEDB.12.0; " +
                                        "Data Source=" + source + "; " +
-                                       "Excel 8.0; HDR=Yes;";
+                                       "Extended Properties=\"Excel 8.0;HDR=Yes\";";
 
             OleDbConnection MyConnection = new OleDbConnection(strSource);
             MyConnection.Open();
@@ -1166,11 +1171,11 @@ namespace CalbeNix
                             strTest = sheetGroup.Cells[row, 1].Value.ToString();
                         }
 
-                        // Any row whose first cell contains "id", in any case, switches to the
-                        // mobile layout. The flag is never reset, so every later group row, and
-                        // the whole Categories and Items sheets, are read with the mobile column
-                        // positions. A data value such as "Kids" in column 1 flips it as well.
-                        if (strTest.ToLower().Contains("id"))
+                        // A header row whose first cell contains "id", in any case, switches to
+                        // the mobile layout. The flag is never reset, so every later group row,
+                        // and the whole Categories and Items sheets, are read with the mobile
+                        // column positions.
+                        if (row == 1 && strTest.ToLower().Contains("id"))
                         {
                             bImportMobile = true;
                         }
@@ -1410,6 +1415,11 @@ namespace CalbeNix
                         if (sheetItem.Cells[row3, iRead_Index].Value != null)
                         {
                             strCategoryId = sheetItem.Cells[row3, iRead_Index].Value.ToString();
+                        }
+
+                        if (string.IsNullOrEmpty(strCategoryId))
+                        {
+                            continue;
                         }
 
                         if (strCategoryId != prevCategoryId)
