@@ -248,6 +248,11 @@ namespace Tests
                     Ui.Press(pad, "OK");
                 });
                 Assert.Equal("Window table", note.Text);
+
+                // OK on an empty number pad adds one.
+                TouchList(main).Items[0].Selected = true;
+                With<FormNumPad>(() => Tap(main, "HandleAddFromTouchList", Ui.Get<Panel>(main, "OrderTouchPanel3").Controls["Add"]), pad => Ui.Press(pad, "OK"));
+                Assert.Equal(3f, Line(0).sGetItemQty());
             }
         }
 

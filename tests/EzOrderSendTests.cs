@@ -667,7 +667,14 @@ namespace Tests
                 string strMobile = (string)Ui.Call(main, "strFormatMobileOrderReceiptString", main.m_currentMobileOI, 0, 1, 0, 1, "", "", 0f, 0f);
                 Assert.Contains("Qty--\tName--\tPrice\r\n", strMobile);
                 Assert.Contains("*1-Rollo-3.25\r\n----------------------\r\n1-Sopa-4.5\r\n", strMobile);
+                Assert.Contains("Grand Total: $8.11\r\n", strMobile);
             }
+        }
+
+        [Fact]
+        public void PrintedCommentMasksACardNumberButItsLastFourDigits()
+        {
+            Assert.Equal("card xxxxxxxxxxxx3456 ok", BeiYangPOS.removeCCNumber("card 1234567890123456 ok"));
         }
 
         [Fact]

@@ -283,7 +283,7 @@ namespace Tests
         }
 
         [Fact]
-        public void UpdateSaveAppendsJsonToUpdateTxt()
+        public void UpdateSaveWritesJsonToUpdateTxt()
         {
             MakePackage();
             FormUpdate form = Show(new FormUpdate());
@@ -295,6 +295,9 @@ namespace Tests
 
             string strFile = Path.Combine(m_strPackage, "Update.txt");
             Assert.Equal("Check file in " + strFile, strMessage);
+            Assert.Equal(strJson, File.ReadAllText(strFile));
+            // A second Save replaces the file rather than adding to it.
+            MessageOf(() => Ui.PressNamed(form, "buttonSave"));
             Assert.Equal(strJson, File.ReadAllText(strFile));
         }
 
