@@ -24,7 +24,7 @@ CREATE TABLE TimeCard (
     IsDeprecated BOOLEAN DEFAULT 0
 );
 
--- The ID is the last column: bIsCouponIssued (DaldeRo/FormMainTab.4.cs) takes the coupon number
+-- The ID is the last column: bIsCouponIssued (FormMainTab.MembersAndBarcodeCoupons.cs) takes the coupon number
 -- from the last column of "select *".
 CREATE TABLE Coupon (
     MembershipID TEXT,

@@ -12,7 +12,7 @@ CREATE TABLE Groups (
 );
 
 -- Positions: 0 CategoryID, 1 CategoryName, 3 PictureURL, 6 LoadingLevel, 10 UseCategoryItemPrice
--- (DaldeRo/FormMainTab.cs, FormReportStatistic.cs); 0-9 as listed (003's CSV and Excel round trips).
+-- (FormMainTab.MenuFromDatabase.cs, FormReportStatistic.cs); 0-9 as listed (003's CSV and Excel round trips).
 CREATE TABLE Categories (
     CategoryID INTEGER PRIMARY KEY AUTOINCREMENT,
     CategoryName TEXT NOT NULL,
@@ -27,7 +27,7 @@ CREATE TABLE Categories (
     UseCategoryItemPrice BOOLEAN
 );
 
--- Positions 0-19 as listed (DaldeRo/FormMainTab.cs, FormMainTab.7.cs, FormReportStatistic.cs).
+-- Positions 0-19 as listed (FormMainTab.MenuFromDatabase.cs, FormMainTab.7.cs, FormReportStatistic.cs).
 CREATE TABLE Items (
     ItemID INTEGER PRIMARY KEY AUTOINCREMENT,
     ItemName TEXT NOT NULL,
@@ -52,7 +52,7 @@ CREATE TABLE Items (
 );
 
 -- Positions: 0 ID, 1 name, 2 foreign name, 3 section, 6 price, 7 OrderingNum, 8 back colour
--- (DaldeRo/FormMainTab.cs vBuildIngridentHashTblFromDB).
+-- (FormMainTab.MenuFromDatabase.cs vBuildIngridentHashTblFromDB).
 CREATE TABLE Ingrident (
     IngridentID INTEGER PRIMARY KEY AUTOINCREMENT,
     IngridentName TEXT NOT NULL,
@@ -66,7 +66,7 @@ CREATE TABLE Ingrident (
 );
 
 -- Positions: 0 ID, 1 name, 2 price, 4 CategoryID, 5 ItemID, 7 foreign name, 8 OrderingNum,
--- 9 back colour (DaldeRo/FormMainTab.cs vBuildSideItemHashTblFromDB; 003 reads 0-5).
+-- 9 back colour (FormMainTab.MenuFromDatabase.cs vBuildSideItemHashTblFromDB; 003 reads 0-5).
 CREATE TABLE SideItems (
     SideItemID INTEGER PRIMARY KEY AUTOINCREMENT,
     SideItemName TEXT NOT NULL,
