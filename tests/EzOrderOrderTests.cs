@@ -372,7 +372,7 @@ namespace Tests
         [Fact]
         public void TotalsShowSubtotalTaxFromTheSettingsAndTotalAsLinesChange()
         {
-            // The rate of the sign-in's settings, a percentage (FormMainTab.5.cs:259).
+            // The rate of the sign-in's settings, a percentage (FormMainTab.Load.cs:259).
             Form1.m_clientLoginInfo.TaxRate = 8;
             try
             {

@@ -3,7 +3,7 @@
 -- Types: AutoNumber -> INTEGER PRIMARY KEY AUTOINCREMENT, Long -> INTEGER, Currency/Single -> REAL,
 -- Text/Memo -> TEXT, Date/Time -> DATETIME (ISO text yyyy-MM-dd HH:mm:ss), Yes/No -> BOOLEAN.
 
--- Read by name (FormMainTab.19.cs vGetZipCodeAddress; 003 Form1.4.cs buttonLoad_Click).
+-- Read by name (FormMainTab.AddressesAndReload.cs vGetZipCodeAddress; 003 Form1.4.cs buttonLoad_Click).
 CREATE TABLE Street (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     Street TEXT,

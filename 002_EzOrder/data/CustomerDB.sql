@@ -3,7 +3,7 @@
 -- Types: AutoNumber -> INTEGER PRIMARY KEY AUTOINCREMENT, Long -> INTEGER, Currency/Single -> REAL,
 -- Text/Memo -> TEXT, Date/Time -> DATETIME (ISO text yyyy-MM-dd HH:mm:ss), Yes/No -> BOOLEAN.
 
--- Read by name (FormMainTab.6.cs bBuildActiveEmployeeFromDB). UserName is the server ID on orders;
+-- Read by name (FormMainTab.LoginAndGroups.cs bBuildActiveEmployeeFromDB). UserName is the server ID on orders;
 -- PassCode is the 4-digit login code; SecurityLevel 0 = plain user, non-zero = may use Setup.
 CREATE TABLE Employees (
     EmployeeId INTEGER PRIMARY KEY AUTOINCREMENT,

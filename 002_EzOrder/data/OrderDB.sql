@@ -27,7 +27,7 @@ CREATE TABLE Categories (
     UseCategoryItemPrice BOOLEAN
 );
 
--- Positions 0-19 as listed (FormMainTab.MenuFromDatabase.cs, FormMainTab.7.cs, FormReportStatistic.cs).
+-- Positions 0-19 as listed (FormMainTab.MenuFromDatabase.cs, FormMainTab.GridStylesAndItemList.cs, FormReportStatistic.cs).
 CREATE TABLE Items (
     ItemID INTEGER PRIMARY KEY AUTOINCREMENT,
     ItemName TEXT NOT NULL,
@@ -80,7 +80,7 @@ CREATE TABLE SideItems (
     BackColor TEXT
 );
 
--- Positions 0-21 as listed (FormMainTab.14.cs vBuildOrderInformation: 5 OrderType, 6 PayBy,
+-- Positions 0-21 as listed (FormMainTab.OldOrders.cs vBuildOrderInformation: 5 OrderType, 6 PayBy,
 -- 10 total, 11 tip, 12 Paid, 14 tax, 15 discount %, 20 amount off). PayBy 4 = unknown.
 CREATE TABLE Orders (
     OrderID INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -122,7 +122,7 @@ CREATE TABLE OrderDetails (
     Status INTEGER DEFAULT 1
 );
 
--- Position 0 is the ID (FormMainTab.19.cs GetCreditCardSaleID).
+-- Position 0 is the ID (FormMainTab.AddressesAndReload.cs GetCreditCardSaleID).
 CREATE TABLE CreditCard (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     OrderNum INTEGER,
