@@ -10,7 +10,7 @@ namespace Tests
 {
     public class MenuEditorTests
     {
-        // Clicks one of EzOrderTool's Database-tab buttons (Form1.4.cs:869-912) and, once its
+        // Clicks one of EzOrderTool's Database-tab buttons (Form1.DatabaseImportExport.cs:869-912) and, once its
         // editor is up, runs act on the editor's grid and closes the editor.
         private static void vEditFromButton(string strButtonHandler, Action<FormTableEditor, DataGridView> act)
         {

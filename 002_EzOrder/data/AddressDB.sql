@@ -3,14 +3,14 @@
 -- Types: AutoNumber -> INTEGER PRIMARY KEY AUTOINCREMENT, Long -> INTEGER, Currency/Single -> REAL,
 -- Text/Memo -> TEXT, Date/Time -> DATETIME (ISO text yyyy-MM-dd HH:mm:ss), Yes/No -> BOOLEAN.
 
--- Read by name (FormMainTab.AddressesAndReload.cs vGetZipCodeAddress; 003 Form1.4.cs buttonLoad_Click).
+-- Read by name (FormMainTab.AddressesAndReload.cs vGetZipCodeAddress; 003 Form1.DatabaseImportExport.cs buttonLoad_Click).
 CREATE TABLE Street (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     Street TEXT,
     ZipCode TEXT
 );
 
--- Same table as in the customer database (003 Form1.4.cs buttonLoadToCustDB_Click).
+-- Same table as in the customer database (003 Form1.DatabaseImportExport.cs buttonLoadToCustDB_Click).
 CREATE TABLE Customers (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     UserName TEXT,
@@ -33,7 +33,7 @@ CREATE TABLE Customers (
     HistoryOrderTotal REAL DEFAULT 0
 );
 
--- Exported whole as CSV by 003 (Form1.5.cs exportAdeloCustomerDB); columns are not read by name.
+-- Exported whole as CSV by 003 (Form1.UploadBackupAndExcel.cs exportAdeloCustomerDB); columns are not read by name.
 CREATE TABLE CustomerFiles (
     ID INTEGER PRIMARY KEY AUTOINCREMENT,
     CustomerName TEXT,
@@ -43,7 +43,7 @@ CREATE TABLE CustomerFiles (
     CustomerZipCode TEXT
 );
 
--- Same table as in the order database (003 Form1.5.cs buttonExportCustomerData_Click).
+-- Same table as in the order database (003 Form1.UploadBackupAndExcel.cs buttonExportCustomerData_Click).
 CREATE TABLE Items (
     ItemID INTEGER PRIMARY KEY AUTOINCREMENT,
     ItemName TEXT,
