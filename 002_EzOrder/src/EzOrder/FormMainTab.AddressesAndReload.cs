@@ -489,7 +489,7 @@ namespace EzOrder
 
         private void vHandleMemberShip(string scanData)
         {
-            tabControl1.SelectedIndex = 1;
+            tabControl1.SelectedIndex = TAB_CUSTOMER;
             if (scanData.StartsWith("*") && (scanData.Length == 9))
             {
                 comboBoxMatch.SelectedIndex = 4;

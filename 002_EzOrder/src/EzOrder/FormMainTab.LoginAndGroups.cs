@@ -55,7 +55,7 @@ namespace EzOrder
         {
             if (m_bAlwaysShowLoginScreen)
             {
-                tabControl1.SelectedIndex = 0;
+                tabControl1.SelectedIndex = TAB_LOGIN;
                 if (bShow == false)
                 {
                     pictureBox2.Visible = true;

@@ -1009,7 +1009,7 @@ namespace EzOrder
                                             // only when no order is in progress.
                                             if (alOrder.Count == 0)
                                             {
-                                                tabControl1.SelectedIndex = 1;
+                                                tabControl1.SelectedIndex = TAB_CUSTOMER;
                                             }
                                         }
                                         else

@@ -430,17 +430,17 @@ namespace EzOrder
                 {
                     // Setting SelectedIndex raises this handler again for tab 0, which does
                     // nothing past this point.
-                    tabControl1.SelectedIndex = 0;
+                    tabControl1.SelectedIndex = TAB_LOGIN;
                     return;
                 }
 
-                if (tabControl1.SelectedIndex == 0)
+                if (tabControl1.SelectedIndex == TAB_LOGIN)
                 {
                 }
 
-                else if (tabControl1.SelectedIndex == 1) // customers info
+                else if (tabControl1.SelectedIndex == TAB_CUSTOMER) // customers info
                 {
-                    m_iCurrentTabID = 1;
+                    m_iCurrentTabID = TAB_CUSTOMER;
                     panelCustomerViewer.Visible = true;
                     comboBoxMatch.DataSource = arrCustSearchOption;
                     if (alOrder.Count > 0)
@@ -453,7 +453,7 @@ namespace EzOrder
                     // When coming back from the customer tab with a customer selected, an empty
                     // order takes that phone number; an order already in progress keeps the name
                     // saved when the customer tab was opened.
-                    if (((m_iCurrentTabID == 1) && (labelIDvalue.Text != "")) && (textBoxPhoneNo.Text != ""))
+                    if (((m_iCurrentTabID == TAB_CUSTOMER) && (labelIDvalue.Text != "")) && (textBoxPhoneNo.Text != ""))
                     {
                         if (alOrder.Count == 0)
                         {

@@ -321,7 +321,7 @@ namespace EzOrder
             }
             m_PreSetOrderType = -1;
             vSetLoginRadioButtonBackColor(0);
-            tabControl1.SelectedIndex = 0;
+            tabControl1.SelectedIndex = TAB_LOGIN;
         }
 
         /// <summary>
