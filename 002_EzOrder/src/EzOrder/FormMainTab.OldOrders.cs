@@ -608,7 +608,6 @@ namespace EzOrder
 				string updatedCustomerID = m_OldOI.strGetCustomerID();
 				string updatedServerID = m_OldOI.strGetServerID();
 				string updatedOrderDateTime = m_OldOI.strGetOrderDateTime();
-				int updatedPayBy = m_OldOI.iGetPayBy();	
 				string updatedCreditCardNo = m_OldOI.strGetCreditNo();
 				string updatedCardExpireDate = m_OldOI.strGetCardExpireDate();
 				bool updatedPaid = false;

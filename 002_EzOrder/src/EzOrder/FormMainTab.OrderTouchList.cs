@@ -118,7 +118,7 @@ namespace EzOrder
 
                     item.SubItems.Add(strProdName);
 
-                    sQty = (float)newOrder.sGetItemQty();
+                    sQty = newOrder.sGetItemQty();
                     item.SubItems.Add(sQty.ToString());
 
                     float sPrice = newOrder.sGetItemPrice() * newOrder.sGetItemQty();
@@ -163,7 +163,7 @@ namespace EzOrder
 
                     item.SubItems.Add(strProdName);
 
-                    sQty = (float)newOrder.sGetItemQty();
+                    sQty = newOrder.sGetItemQty();
                     item.SubItems.Add(sQty.ToString());
 
                     float sPrice = newOrder.sGetItemPrice() * newOrder.sGetItemQty();
