@@ -18,8 +18,7 @@ namespace ZendeTo
 
         private void buttonUpdateJson_Click(object sender, EventArgs e)
         {
-            bool flag = Directory.Exists(this.textBoxPath.Text);
-            if (flag)
+            if (Directory.Exists(this.textBoxPath.Text))
             {
                 UpdatePackageResult updatePackageResult = new UpdatePackageResult();
                 updatePackageResult.FolderName = this.textBoxPath.Text;
@@ -27,45 +26,43 @@ namespace ZendeTo
                 string[] files = Directory.GetFiles(this.textBoxPath.Text);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string text = files[i];
-                    int num = text.LastIndexOf(Path.DirectorySeparatorChar);
-                    string value = text.Substring(num + 1);
+                    string strFile = files[i];
+                    int iSlash = strFile.LastIndexOf(Path.DirectorySeparatorChar);
+                    string strFileName = strFile.Substring(iSlash + 1);
                     UpdateFile item = new UpdateFile
                     {
-                        SoruceFile = this.textBox1.Text + value,
-                        DestinationPath = this.textBox2.Text + value
+                        SoruceFile = this.textBox1.Text + strFileName,
+                        DestinationPath = this.textBox2.Text + strFileName
                     };
                     updatePackageResult.ProgramFiles.Add(item);
                 }
                 string[] directories = Directory.GetDirectories(this.textBoxPath.Text);
                 for (int i = 0; i < directories.Length; i++)
                 {
-                    string text2 = directories[i];
-                    string[] files2 = Directory.GetFiles(text2);
-                    for (int j = 0; j < files2.Length; j++)
+                    string strFolder = directories[i];
+                    string[] folderFiles = Directory.GetFiles(strFolder);
+                    for (int j = 0; j < folderFiles.Length; j++)
                     {
-                        string text3 = files2[j];
-                        int num2 = text3.LastIndexOf(Path.DirectorySeparatorChar);
-                        string value2 = text3.Substring(num2 + 1);
+                        string strFile = folderFiles[j];
+                        int iSlash = strFile.LastIndexOf(Path.DirectorySeparatorChar);
+                        string strFileName = strFile.Substring(iSlash + 1);
                         UpdateFile updateFile = new UpdateFile();
-                        int num3 = text2.LastIndexOf(Path.DirectorySeparatorChar);
-                        string value3 = text2.Substring(num3 + 1);
-                        updateFile.SoruceFile = this.textBox1.Text + value3 + "/" + value2;
-                        string text4 = value3;
-                        bool flag2 = this.bGetReplaceFolder(ref text4);
-                        if (flag2)
+                        int iFolderSlash = strFolder.LastIndexOf(Path.DirectorySeparatorChar);
+                        string strFolderName = strFolder.Substring(iFolderSlash + 1);
+                        updateFile.SoruceFile = this.textBox1.Text + strFolderName + "/" + strFileName;
+                        string strDestFolder = strFolderName;
+                        if (this.bGetReplaceFolder(ref strDestFolder))
                         {
-                            updateFile.DestinationPath = (text4.Contains(":") ? text4 : this.textBox2.Text + text4) + "\\" + value2;
+                            updateFile.DestinationPath = (strDestFolder.Contains(":") ? strDestFolder : this.textBox2.Text + strDestFolder) + "\\" + strFileName;
                         }
                         else
                         {
-                            updateFile.DestinationPath = this.textBox2.Text + value3 + "\\" + value2;
+                            updateFile.DestinationPath = this.textBox2.Text + strFolderName + "\\" + strFileName;
                         }
                         updatePackageResult.ProgramFiles.Add(updateFile);
                     }
                 }
-                string textBoxJson = JsonConvert.SerializeObject(updatePackageResult);
-                this.textBoxJson.Text = textBoxJson;
+                this.textBoxJson.Text = JsonConvert.SerializeObject(updatePackageResult);
             }
         }
 
@@ -73,8 +70,7 @@ namespace ZendeTo
         {
             using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                bool flag = folderBrowserDialog.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(folderBrowserDialog.SelectedPath);
-                if (flag)
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(folderBrowserDialog.SelectedPath))
                 {
                     this.textBoxPath.Text = folderBrowserDialog.SelectedPath;
                 }
@@ -89,16 +85,14 @@ namespace ZendeTo
         private bool bGetReplaceFolder(ref string dir)
         {
             bool result = false;
-            bool flag = dir.Contains("+");
-            if (flag)
+            if (dir.Contains("+"))
             {
-                int num = dir.IndexOf("+");
-                dir = dir.Substring(num - 1);
+                int iPlus = dir.IndexOf("+");
+                dir = dir.Substring(iPlus - 1);
                 dir = dir.Replace("+", ":\\");
                 result = true;
             }
-            bool flag2 = dir.Contains("-");
-            if (flag2)
+            if (dir.Contains("-"))
             {
                 dir = dir.Replace("-", "\\");
                 result = true;
@@ -108,12 +102,11 @@ namespace ZendeTo
 
         private void buttonSave_Click(object sender, EventArgs e)
         {
-            string text = this.textBoxPath.Text + "/Update.txt";
-            File.WriteAllText(text, this.textBoxJson.Text);
-            bool flag = File.Exists(text);
-            if (flag)
+            string strUpdateFile = this.textBoxPath.Text + "/Update.txt";
+            File.WriteAllText(strUpdateFile, this.textBoxJson.Text);
+            if (File.Exists(strUpdateFile))
             {
-                MessageBox.Show("Check file in " + text);
+                MessageBox.Show("Check file in " + strUpdateFile);
             }
         }
 
