@@ -19,7 +19,7 @@ namespace Tests
     {
         private static readonly string DbFolder = Path.Combine(TestData.AppDir, "Database");
         private static readonly string ToolDataDir = Path.GetFullPath(Path.Combine(TestData.AppDir, "..", "..", "003_CalbeNix", "data"));
-        private static readonly Type Sample5 = typeof(CalbeNix.Form1).Assembly.GetType("CalbeNix.Sample5");
+        private static readonly Type MenuExcel = typeof(CalbeNix.Form1).Assembly.GetType("CalbeNix.MenuExcel");
 
         /// <summary>A new order database with the shipped schema and no rows.</summary>
         private static string EmptyOrderDB(string strFile)
@@ -375,7 +375,7 @@ namespace Tests
                         new[] { "1", "A", "", "1", "TRUE", "6.95", "1", "", "", "", "Yes" },
                         new[] { "2", "B", "", "1", "False", "", "true", "", "", "", "true" } });
             string strNew = EmptyOrderDB(Path.Combine(TestData.AppDir, "Flags.mdb"));
-            Assert.Equal("", Ui.Call(Sample5, "RunImportFromExcel", strBook, strNew));
+            Assert.Equal("", Ui.Call(MenuExcel, "RunImportFromExcel", strBook, strNew));
             Assert.Equal("A|1|6.95|0|0\nB|0|0.0|1|1", TestData.Sql(strNew, "SELECT ItemName, Spicy, UnitPrice, Status, NonTaxable FROM Items ORDER BY ItemID;"));
         }
 
@@ -392,7 +392,7 @@ namespace Tests
                         new[] { "501", "Corn Soup", "Corn", "Sopas", "Sweet", "5", "", "4", "true" },
                         new[] { "502", "Broth", "Broth", "Sopas", "", "4", "", "4", "" } });
             string strNew = EmptyOrderDB(Path.Combine(TestData.AppDir, "Plain.mdb"));
-            Assert.Equal("", Ui.Call(Sample5, "RunImportFromExcel", strBook, strNew));
+            Assert.Equal("", Ui.Call(MenuExcel, "RunImportFromExcel", strBook, strNew));
             Assert.Equal("Dinner|Evening|dinner.png", TestData.Sql(strNew, "SELECT GroupName, Description, PictureURL FROM Groups;"));
             Assert.Equal("Sopas,Soups|Sopas,Soups|Dinner|3|1|8|22|1234567", TestData.Sql(strNew, "SELECT CategoryName, Description, GroupName, PositionID, LoadingLevel, LoadingTimeStart, LoadingTimeEnd, LoadingDay FROM Categories;"));
             Assert.Equal("Sopas,Corn Soup|Corn|Sweet|4|1|40|501\nSopas,Broth|Broth||4|0|41|502", TestData.Sql(strNew, "SELECT ItemName, ShortName, Description, CategoryID, Spicy, OrderingNum, ItemCode FROM Items ORDER BY ItemID;"));

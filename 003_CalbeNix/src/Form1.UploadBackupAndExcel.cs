@@ -804,7 +804,7 @@ namespace CalbeNix
              File.Copy(templateExcelDoc, strNewFile, true);
 
              string MyDBfile = WIN32Wrapper.GetINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "OrderDatabase");
-             Sample5.RunExportToExcel(strNewFile, MyDBfile);
+             MenuExcel.RunExportToExcel(strNewFile, MyDBfile);
             
              MessageBox.Show("Export database to excel finished:" + strNewFile);
              Cursor = Cursors.Default;
@@ -837,7 +837,7 @@ namespace CalbeNix
                 // with the same name.
                 File.Copy(sampleOrderDB, strNewFilePathName, true);
 
-                string returnResult = Sample5.RunImportFromExcel(excelFileAbsFileName, strNewFilePathName);
+                string returnResult = MenuExcel.RunImportFromExcel(excelFileAbsFileName, strNewFilePathName);
                 // An empty string means success. Only then is the INI pointed at the new database.
                 if (returnResult == "")
                 {

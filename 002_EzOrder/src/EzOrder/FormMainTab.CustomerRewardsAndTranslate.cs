@@ -758,7 +758,7 @@ namespace EzOrder
 				var BaseOrderDB = m_AppPath + "/Database/OrderDB_default.mdb";
 				File.Copy(BaseOrderDB, newDB, true);
 
-				var Cmsg = Sample5.RunImportByList(newDB, form._GroupList, form._CategoryList, form._ItemList, 0);
+				var Cmsg = MenuExcel.RunImportByList(newDB, form._GroupList, form._CategoryList, form._ItemList, 0);
 				if (Cmsg == "") {
 					// The INI file is pointed at the new database only when the import returns an
 					// empty message. The new database is used after a restart.
@@ -790,7 +790,7 @@ namespace EzOrder
 					var BaseOrderDB = m_AppPath + "/Database/OrderDB_default.mdb";
 					File.Copy(BaseOrderDB, newDB, true);
 
-					var Cmsg = Sample5.RunImportByEpplus(filepath, newDB);
+					var Cmsg = MenuExcel.RunImportByEpplus(filepath, newDB);
 					if (Cmsg == "") {
 						WIN32Wrapper.WriteINIValue(m_AppPath + INI_FILE_NAME, "SystemSetting", "OrderDatabase", newDB);
 

@@ -12,7 +12,7 @@ namespace CalbeNix
     /// Error_Msg is shared static state, so two imports running at once overwrite each other's
     /// error text.
     /// </summary>
-    class Sample5
+    class MenuExcel
     {
         public static string Error_Msg { get; set; }
 
@@ -422,7 +422,7 @@ namespace CalbeNix
         /// Imports only the Item sheet through the ACE provider. It always returns "". Errors are
         /// left in Error_Msg.
         /// </summary>
-        public static string RunSample5(string src, string dest)
+        public static string RunImportItemSheet(string src, string dest)
         {
             Error_Msg = "";
             string strSource = "Provider=Microsoft.ACE.OLEDB.12.0; " +
@@ -764,7 +764,7 @@ namespace CalbeNix
                         bool result = false;
                         // By the parameter order of InsertItemRecord, strNonTaxable is written to
                         // the Spicy column and strExcelGroup to ItemCode. strDesc and strShortName
-                        // also swap places, as in RunSample5.
+                        // also swap places, as in RunImportItemSheet.
                         result = InsertItemRecord(dest, strName, strDesc, strShortName, strCategoryId, "1", fUnitPrice, strImagePath, hasSideItem, strExcelGroup, strOrderingNum, strNonTaxable);
                         if (result)
                         {

@@ -14,7 +14,7 @@ namespace EzOrder
     /// tab-separated lists and the Access database. Each insert helper opens and closes its own
     /// connection, so a failed row does not undo rows inserted before it.
     /// </summary>
-    class Sample5
+    class MenuExcel
     {
         /// <summary>
         /// Shared by every method here and overwritten on each failure, so after a run it holds
@@ -27,7 +27,7 @@ namespace EzOrder
         /// by category on the way. It always returns an empty string; failures are reported through
         /// Error_Msg and the console.
         /// </summary>
-        public static string RunSample5(string src, string dest)
+        public static string RunImportItemSheet(string src, string dest)
         {
             Error_Msg = "";
             // HDR=Yes makes the provider treat the first sheet row as column names, so the reader
