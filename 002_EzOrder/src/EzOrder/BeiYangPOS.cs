@@ -1246,11 +1246,7 @@ namespace EzOrder
                             }
                             if (digitnumber >= 12)
                             {
-                                strReturn = strReturn + "xxxx";
-                                for (int j = i + 4; j <= i + 11; j++)
-                                {
-                                    strReturn = strReturn + "x";
-                                }
+                                strReturn = strReturn + "xxxxxxxxxxxx";
                             }
                             else
                             {
