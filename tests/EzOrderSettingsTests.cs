@@ -261,20 +261,26 @@ namespace Tests
         }
 
         [Fact]
-        public void ResetPutsTheDefaultDatabasesInPlace()
+        public void ResetAsksThePinAndPutsTheDefaultDatabasesInPlaceAfterABackup()
         {
             TestData.Reset();
             MakeTemplate(Path.Combine(TestData.AppDir, "OrderDB_default.mdb"), "OrderDB.sql");
             MakeTemplate(Path.Combine(TestData.AppDir, "CustomerDB_default.mdb"), "CustomerDB.sql", "CustomerDB.seed.sql");
             TestData.Sql(TestData.CustomerDB, "INSERT INTO Employees (UserName, PassCode, FirstName, LastName, SecurityLevel, Status) VALUES ('Extra', '2222', 'Eve', 'Example', 0, 1);");
+            TestData.SetIni("No Login Security PIN", CW_Encrypt.Encrypt(PIN));
+            File.Delete(Path.Combine(TestData.AppDir, "Customer-" + Today + ".mdb"));
             using (FormMainTab main = StartOnSettingTab())
             {
-                List<string> said = Answer(() => Ui.Click(main, "buttonResetDb_Click"), null, "Yes");
+                Assert.Equal(new[] { "Invalid PIN Number" }, Answer(() => Ui.Click(main, "buttonResetDb_Click"), "1111"));
+                Assert.Equal("3", TestData.Sql(TestData.CustomerDB, "SELECT COUNT(*) FROM Employees;"));
+
+                List<string> said = Answer(() => Ui.Click(main, "buttonResetDb_Click"), PIN, "Yes");
 
                 Assert.Equal(new[] { "Reset database will lose all records, are you sure to reset it?" }, said);
             }
             Assert.Equal("0", TestData.Sql(TestData.OrderDB, "SELECT COUNT(*) FROM Items;"));
             Assert.Equal("2", TestData.Sql(TestData.CustomerDB, "SELECT COUNT(*) FROM Employees;"));
+            Assert.Equal("3", TestData.Sql(Path.Combine(TestData.AppDir, "Customer-" + Today + ".mdb"), "SELECT COUNT(*) FROM Employees;"));
         }
 
         [Fact]

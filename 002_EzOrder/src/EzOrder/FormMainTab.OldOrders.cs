@@ -1107,6 +1107,14 @@ namespace EzOrder
 
         private void buttonResetDb_Click(object sender, EventArgs e)
         {
+            FormNumPad formNumPad = new FormNumPad();
+            formNumPad.m_strEntry = "";
+            formNumPad.m_Title = "Enter PIN number";
+            if (formNumPad.ShowDialog() != DialogResult.OK || m_NoLoginSecurityPIN != formNumPad.m_strEntry)
+            {
+                MessageBox.Show("Invalid PIN Number");
+                return;
+            }
             string strOrderDBPath = textBoxOrderDBpath.Text;
             string strCustomerDBPath = textBoxCustomerDBpath.Text;
             string strDefaultOrderDBPath = "";
@@ -1126,13 +1134,13 @@ namespace EzOrder
             {
                 int i = strOrderDBPath.LastIndexOf(Path.DirectorySeparatorChar);
                 string strOrderBackupPath = strOrderDBPath.Substring(0, i + 1) + "Order-" + dt + ".mdb";
-                // Reset copies OrderDB_default.mdb from the same folder over the live database.
-                // The backup path built above is not written, so no backup is made before the
-                // overwrite.
+                // Reset copies OrderDB_default.mdb from the same folder over the live database,
+                // after a backup of it with today's date, as Backup makes.
                 strDefaultOrderDBPath = strOrderDBPath.Substring(0, i + 1) + "OrderDB_default.mdb";
 
                 if (File.Exists(strDefaultOrderDBPath))
                 {
+                    File.Copy(strOrderDBPath, strOrderBackupPath, true);
                     File.Copy(strDefaultOrderDBPath, strOrderDBPath, true);
                 }
                 else
@@ -1153,6 +1161,7 @@ namespace EzOrder
 
                 if (File.Exists(strDefaultCustomerDBPath))
                 {
+                    File.Copy(strCustomerDBPath, strCustomerBackupPath, true);
                     File.Copy(strDefaultCustomerDBPath, strCustomerDBPath, true);
                 }
                 else
