@@ -372,6 +372,35 @@ namespace Tests
         }
 
         [Fact]
+        public void ReportGroupsAndUnpaidListAreReadWhileAnotherCallHoldsTheConnectionFlag()
+        {
+            using (FormMainTab main = OpenDay("Manager", "1234"))
+            {
+                TestData.Sql(TestData.OrderDB, "INSERT INTO Orders (OrderID, ServerID, ServiceTable, OrderDateTime, OrderTotal, Paid) VALUES (201, 'Server', 'Table 1', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 10, 0);");
+                FormQuickUpdate quick = new FormQuickUpdate();
+                quick.m_ptMainTab = main;
+                quick.vBuildServerOrderListTblStyle();
+                int iGroups = main.m_GroupList.Count;
+                // The split by amounts holds the flag while its cashier is open.
+                FormMainTab.m_bOneDBConnOpened = true;
+                try
+                {
+                    Assert.Equal(1, (int)Ui.Call(main, "iBuildServerOrderListFromDB"));
+                    Ui.Call(main, "vQueryGroupListFromDB");
+                    Assert.Equal(2 * iGroups, main.m_GroupList.Count);
+                    Ui.Click(main, "buttonDailyStatistic_Click");
+                }
+                finally
+                {
+                    FormMainTab.m_bOneDBConnOpened = false;
+                    quick.Dispose();
+                }
+                Assert.Contains("Total:$50.70", ReadOut("Report1.txt"));
+                Application.OpenForms.OfType<FormReport>().Single().Close();
+            }
+        }
+
+        [Fact]
         public void MenuStatisticsByCategoryItemAndTotalArePrinted()
         {
             using (FormMainTab main = OpenDay("Manager", "1234"))

@@ -282,11 +282,16 @@ namespace Tests
         [Fact]
         public void SplitByAmountsPaysTheWholeOrderAndTheCalculatorSharesATotal()
         {
-            using (FormMainTab main = OpenWith())
+            // Display language 1 shows a name with no comma whole.
+            TestData.Reset("Display Language Option", "1");
+            Sql("UPDATE Items SET ItemName='Beef Noodles' WHERE ItemID=4;");
+            using (FormMainTab main = EzOrderStartTests.ShowLicensed())
             {
+                EzOrderStartTests.Login(main, "Manager", "1234");
                 int iOrder = AddOrder(23f, "4:2");
                 EzOrderStartTests.ToTab(main, "TAB_ORDER_MGR");
                 Run(() => Ui.Click(main, "buttonSplitAmount_Click"), Pad(iOrder));
+                Assert.Equal(new[] { "1xBeef Noodles", "1xBeef Noodles" }, SplitLines(main, "listViewSplitOrder"));
                 Ui.Get<TextBox>(main, "textBoxSplitAmontCash").Text = "10";
                 Ui.Get<TextBox>(main, "textBoxSplitAmontCheck").Text = "";
                 Ui.Get<TextBox>(main, "textBoxSplitAmontCredit").Text = "13";

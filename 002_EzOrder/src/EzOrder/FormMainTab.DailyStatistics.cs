@@ -317,21 +317,15 @@ namespace EzOrder
 
 			OleDbCommand myCommand = null;
 			OleDbConnection myConnection = null;
-			if (!m_bOneDBConnOpened)
-			{
-				myConnection = new OleDbConnection(m_connStrOrderDB);
-				myCommand = new OleDbCommand(strCommand, myConnection);
-				// The LIKE pattern is the order date followed by %, so every order whose
-				// OrderDateTime text starts with that date is matched, whatever its time.
-				myCommand.Parameters.AddWithValue("?", m_strOrderDate + "%");
-			}
+			myConnection = new OleDbConnection(m_connStrOrderDB);
+			myCommand = new OleDbCommand(strCommand, myConnection);
+			// The LIKE pattern is the order date followed by %, so every order whose
+			// OrderDateTime text starts with that date is matched, whatever its time.
+			myCommand.Parameters.AddWithValue("?", m_strOrderDate + "%");
 
 			try
 			{
-				if (!m_bOneDBConnOpened)
-				{
-					myConnection.Open();
-				}
+				myConnection.Open();
 				OleDbDataReader myReader = myCommand.ExecuteReader();
 				while (myReader.Read())
 				{
@@ -514,19 +508,16 @@ namespace EzOrder
 
 				}
 				myReader.Close();
-				if (!m_bOneDBConnOpened)
-					myConnection.Close();
+				myConnection.Close();
 			}
 			catch (OleDbException ODBe)
 			{
 				String StrMessage = ODBe.Message;
-				if (!m_bOneDBConnOpened)
-					myConnection.Close();
+				myConnection.Close();
 				return;
 			}
 
-			if (!m_bOneDBConnOpened)
-				myConnection.Close();
+			myConnection.Close();
 
 			String strGran1 = String.Format("{0:c}", sGrandDisTotal);
 			// Start Report

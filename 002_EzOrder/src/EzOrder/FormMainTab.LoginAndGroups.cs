@@ -857,18 +857,12 @@ namespace EzOrder
             OleDbCommand myCommand = null;
             OleDbConnection myConnection = null;
 
-            if (m_bOneDBConnOpened == false)
-            {
-                myConnection = new OleDbConnection(m_connStrOrderDB);
-                myCommand = new OleDbCommand(sqlSelectStatement, myConnection);
-            }
+            myConnection = new OleDbConnection(m_connStrOrderDB);
+            myCommand = new OleDbCommand(sqlSelectStatement, myConnection);
 
             try
             {
-                if (m_bOneDBConnOpened == false)
-                {
-                    myConnection.Open();
-                }
+                myConnection.Open();
                 OleDbDataReader r = myCommand.ExecuteReader();
 
                 while (r.Read())
@@ -889,27 +883,18 @@ namespace EzOrder
                     m_GroupList.Add(strGroupName);
                 }
                 r.Close();
-                if (m_bOneDBConnOpened == false)
-                {
-                    myConnection.Close();
-                }
+                myConnection.Close();
             }
             catch (System.Data.OleDb.OleDbException exDB)
             {
                 String strErrMessage = exDB.Message;
                 Form1.vAddLogRecord("vQueryGroupList error:OleDbException");
                 Form1.vAddLogRecord(strErrMessage);
-                if (m_bOneDBConnOpened == false)
-                {
-                    myConnection.Close();
-                }
+                myConnection.Close();
                 return;
             }
 
-            if (m_bOneDBConnOpened == false)
-            {
-                myConnection.Close();
-            }
+            myConnection.Close();
         }
 
         private void vBuildGroupButtonList()

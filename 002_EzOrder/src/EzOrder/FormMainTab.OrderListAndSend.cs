@@ -142,8 +142,8 @@ namespace EzOrder
                     }
                     strItemName = o.strGetItemName();
                     // The part before the last comma is used as the order name; if there is no
-                    // comma past position 0, strItemOrderName is left empty. For "Soup,Tom" the
-                    // order name is "Soup".
+                    // comma past position 0, strItemOrderName is left empty and option 1 shows the
+                    // whole name. For "Soup,Tom" the order name is "Soup".
                     strItemOrderName = "";
                     idx = strItemName.LastIndexOf(symbolComma);
                     if (idx > 0)
@@ -164,7 +164,7 @@ namespace EzOrder
                     }
                     else if (m_iDisplayLanguageOption == 1)
                     {
-                        strItemName = strItemOrderName;
+                        strItemName = (idx > 0) ? strItemOrderName : strItemName;
                     }
                     else
                     {
@@ -240,7 +240,7 @@ namespace EzOrder
                     }
                     else if (m_iDisplayLanguageOption == 1)
                     {
-                        strItemName = strItemOrderName;
+                        strItemName = (idx > 0) ? strItemOrderName : strItemName;
                     }
                     else
                     {

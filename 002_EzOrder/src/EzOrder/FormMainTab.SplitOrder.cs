@@ -77,27 +77,21 @@ namespace EzOrder
             float num4 = 0f;
             OleDbCommand selectCommand = null;
             OleDbConnection connection = null;
-            if (!m_bOneDBConnOpened)
+            connection = new OleDbConnection(this.m_connStrOrderDB);
+            selectCommand = new OleDbCommand(str, connection);
+            // The date filter matches on prefix: today's short date string plus "%" matches
+            // any time on that day. It only works if OrderDateTime's text starts in the same
+            // short-date format.
+            selectCommand.Parameters.AddWithValue("@OrderDateTime", str3 + "%");
+            if (bFilterByServer)
             {
-                connection = new OleDbConnection(this.m_connStrOrderDB);
-                selectCommand = new OleDbCommand(str, connection);
-                // The date filter matches on prefix: today's short date string plus "%" matches
-                // any time on that day. It only works if OrderDateTime's text starts in the same
-                // short-date format.
-                selectCommand.Parameters.AddWithValue("@OrderDateTime", str3 + "%");
-                if (bFilterByServer)
-                {
-                    // The server match is also a prefix, so a server ID that begins another ID's
-                    // text also picks up that server's orders.
-                    selectCommand.Parameters.AddWithValue("@ServerID", str2 + "%");
-                }
+                // The server match is also a prefix, so a server ID that begins another ID's
+                // text also picks up that server's orders.
+                selectCommand.Parameters.AddWithValue("@ServerID", str2 + "%");
             }
             try
             {
-                if (!m_bOneDBConnOpened)
-                {
-                    connection.Open();
-                }
+                connection.Open();
                 OleDbDataReader reader = selectCommand.ExecuteReader();
                 while (reader.Read())
                 {
@@ -226,24 +220,15 @@ namespace EzOrder
                     this.tblServerOrderListGrid.Rows.Add(row);
                 }
                 reader.Close();
-                if (!m_bOneDBConnOpened)
-                {
-                    connection.Close();
-                }
+                connection.Close();
             }
             catch (OleDbException exception)
             {
                 string message = exception.Message;
-                if (!m_bOneDBConnOpened)
-                {
-                    connection.Close();
-                }
+                connection.Close();
                 return 0;
             }
-            if (!m_bOneDBConnOpened)
-            {
-                connection.Close();
-            }
+            connection.Close();
             return num;
         }
 
@@ -671,8 +656,8 @@ namespace EzOrder
             string str3 = "";
             string str4 = "";
             int index = str2.LastIndexOf(",");
-            // When the name has no comma at position 1 or later, str3 stays empty, so options 1
-            // and 2 show nothing or only the short name.
+            // When the name has no comma at position 1 or later, str3 stays empty and str4 holds
+            // the whole name: option 1 shows it, option 2 only the short name.
             if (index > 0)
             {
                 str3 = str2.Substring(0, index);
@@ -688,7 +673,7 @@ namespace EzOrder
             }
             else if (this.m_iDisplayLanguageOption == 1)
             {
-                str2 = str3;
+                str2 = (index > 0) ? str3 : str4;
             }
             else
             {
