@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -168,6 +169,54 @@ namespace Tests
                 Assert.Equal("6.00", Ui.Get<Label>(card, "labelTotalHourValue").Text);
                 Assert.False(Ui.Get<Button>(card, "button1").Enabled);
                 Assert.False(Ui.Get<Button>(card, "button2").Enabled);
+
+                // Another day brings the punch and edit buttons back.
+                Pick(card, new DateTime(2026, 2, 28));
+                Assert.True(Ui.Get<Button>(card, "button1").Enabled);
+                Assert.True(Ui.Get<Button>(card, "button2").Enabled);
+            });
+        }
+
+        [Fact]
+        public void PickedDayIsLoadedUnderADayFirstRegionalFormat()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                Login("Manager", "1234", card =>
+                {
+                    Pick(card, new DateTime(2026, 2, 10));
+                    Assert.Single(Rows(card));
+                    Assert.Equal("3.00", Ui.Get<Label>(card, "labelTotalHourValue").Text);
+                });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void PunchAndUpdateThatTheDatabaseRefusesAreShownOnTheStatusLine()
+        {
+            TestData.Reset();
+            AddSlot(1, "2026-02-10 09:00:00", "2026-02-10 12:00:00", 0);
+            Sql("CREATE TRIGGER RefuseInsert BEFORE INSERT ON TimeCard BEGIN SELECT RAISE(ABORT, 'disk full'); END;" +
+                "CREATE TRIGGER RefuseUpdate BEFORE UPDATE ON TimeCard BEGIN SELECT RAISE(ABORT, 'disk full'); END;");
+            Login("Manager", "1234", card =>
+            {
+                Ui.Click(card, "button1_Click");
+                Assert.Contains("disk full", Ui.Get<Label>(card, "labelStatus").Text);
+                Assert.Empty(Rows(card));
+
+                Pick(card, new DateTime(2026, 2, 10));
+                DoubleClickRow(card, 0);
+                Ui.Get<TextBox>(card, "textBoxClockOut").Text = "2/10/2026 5:30:00 PM";
+                Ui.Click(card, "button2_Click");
+                Assert.Contains("disk full", Ui.Get<Label>(card, "labelStatus").Text);
             });
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.OleDb;
 
@@ -168,6 +169,7 @@ namespace TimeCard
             catch (OleDbException exception)
             {
                 String errorMessage = exception.Message;
+                labelStatus.Text = errorMessage;
                 conn.Close();
             }
 
@@ -234,6 +236,7 @@ namespace TimeCard
             catch (OleDbException exception)
             {
                 String errorMessage = exception.Message;
+                labelStatus.Text = errorMessage;
                 conn.Close();
             }
 
@@ -283,6 +286,7 @@ namespace TimeCard
             catch (OleDbException exception)
             {
                 String errorMessage = exception.Message;
+                labelStatus.Text = errorMessage;
                 conn.Close();
             }
 
@@ -421,8 +425,10 @@ namespace TimeCard
 
             Int32 nCount = 0;
 
+            // Access date literals are month-first, whatever the regional format of the dates given.
             String getTodayTimeCard = @"SELECT Id, ClockIn, ClockOut, Notes, IsDeprecated FROM TimeCard WHERE EmployeeId=" + EmployeeID
-                + " and  ClockIn >= #" + startDate + "# and ClockIn < #" + endDate + "# order by ClockIn";
+                + " and  ClockIn >= #" + DateTime.Parse(startDate).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)
+                + "# and ClockIn < #" + DateTime.Parse(endDate).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "# order by ClockIn";
             OleDbCommand CreateCmdObj = null;
             OleDbConnection conn = null;
             if (!m_bOneDBConnOpened)
@@ -531,8 +537,8 @@ namespace TimeCard
         }
 
         /// <summary>
-        /// Reloads the picked day. Non-admins may punch only when the picker shows today. For
-        /// admins the punch button is left as it is.
+        /// Reloads the picked day, with the buttons the month view turned off back on. Non-admins
+        /// may punch only when the picker shows today.
         /// </summary>
         private void dateTimePicker1_ValueChanged(object sender, EventArgs e)
         {
@@ -545,6 +551,7 @@ namespace TimeCard
             endDate = dt.ToShortDateString();;
 
             vBuildTimeCard(startDate, endDate, true);
+            EnableButtons(true);
 
             if (!m_F1.m_bAdminLogin)
             {
