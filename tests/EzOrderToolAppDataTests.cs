@@ -183,6 +183,22 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingsWindowsUploadTakesAnEmptyOrderMinimumAsZero()
+        {
+            TestData.Reset();
+            UploadServer(false);
+            using (CalbeNix.Form1 settings = EzOrderToolUi.Open())
+            {
+                // What the cloud buttons run once the sign-in is passed.
+                EzOrderToolUi.Ctl<TextBox>(settings, "textBoxOnlineOrderMinium").Text = "";
+                settings.TryUploadAppDataToServer(TestData.Ini("App Data Upload Server"));
+                Assert.Equal("Upload failed: no answer from the upload server.", EzOrderToolUi.Ctl<TextBox>(settings, "textBoxMessage").Text);
+            }
+            GroupResult sent = JsonConvert.DeserializeObject<GroupResult>(File.ReadAllText(Path.Combine(TestData.AppDir, "AppData.txt")));
+            Assert.Equal(0f, sent.CompanyInfo.OrderMinium);
+        }
+
+        [Fact]
         public void CategoriesAreListedOnlyOnTheirWeekdaysAndHours()
         {
             TestData.Reset();

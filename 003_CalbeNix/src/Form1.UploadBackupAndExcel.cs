@@ -70,8 +70,13 @@ namespace CalbeNix
             result.CompanyInfo = company_service.GetCompanyInfo(m_AppPath + INI_FILE_NAME).Company;
 
             //set minuim here:
-            result.CompanyInfo.OrderMinium = float.Parse(textBoxOnlineOrderMinium.Text);
-            result.CompanyInfo.DeliveryMinium = float.Parse(textBoxOnlineDeliveryMinium.Text);
+            // An empty box or text that is no number gives 0, as in the app data window.
+            float newOrderMinium = 0;
+            float.TryParse(textBoxOnlineOrderMinium.Text, out newOrderMinium);
+            result.CompanyInfo.OrderMinium = newOrderMinium;
+            float newDeliveryMinium = 0;
+            float.TryParse(textBoxOnlineDeliveryMinium.Text, out newDeliveryMinium);
+            result.CompanyInfo.DeliveryMinium = newDeliveryMinium;
 
             string onlineOrderURL = "http://192.168.1.20/SelfOrderWeb/API/TEST/SendOrder";
             string onlineOrderURL2 = string.Format("{0}/API/TEST/SendOrder", URLForUpload);
